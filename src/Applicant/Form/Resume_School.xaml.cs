@@ -1,0 +1,229 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Interop;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+using System.Windows.Threading;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Printing;
+using InterviewUpdate;
+
+namespace ValreVio.Applicant.Form;
+
+public partial class Resume_School : UserControl
+{
+    private List<InterviewUpdate.Applicant> _apList;
+
+    /// <summary>
+    /// Shows the wait cursor and forces software rendering for the whole process before any
+    /// controls are built. A null list returns early and leaves the wait cursor set.
+    /// </summary>
+    public Resume_School(List<InterviewUpdate.Applicant> applicantList)
+    {
+        Mouse.OverrideCursor = Cursors.Wait;
+        RenderOptions.ProcessRenderMode = RenderMode.SoftwareOnly;
+        InitializeComponent();
+        _apList = applicantList;
+        if (_apList == null)
+        {
+            return;
+        }
+        // Runs first so applicants with no schoolInfo get a résumé fetched before the school infos
+        // are collected.
+        SetSchoolInfo(_apList);
+        // The Cast throws if any schoolInfo is not a SchoolInfo.
+        List<SchoolInfo> list = _apList.Select((InterviewUpdate.Applicant ap) => ap.schoolInfo).Cast<SchoolInfo>().ToList();
+        GetSchoolData(list);
+        // Runs after GetSchoolData, which has already narrowed _apList, so this grid only ranks
+        // the applicants left after that filter.
+        GetSchoolScoreData(list);
+        Mouse.OverrideCursor = null;
+    }
+
+    private void GetSchoolScoreData(List<SchoolInfo> list)
+    {
+        if (list == null || list.Count <= 0)
+        {
+            return;
+        }
+        Cal_School cal_School = new Cal_School(_apList);
+        List<SchoolInfo> list2 = cal_School.AnalysisSchoolGrade().Select((InterviewUpdate.Applicant ap) => ap.schoolInfo).Cast<SchoolInfo>()
+            .ToList();
+        List<ViewData> list3 = new List<ViewData>();
+        foreach (SchoolInfo schInfo in list2)
+        {
+            ViewData item = new ViewData();
+            if (schInfo.hasInfo)
+            {
+                item.order = schInfo.order.ToString();
+            }
+            item.score = schInfo.score.ToString();
+            // A grade of 0.0 counts as not entered. The IsNullOrEmpty checks on grade and
+            // totalScore only test their ToString output.
+            if (string.IsNullOrEmpty(schInfo.grade.ToString()) || schInfo.grade == 0.0)
+            {
+                item.value = "학점 미입력";
+            }
+            else if (!string.IsNullOrEmpty(schInfo.grade.ToString()) && !string.IsNullOrEmpty(schInfo.totalScore.ToString()))
+            {
+                item.value = $"{schInfo.grade}/{schInfo.totalScore}";
+            }
+            if (!string.IsNullOrEmpty(schInfo.status))
+            {
+                // The status is appended after the grade text, for example "3.8/4.5 졸업". With no
+                // grade branch taken, the value starts with a space.
+                item.value = $"{item.value} {schInfo.status}";
+            }
+            // In this grid the status column holds the school name and the value column holds the
+            // grade, the reverse of the school grid.
+            item.status = ((schInfo.name != null && schInfo.name != "") ? schInfo.name : "N/A");
+            // Matches by reference on schoolInfo, so the analysis must return the same SchoolInfo
+            // objects held in _apList. If none matches, the personalInfo access below throws.
+            InterviewUpdate.Applicant applicant = _apList.Find((InterviewUpdate.Applicant x) => (object)x.schoolInfo == schInfo);
+            item.applicant = applicant;
+            item.name = applicant.personalInfo.name;
+            item.age = applicant.personalInfo.age.ToString();
+            item.photo = applicant.personalInfo.photo;
+            list3.Add(item);
+        }
+        gridScore.ItemsSource = list3;
+        if (list3.Count == 0)
+        {
+            return;
+        }
+        // The first row of the ranked list is shown as the top applicant. Its photo must be a
+        // valid absolute URI, or the Uri constructor throws.
+        txtName2.Text = list3[0].applicant.personalInfo.name;
+        txtSchool2.Text = $"{list3[0].applicant.personalInfo.schoolName} {list3[0].applicant.personalInfo.schoolMajor}";
+        txtScore2.Text = $"{list3[0].applicant.personalInfo.score}/{list3[0].applicant.personalInfo.totalScore}";
+        imgReuslt2.Source = new BitmapImage(new Uri(list3[0].applicant.personalInfo.photo));
+    }
+
+    private void GetSchoolData(List<SchoolInfo> list)
+    {
+        if (list == null || list.Count <= 0)
+        {
+            return;
+        }
+        // Drops applicants whose site is "직접입력". This reassigns the field, so later steps and the
+        // row lookup below see only the filtered list.
+        _apList = _apList.Where((InterviewUpdate.Applicant ap) => ap.personalInfo.site != "직접입력").ToList();
+        Cal_School cal_School = new Cal_School(_apList);
+        List<SchoolInfo> list2 = cal_School.AnalysisSchool().Select((InterviewUpdate.Applicant ap) => ap.schoolInfo).Cast<SchoolInfo>()
+            .ToList();
+        List<ViewData> list3 = new List<ViewData>();
+        foreach (SchoolInfo schInfo in list2)
+        {
+            ViewData item = new ViewData();
+            if (schInfo.hasInfo)
+            {
+                item.order = schInfo.order.ToString();
+            }
+            item.score = schInfo.score.ToString();
+            item.value = ((schInfo.name != null && schInfo.name != "") ? schInfo.name : "학교 미입력");
+            if (string.IsNullOrEmpty(schInfo.grade.ToString()) || schInfo.grade == 0.0)
+            {
+                item.status = "학점 미입력";
+            }
+            else if (!string.IsNullOrEmpty(schInfo.grade.ToString()) && !string.IsNullOrEmpty(schInfo.totalScore.ToString()))
+            {
+                item.status = $"{schInfo.grade}/{schInfo.totalScore}";
+            }
+            if (!string.IsNullOrEmpty(schInfo.status))
+            {
+                item.status = $"{item.status} {schInfo.status}";
+            }
+            InterviewUpdate.Applicant applicant = _apList.Find((InterviewUpdate.Applicant x) => (object)x.schoolInfo == schInfo);
+            item.applicant = applicant;
+            item.name = applicant.personalInfo.name;
+            item.age = applicant.personalInfo.age.ToString();
+            item.photo = applicant.personalInfo.photo;
+            list3.Add(item);
+        }
+        gridSchool.ItemsSource = list3;
+        if (list3.Count == 0)
+        {
+            return;
+        }
+        txtName1.Text = list3[0].applicant.personalInfo.name;
+        txtSchool1.Text = $"{list3[0].applicant.personalInfo.schoolName} {list3[0].applicant.personalInfo.schoolMajor}";
+        txtScore1.Text = $"{list3[0].applicant.personalInfo.score}/{list3[0].applicant.personalInfo.totalScore}";
+        imgReuslt1.Source = new BitmapImage(new Uri(list3[0].applicant.personalInfo.photo));
+        // Only the school grid previews its top applicant at load time.
+        GetResumeReport(list3[0]);
+    }
+
+    private void SetSchoolInfo(List<InterviewUpdate.Applicant> apList)
+    {
+        Job_Saramin job_Saramin = new Job_Saramin();
+        foreach (InterviewUpdate.Applicant ap in apList)
+        {
+            if (ap.schoolInfo == null)
+            {
+                // Fills in schoolInfo for applicants that have none.
+                job_Saramin.GetResume(ap);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Uses the grid's current item, so the preview follows the focused row rather than the row
+    /// under the pointer if the two differ.
+    /// </summary>
+    private void TableView_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+    {
+        if (gridSchool.CurrentItem != null)
+        {
+            ViewData data = (ViewData)gridSchool.CurrentItem;
+            GetResumeReport(data);
+        }
+    }
+
+    private void TableViewScore_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+    {
+        if (gridScore.CurrentItem != null)
+        {
+            ViewData data = (ViewData)gridScore.CurrentItem;
+            GetResumeReport(data);
+        }
+    }
+
+    private void GetResumeReport(ViewData data)
+    {
+        // Rows with no matched applicant leave the current preview unchanged.
+        if (data.applicant != null)
+        {
+            Report.Resume resume = new Report.Resume();
+            List<InterviewUpdate.Applicant> list = new List<InterviewUpdate.Applicant>();
+            list.Add(data.applicant);
+            resume.DataSource = list;
+            previewResume.DocumentSource = resume;
+        }
+    }
+}
+/// <summary>
+/// One grid row. All display fields are preformatted strings, and applicant is kept so a row click
+/// can rebuild the report.
+/// </summary>
+public class ViewData
+{
+    public string order { get; set; }
+
+    public string score { get; set; }
+
+    public string value { get; set; }
+
+    public string status { get; set; }
+
+    public string name { get; set; }
+
+    public string age { get; set; }
+
+    public string photo { get; set; }
+
+    public InterviewUpdate.Applicant applicant { get; set; }
+}

@@ -1,0 +1,9 @@
+using System.Windows.Media;
+
+// save best applicant phto and contents
+public class BestApplicantPhoto
+{
+    public string Name { get; set; }
+    public string Career { get; set; }
+    public ImageSource Photo { get; set; }
+}
