@@ -7,6 +7,13 @@ namespace ValreVio
     /// </summary>
     public partial class App : Application
     {
+        private void Application_Startup(object sender, StartupEventArgs e)
+        {
+            Applicant.Common common = new Applicant.Common();
+            Data.Conn = common.GetAppConigValue("Conn");
+            Data.ConnNewApp = common.GetAppConigValue("ConnNewApp");
+        }
+
         private void Application_Exit(object sender, ExitEventArgs e)
         {
             Util util = new Util();

@@ -4,6 +4,8 @@ namespace ValreVio
     {
         public static string Conn { get; set; }
 
+        public static string ConnNewApp { get; set; }
+
         public static string UserID { get; set; }
 
         public static int UserLevel { get; set; }

@@ -1,4 +1,4 @@
-using DevExpress.Xpf.Core;
+﻿using DevExpress.Xpf.Core;
 using MySql.Data.MySqlClient;
 using System;
 using System.Data;
@@ -72,7 +72,14 @@ namespace ValreVio
                 mInstance = new SqlHelper();
             }
 
-            mConnStr = "server=203.0.113.11; port=11000; uid=app_admin;pwd=<DB_PASSWORD>;database=new_interview;CharSet = utf8;";
+            if (Data.ConnNewApp == null || Data.ConnNewApp == "")
+            {
+                mConnStr = "server=203.0.113.11; port=11000; uid=app_admin;pwd=<DB_PASSWORD>;database=new_interview;CharSet = utf8;";
+            }
+            else
+            {
+                mConnStr = Data.ConnNewApp;
+            }
 
             return mInstance;
         }
@@ -381,6 +388,53 @@ namespace ValreVio
                 }
             }
             catch(Exception e)
+            {
+                Util ut = new Util();
+                ut.LogWrite(e.ToString());
+            }
+
+            return sOut;
+        }
+
+        /// <summary>
+        /// DataReader
+        /// </summary>
+        /// <param name="cmdParams">MySqlParameter 배열</param>
+        public string ExecuteReader(string sql, MySqlParameter[] cmdParams)
+        {
+            string sOut = "";
+
+            try
+            {
+                using (MySqlConnection conn = new MySqlConnection(mConnStr))
+                {
+                    conn.Open();
+
+                    using (MySqlCommand cmd = new MySqlCommand())
+                    {
+                        try
+                        {
+                            PrepareCommand(cmd, conn, null, CommandType.Text, sql, cmdParams);
+
+                            MySqlDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+
+                            while (reader.Read())
+                            {
+                                sOut = reader[0].ToString();
+                            }
+
+                            reader.Close();
+                            cmd.Parameters.Clear();
+                        }
+                        catch (MySqlException mEx)
+                        {
+                            Util ut = new Util();
+                            ut.LogWrite(mEx.Message);
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
             {
                 Util ut = new Util();
                 ut.LogWrite(e.ToString());
