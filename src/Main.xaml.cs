@@ -18,7 +18,6 @@ using System.Windows.Media.Imaging;
 using ValreVio.Direct.Form;
 using System.Diagnostics;
 using System.IO;
-using AccountTeam;
 
 namespace ValreVio
 {

@@ -37,6 +37,6 @@ mariadb --socket="$tmp/sock" -uroot new_interview < src/Database/new_interview.s
 export VALREVIO_TEST_DB1="server=127.0.0.1;port=$port;uid=valrevio;pwd=valrevio;database=interview_manager;CharSet=utf8"
 export VALREVIO_TEST_DB2="server=127.0.0.1;port=$port;uid=valrevio;pwd=valrevio;database=new_interview;CharSet=utf8"
 
-dotnet build stubs/DevExpress/DevExpress.csproj
-dotnet build stubs/MaterialDesignThemes/MaterialDesignThemes.csproj
+# the program, with the stand-ins in stubs/ it references
+dotnet build src/ValreVio.csproj
 dotnet test tests/ValreVio.Tests

@@ -1,4 +1,3 @@
-using ValreVio.Common;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Support.UI;
 using OpenQA.Selenium.Interactions;
-using ValreVio.Applicant.Common;
 using System.Net.NetworkInformation;
 
 namespace ValreVio.Applicant

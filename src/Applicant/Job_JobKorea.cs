@@ -8,7 +8,6 @@ using HtmlAgilityPack;
 using DevExpress.Xpf.Core;
 using System.IO;
 using System.Net;
-using Fizzler.Systems.HtmlAgilityPack;
 using DevExpress.Pdf.Native.BouncyCastle.Asn1.Ocsp;
 using System.Diagnostics;
 
@@ -20,9 +19,6 @@ using DevExpress.Office.Utils;
 using OpenQA.Selenium.Interactions;
 using Keys = OpenQA.Selenium.Keys;
 using OpenQA.Selenium.DevTools;
-using OpenQA.Selenium.Support.Extensions;
-using Configuration;
-using ico.Common;
 
 namespace ValreVio.Applicant
 {
@@ -115,7 +111,6 @@ namespace ValreVio.Applicant
 				string res = sr.ReadToEnd();
 				HtmlDocument doc = new HtmlDocument();
 				doc.LoadHtml(res);
-				var divNodes = doc.DocumentNode.QuerySelectorAll("div.giListItem");
 				var aNodes = doc.DocumentNode.SelectNodes("//a[@class='tit devLinkExpire']");
 				var divNodes2 = doc.DocumentNode.SelectNodes("//div[@class='jobTitWrap']");
 				// Each jobTitWrap block yields one Recruit. recList order therefore follows page

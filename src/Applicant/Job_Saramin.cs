@@ -11,8 +11,6 @@ using System.Linq;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
 using System.Web;
-using ValreVio.DataBase;
-using ValreVio.Main;
 
 namespace ValreVio.Applicant
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
-using ValreVio.Common;
 using System.Data;
 using ValreVio.Applicant;
 using Newtonsoft.Json.Linq;

@@ -11,7 +11,6 @@ namespace ValreVio.Login
     using DevExpress.Xpf.Core;
     using DevExpress.Xpf.WindowsUI;
 
-    using ValreVio.Common.Classes;
 
     using Newtonsoft.Json.Linq;
 

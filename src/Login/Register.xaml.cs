@@ -1,6 +1,5 @@
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.WindowsUI;
-using ValreVio.DTL;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Diagnostics;

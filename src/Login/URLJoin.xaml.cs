@@ -9,7 +9,6 @@ using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.WindowsUI;
-using InterviewView;
 using MySql.Data.MySqlClient;
 
 namespace ValreVio.Login

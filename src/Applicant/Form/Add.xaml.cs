@@ -2,7 +2,6 @@ using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Editors.Validation;
 using DevExpress.XtraPrinting;
-using InterviewCore.My;
 using System;
 using System.IO;
 using System.Windows;

@@ -1,9 +1,6 @@
 using DevExpress.Xpf.Charts;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
-using ValreVio.Applicant.WebScrap;
-using ValreVio.Salesman.WebScrap;
-using InterviewCore.My;
 using System.Windows;
 using System.Windows.Controls;
 

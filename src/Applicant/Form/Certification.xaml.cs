@@ -1,6 +1,5 @@
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.WindowsUI;
-using InterviewCore.My;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
 using System;

@@ -16,7 +16,6 @@ using DevExpress.Xpf.Core;
 using DevExpress.Xpf.DocumentViewer;
 using DevExpress.Xpf.Grid;
 using HtmlAgilityPack;
-using ValreVio.Applicant.Util;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Win32;
 using MySql.Data.MySqlClient;
@@ -230,7 +229,7 @@ namespace ValreVio.Applicant.Form
                 txtMessage.Visibility = Visibility.Collapsed;
 
                 // 회사 PC에 있는지 확인해보기
-                Util.Util util = new Util.Util();
+                Util util = new Util();
                 string filePath = util.GetFilePath(fileName);
                 filePath = (filePath + fileName);
 
@@ -429,7 +428,7 @@ namespace ValreVio.Applicant.Form
                         }
                     }
 
-                    Util.Util util = new Util.Util();
+                    Util util = new Util();
                     util.SendInterviewMessage(idx);
                     // 재요청 알림 보내기
                     result = true;

@@ -1,13 +1,8 @@
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.WindowsUI;
 using DevExpress.XtraPrinting;
-using Tallerex;
-using ValreVio.Applicant.Dialog;
-using ValreVio.Applicant.Form.EditForm;
 using ValreVio.Applicant.Report;
-using ValreVio.Dialog;
 using ValreVio.Interview.Form;
-using ValreVio.Interview.Form.EditForm;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -48,7 +43,7 @@ namespace ValreVio.Applicant.Form
 
         private void btnMakeNew_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            Window addWindow = new Add();
+            Window addWindow = new ValreVio.Interview.Form.Add();
             addWindow.Show();
         }
 

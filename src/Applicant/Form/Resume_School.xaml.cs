@@ -10,19 +10,18 @@ using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Printing;
-using InterviewUpdate;
 
 namespace ValreVio.Applicant.Form;
 
 public partial class Resume_School : UserControl
 {
-    private List<InterviewUpdate.Applicant> _apList;
+    private List<ValreVio.Applicant.Applicant> _apList;
 
     /// <summary>
     /// Shows the wait cursor and forces software rendering for the whole process before any
     /// controls are built. A null list returns early and leaves the wait cursor set.
     /// </summary>
-    public Resume_School(List<InterviewUpdate.Applicant> applicantList)
+    public Resume_School(List<ValreVio.Applicant.Applicant> applicantList)
     {
         Mouse.OverrideCursor = Cursors.Wait;
         RenderOptions.ProcessRenderMode = RenderMode.SoftwareOnly;
@@ -36,7 +35,7 @@ public partial class Resume_School : UserControl
         // are collected.
         SetSchoolInfo(_apList);
         // The Cast throws if any schoolInfo is not a SchoolInfo.
-        List<SchoolInfo> list = _apList.Select((InterviewUpdate.Applicant ap) => ap.schoolInfo).Cast<SchoolInfo>().ToList();
+        List<SchoolInfo> list = _apList.Select((ValreVio.Applicant.Applicant ap) => ap.schoolInfo).Cast<SchoolInfo>().ToList();
         GetSchoolData(list);
         // Runs after GetSchoolData, which has already narrowed _apList, so this grid only ranks
         // the applicants left after that filter.
@@ -51,7 +50,7 @@ public partial class Resume_School : UserControl
             return;
         }
         Cal_School cal_School = new Cal_School(_apList);
-        List<SchoolInfo> list2 = cal_School.AnalysisSchoolGrade().Select((InterviewUpdate.Applicant ap) => ap.schoolInfo).Cast<SchoolInfo>()
+        List<SchoolInfo> list2 = cal_School.AnalysisSchoolGrade().Select((ValreVio.Applicant.Applicant ap) => ap.schoolInfo).Cast<SchoolInfo>()
             .ToList();
         List<ViewData> list3 = new List<ViewData>();
         foreach (SchoolInfo schInfo in list2)
@@ -83,7 +82,7 @@ public partial class Resume_School : UserControl
             item.status = ((schInfo.name != null && schInfo.name != "") ? schInfo.name : "N/A");
             // Matches by reference on schoolInfo, so the analysis must return the same SchoolInfo
             // objects held in _apList. If none matches, the personalInfo access below throws.
-            InterviewUpdate.Applicant applicant = _apList.Find((InterviewUpdate.Applicant x) => (object)x.schoolInfo == schInfo);
+            ValreVio.Applicant.Applicant applicant = _apList.Find((ValreVio.Applicant.Applicant x) => (object)x.schoolInfo == schInfo);
             item.applicant = applicant;
             item.name = applicant.personalInfo.name;
             item.age = applicant.personalInfo.age.ToString();
@@ -111,9 +110,9 @@ public partial class Resume_School : UserControl
         }
         // Drops applicants whose site is "직접입력". This reassigns the field, so later steps and the
         // row lookup below see only the filtered list.
-        _apList = _apList.Where((InterviewUpdate.Applicant ap) => ap.personalInfo.site != "직접입력").ToList();
+        _apList = _apList.Where((ValreVio.Applicant.Applicant ap) => ap.personalInfo.site != "직접입력").ToList();
         Cal_School cal_School = new Cal_School(_apList);
-        List<SchoolInfo> list2 = cal_School.AnalysisSchool().Select((InterviewUpdate.Applicant ap) => ap.schoolInfo).Cast<SchoolInfo>()
+        List<SchoolInfo> list2 = cal_School.AnalysisSchool().Select((ValreVio.Applicant.Applicant ap) => ap.schoolInfo).Cast<SchoolInfo>()
             .ToList();
         List<ViewData> list3 = new List<ViewData>();
         foreach (SchoolInfo schInfo in list2)
@@ -137,7 +136,7 @@ public partial class Resume_School : UserControl
             {
                 item.status = $"{item.status} {schInfo.status}";
             }
-            InterviewUpdate.Applicant applicant = _apList.Find((InterviewUpdate.Applicant x) => (object)x.schoolInfo == schInfo);
+            ValreVio.Applicant.Applicant applicant = _apList.Find((ValreVio.Applicant.Applicant x) => (object)x.schoolInfo == schInfo);
             item.applicant = applicant;
             item.name = applicant.personalInfo.name;
             item.age = applicant.personalInfo.age.ToString();
@@ -157,10 +156,10 @@ public partial class Resume_School : UserControl
         GetResumeReport(list3[0]);
     }
 
-    private void SetSchoolInfo(List<InterviewUpdate.Applicant> apList)
+    private void SetSchoolInfo(List<ValreVio.Applicant.Applicant> apList)
     {
         Job_Saramin job_Saramin = new Job_Saramin();
-        foreach (InterviewUpdate.Applicant ap in apList)
+        foreach (ValreVio.Applicant.Applicant ap in apList)
         {
             if (ap.schoolInfo == null)
             {
@@ -198,7 +197,7 @@ public partial class Resume_School : UserControl
         if (data.applicant != null)
         {
             Report.Resume resume = new Report.Resume();
-            List<InterviewUpdate.Applicant> list = new List<InterviewUpdate.Applicant>();
+            List<ValreVio.Applicant.Applicant> list = new List<ValreVio.Applicant.Applicant>();
             list.Add(data.applicant);
             resume.DataSource = list;
             previewResume.DocumentSource = resume;
@@ -225,5 +224,5 @@ public class ViewData
 
     public string photo { get; set; }
 
-    public InterviewUpdate.Applicant applicant { get; set; }
+    public ValreVio.Applicant.Applicant applicant { get; set; }
 }

@@ -1,4 +1,3 @@
-using ValreVio.Common;
 using System;
 using System.Globalization;
 using System.Windows.Data;

@@ -2,7 +2,6 @@ using DevExpress.Xpf.Accordion;
 using DevExpress.Xpf.Docking;
 using DevExpress.Xpf.Editors;
 using ValreVio.Applicant;
-using ValreVio.Common;
 using ValreVio.Direct.Form;
 using System.Collections.Generic;
 using System.Linq;

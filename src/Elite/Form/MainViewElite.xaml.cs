@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using ValreVio.Applicant;
 using ValreVio.Applicant.Form;
-using ValreVio.Common.Widget;
 using DevExpress.Xpf.Accordion;
 using DevExpress.Xpf.Docking;
 using ValreVio.Elite;
@@ -13,7 +12,6 @@ using DevExpress.Xpf.Grid;
 using DevExpress.Mvvm;
 using System.Data;
 using MySql.Data.MySqlClient;
-using ValreVio.Common.Popup;
 
 namespace ValreVio.Elite.Form
 {

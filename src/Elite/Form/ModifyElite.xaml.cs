@@ -1,4 +1,3 @@
-using ValreVio.Job.Form.MainFrame;
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;

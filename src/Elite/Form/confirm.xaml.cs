@@ -1,6 +1,4 @@
 using DevExpress.Xpf.Core;
-using Interview.Data.Code;
-using IvBiz.Code;
 using MySql.Data.MySqlClient;
 using System;
 using System.Linq;
