@@ -81,27 +81,24 @@ namespace ValreVio
             }
            
             // Both date columns are rewritten in place as strings, for example 2024-03-05 14:30
-            // becomes "2024/03/05 02:30". Because "hh" is a 12-hour clock with no AM/PM marker,
-            // morning and afternoon times look the same. Empty or null cells are left untouched.
+            // becomes "2024/03/05 14:30". Empty or null cells are left untouched.
             foreach (DataRow dr in dataTable.Rows)
             {
                 if (dr["로그인"] != null && dr["로그인"].ToString() != "")
                 {
                     DateTime temp= DateTime.Parse(dr["로그인"].ToString());
-                    var strResult = temp.ToString("yyyy/MM/dd hh:mm");
+                    var strResult = temp.ToString("yyyy/MM/dd HH:mm");
                     dr["로그인"] = strResult;
                 }
 
                 if (dr["로그아웃"] != null && dr["로그아웃"].ToString() !="")
                 {
                     DateTime temp = DateTime.Parse(dr["로그아웃"].ToString());
-                    var strResult = temp.ToString("yyyy/MM/dd hh:mm");
+                    var strResult = temp.ToString("yyyy/MM/dd HH:mm");
                     dr["로그아웃"] = strResult;
                 }
             }
 
-            // The Resume\Log folder under the application directory must already exist. If it does
-            // not, FileStream throws and the generic failure message is shown.
             string localPath = AppDomain.CurrentDomain.BaseDirectory + "Resume\\Log";
             // There is one file per calendar day, and FileMode.Create overwrites an earlier export
             // from the same day.
@@ -109,6 +106,7 @@ namespace ValreVio
 
             try
             {
+                new Util().CreateDirectory(localPath);
                 FileStream fs = new FileStream(txtPath, FileMode.Create, FileAccess.Write);
                 StreamWriter sw = new StreamWriter(fs, Encoding.UTF8);
 
@@ -196,6 +194,7 @@ namespace ValreVio
 
             try
             {
+                new Util().CreateDirectory(localPath);
                 FileStream fs = new FileStream(txtPath, FileMode.Create, FileAccess.Write);
                 StreamWriter sw = new StreamWriter(fs, Encoding.UTF8);
 

@@ -171,8 +171,9 @@ namespace ValreVio.Elite.Form
             EliteData eData = (EliteData)cbCategory.SelectedItem;
             txtCategory.Text = eData.category;
             txtMemo.Text = eData.comment;
-            // The same three-pair rule as GetData applies to the picked profile. Its keywords are
-            // checked before it becomes _eData.
+            // The same three-pair rule as GetData applies to the picked profile. The previous
+            // checks are cleared first, then its keywords are checked before it becomes _eData.
+            EliteKeywordCheck("");
             var keywords = eData.eliteValues.Split('/');
 
             if (keywords.Length == 3)
@@ -331,7 +332,7 @@ namespace ValreVio.Elite.Form
             // list is then reloaded with no selection.
             if (sql.ExecuteNonQuery("delete from elite where e_idx ='" + safeIdx + "';") > 0)
             {
-                sql.ExecuteNonQuery("update interview set e_idx = NULL where  c_idx ='" + MySqlHelper.EscapeString(Data.UserID + "") + "' and e_idx ='" + safeIdx + "' ;");
+                sql.ExecuteNonQuery("update interview set e_idx = NULL where  c_idx ='" + MySqlHelper.EscapeString(Data.CompanyID + "") + "' and e_idx ='" + safeIdx + "' ;");
                 this.GetAllData();
                 ThemedMessageBox.Show("cylerio 인터뷰", "삭제되었습니다.");
             }

@@ -72,8 +72,9 @@ namespace ValreVio.Elite.Form
             if (eliteCategory.Trim() == _eData.category.Trim())
             {
                 // When this profile is already the representative (matched by trimmed name), the
-                // change notice and the Yes/No choice are hidden. The radio value set above is
-                // still used on save.
+                // change notice and the Yes/No choice are hidden, and it stays the representative.
+                radioYes.IsChecked = true;
+                radioNo.IsChecked = false;
                 eliteChange.Visibility = Visibility.Collapsed;
                 eliteChange2.Visibility = Visibility.Collapsed;
             }
