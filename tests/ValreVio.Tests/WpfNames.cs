@@ -18,6 +18,9 @@ namespace System.Windows
     }
 }
 
+// Job_Elite.cs names this namespace in a using line and uses nothing from it.
+namespace System.Windows.Controls { }
+
 namespace DevExpress.Xpf.Core
 {
     public static class ThemedMessageBox
