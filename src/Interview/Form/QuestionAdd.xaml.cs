@@ -32,6 +32,7 @@ namespace ValreVio.Interview.Form
         /// <param name="e"></param>
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
+            lbJobCategory.ItemsSource = new JobCategoryModel().JobCategories;
             GetAllData();
             GetQuestionData(468, "인성");
             GetQuestionDefaultData();
@@ -656,7 +657,7 @@ namespace ValreVio.Interview.Form
             }
 
             int n = helper.ExecuteNonQuery("insert into iv_question (que_question ,com_idx,job_idx,que_wait_time, que_answer_time,que_type, que_reg_date) values ('" + question + "','" + Data.CompanyID + "','" + jobIndex.ToString() 
-                + "',30,30,'"+type+"','" + DateTime.Now.ToString() + "' )");
+                + "',30,30,'"+type+"','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' )");
 
             if ( n > 0)
             {
@@ -714,7 +715,7 @@ namespace ValreVio.Interview.Form
             {
                 SqlHelper helper = SqlHelper.GetInstanceNewApp(true);
 
-                helper.ExecuteNonQuery("update iv_question set  delyn='Y', que_del_date='" + DateTime.Now.ToString() + "' where idx ='" + sIndex + "'");
+                helper.ExecuteNonQuery("update iv_question set  delyn='Y', que_del_date='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where idx ='" + sIndex + "'");
                 Refresh();
             }
         }
