@@ -112,9 +112,15 @@ namespace ValreVio.Interview.Form
             txtMemo.Text = _iData.memo;
 
             if (_iData.isAI == true)
+            {
+                cbAI1.IsChecked = true;
                 _isAI = true;
+            }
             else
+            {
+                cbAI2.IsChecked = true;
                 _isAI = false;
+            }
 
             if (_iData.isOpportunity == true)
             {
@@ -370,8 +376,7 @@ namespace ValreVio.Interview.Form
 
         private void radioButton1_Checked(object sender, RoutedEventArgs e)
         {
-            // Not wired up in the shown XAML; it depends on the RadioButton's Content text exactly
-            // matching these literals.
+            // It depends on the RadioButton's Content text exactly matching these literals.
             string str_checked = (string)(sender as RadioButton).Content;
             if (str_checked == "A.I.면접")
                 _isAI = true;
