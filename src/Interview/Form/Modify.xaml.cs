@@ -205,9 +205,8 @@ namespace ValreVio.Interview.Form
                 for (int i = 0; i < selectRow.questionList.Count; i++)
                 {
                     QuestionList ql = new QuestionList();
-                    // The loop runs over the stored id count, but the converted list holds one
-                    // entry per row the question table returned. An empty text is shown as a
-                    // deleted-question notice, and every line gets a 1-based number.
+                    // The converted list holds one entry per stored id, in the set's order. An empty
+                    // text is shown as a deleted-question notice, and every line gets a 1-based number.
                     if (selectQuestionList[i] == "")
                     {
                         selectQuestionList[i] = "질문이 삭제되었습니다.";
@@ -275,30 +274,16 @@ namespace ValreVio.Interview.Form
             SqlHelper mySqlHelper = SqlHelper.GetInstanceNewApp(true);
 
             List<string> convertList = new List<string>();
-            string whereVal = "";
 
             foreach (string id in selectQuestionList)
             {
-                // Only ids that parse as integers go into the query, formatted with the invariant
-                // culture. Blank or non-numeric entries are skipped, so they add no row.
+                // Each id is looked up on its own, so the texts keep the set's order. Only ids that
+                // parse as integers are looked up; blank or non-numeric entries are skipped, and a
+                // missing row gives "".
                 if (id != "" && long.TryParse(id.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out long questionIdx))
-                    whereVal += $" idx = {questionIdx.ToString(CultureInfo.InvariantCulture)} or";
+                    convertList.Add(mySqlHelper.ExecuteReader("select que_question as question  from iv_question where idx = @idx",
+                        new[] { new MySql.Data.MySqlClient.MySqlParameter("idx", questionIdx) }));
             }
-
-            // This drops the trailing "or". For example, ids "3,7" build " idx = 3 or idx = 7 or",
-            // which becomes " idx = 3 or idx = 7 ".
-            if (whereVal.Trim() != "" && whereVal.Length > 2)
-            {
-                whereVal = whereVal.Substring(0, whereVal.Length - 2);
-            }
-
-            string query = $@"select que_question as question  from iv_question where  {whereVal}";
-
-
-            DataTable dt = mySqlHelper.ExecuteDataTable(query);
-
-            foreach (DataRow dr in dt.Rows)
-                convertList.Add(dr["question"].ToString());
 
             return convertList;
         }
