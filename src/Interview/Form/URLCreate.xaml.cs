@@ -85,8 +85,8 @@ namespace ValreVio.Interview.Form
         private void btnOK_Click(object sender, RoutedEventArgs e) {
             InterviewData idata = lvInterview.SelectedItem as InterviewData;
             // txtMemo only gets content once BindInterviewData has run, so a null here means no
-            // interview has been picked yet.
-            if (txtMemo.Content == null) {
+            // interview has been picked yet; a new list (filter, refresh) leaves none selected.
+            if (txtMemo.Content == null || idata == null) {
                 WinUIMessageBox.Show("인터뷰를 선택해주세요.", "데모인터뷰", MessageBoxButton.OK);
                 return;
             }
@@ -449,6 +449,8 @@ category3 = dr["job_depth_3"].ToString();
         #endregion form
 
         private void cbCategory_SelectedIndexChanged(object sender, RoutedEventArgs e) {
+            // Refresh clears the items first, which reports a change with nothing selected.
+            if (cbCategory.SelectedItem == null) return;
             var type = cbCategory.SelectedItem.ToString();
             GetInterveiwData(type);
         }
