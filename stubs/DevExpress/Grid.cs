@@ -172,6 +172,12 @@ namespace DevExpress.Xpf.Grid
                 ItemsPanel = new ItemsPanelTemplate(new FrameworkElementFactory(typeof(WrapPanel))),
             };
             ScrollViewer.SetHorizontalScrollBarVisibility(list, ScrollBarVisibility.Disabled);
+            // A press selects its card before the card's own elements (e.g. a delete icon) see it.
+            list.PreviewMouseLeftButtonDown += (s, e) =>
+            {
+                if (ItemsControl.ContainerFromElement(list, e.OriginalSource as DependencyObject) is ListBoxItem item && !item.IsSelected)
+                    list.SelectedItem = list.ItemContainerGenerator.ItemFromContainer(item);
+            };
             return list;
         }
     }
