@@ -13,7 +13,7 @@ namespace ValreVio
         private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
         #endregion
 
-        private string path = System.Windows.Forms.Application.StartupPath + "JobLogin\\logininfo.ini";
+        private string path = System.Windows.Forms.Application.StartupPath + "\\JobLogin\\logininfo.ini";
 
         public IniFile()
         {
