@@ -340,13 +340,11 @@ namespace ValreVio
                 {
                     Account frmAccount = new Account();
                     frmAccount.Show();
-                    // Every open window except one titled "cylerio 인터뷰 Biz" is closed, so the new
-                    // Account window survives only if it carries that exact title. This window's
-                    // own title is "cylerio 인터뷰", so it is closed here as well as by the explicit
-                    // Close below.
+                    // Every other open window except one titled "cylerio 인터뷰 Biz" is closed;
+                    // the new Account window stays, and this window is closed once, below.
                     foreach (Window destroyWin in Application.Current.Windows)
                     {
-                        if (destroyWin.Title != "cylerio 인터뷰 Biz")
+                        if (destroyWin != frmAccount && destroyWin != this && destroyWin.Title != "cylerio 인터뷰 Biz")
                         {
                             destroyWin.Close();
                         }
