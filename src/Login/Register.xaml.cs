@@ -269,7 +269,7 @@ namespace ValreVio.Login
             SqlHelper db = SqlHelper.GetInstance();
             if (string.IsNullOrEmpty(companyNumber))
             {
-                string query = "select count(*) from company where cp_serial_number='" + EscapeSql(txtSerialNumber) + "' and c_idx ='" + EscapeSql(companyNumber) +  "' ";
+                string query = "select count(*) from company where c_serial_number='" + EscapeSql(txtSerialNumber) + "' and c_idx ='" + EscapeSql(companyNumber) +  "' ";
                 if (db.ExecuteScalar(query) > 0)
                     return false;
             }
@@ -334,8 +334,8 @@ namespace ValreVio.Login
             string expireDate;
             if (result == "")
             {
-                registerDate = DateTime.Now.ToString();
-                expireDate = DateTime.Now.AddDays(90).ToString();
+                registerDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                expireDate = DateTime.Now.AddDays(90).ToString("yyyy-MM-dd HH:mm:ss");
                 query = "insert into company(c_name, c_number, c_address, c_serial_number, c_resigter_date, c_expire_date) values ('" + EscapeSql(companyName) + "','" + EscapeSql(businessNum) + "','" + EscapeSql(address) + "','" + EscapeSql(companySerialNum) + "','" + registerDate + "','" + expireDate + "'); SELECT last_insert_id(); ";
                 c_idx = db.ExecuteScalar(query);
             }
@@ -369,8 +369,8 @@ namespace ValreVio.Login
 
             string companyIdx = Data.CompanyID;
 
-            string registerDate = DateTime.Now.ToString();
-            string expireDate = DateTime.Now.AddDays(90).ToString();
+            string registerDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            string expireDate = DateTime.Now.AddDays(90).ToString("yyyy-MM-dd HH:mm:ss");
             phone = phone.Replace("-", "");
             if (companyIdx != "")
             {
