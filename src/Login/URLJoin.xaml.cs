@@ -178,7 +178,7 @@ namespace ValreVio.Login
 
             commandText = @"SELECT * FROM `company` WHERE c_name = '" + EscapeSql(companyName) + "' AND c_level = 2";
 
-            if (sql.ExecuteNonQuery(commandText) > 0)
+            if (sql.ExecuteScalar(commandText) > 0)
             {
                 WinUIMessageBox.Show("중복된 아이디입니다.", "면접 도우미", MessageBoxButton.OK);
                 return;
@@ -187,8 +187,8 @@ namespace ValreVio.Login
             string dt, exdt;
             // The expiry date is 90 days after registration; an account created on the 1st of a
             // 30-day month expires on the same day three months later.
-            dt = DateTime.Now.ToString();
-            exdt = DateTime.Now.AddDays(90).ToString();
+            dt = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            exdt = DateTime.Now.AddDays(90).ToString("yyyy-MM-dd HH:mm:ss");
             
             // The insert and last_insert_id() are sent as one command so the new company key is
             // read back on the same connection.
