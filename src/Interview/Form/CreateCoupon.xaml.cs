@@ -229,14 +229,14 @@ namespace ValreVio.Interview.Form
 
             string sql;
 
-            // Dates are written with DateTime.ToString(), so their text follows the current
-            // culture's format. Term and count are sent as quoted text.
+            // Dates are written as "yyyy-MM-dd HH:mm:ss", which DATETIME columns accept in strict
+            // mode. Term and count are sent as quoted text.
             sql = "insert into coupon (cp_serial_number, cp_published_date, cp_term, cp_memo, cp_due_date, cp_event_name, cp_cnt) values ('"
                         + MySqlHelper.EscapeString(name) + "', '"
-                        + startDate.ToString() + "', '"                     
+                        + startDate.ToString("yyyy-MM-dd HH:mm:ss") + "', '"                     
                         + term.ToString() + "', '"
                         + MySqlHelper.EscapeString(memo) + "','"
-                        + endDate.ToString() + "', '"
+                        + endDate.ToString("yyyy-MM-dd HH:mm:ss") + "', '"
                         + MySqlHelper.EscapeString(eventName) + "', '"
                         + cnt.ToString() + "');  ";
 
