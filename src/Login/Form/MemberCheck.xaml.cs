@@ -129,11 +129,13 @@ namespace ValreVio.Login.Form
             }
 
             // One file per day: a second export on the same day overwrites it through
-            // FileMode.Create, and the Resume\Log folder must already exist or the write throws.
+            // FileMode.Create. The Resume\Log folder is made first when it does not exist yet.
             string filePath = AppDomain.CurrentDomain.BaseDirectory + "Resume\\Log" + "\\로그인기록_" + DateTime.Today.ToString("yyyyMMdd") + ".csv";
 
             try
             {
+                new Util().CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "Resume\\Log");
+
                 //생성되어있는 액셀의 경우 오류
                 FileStream fileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write);
 
