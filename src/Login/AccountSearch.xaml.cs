@@ -292,6 +292,12 @@ namespace ValreVio.Login
                 return;
             }            
 
+            this.txtPwdConfirmMessage.Text = "";
+            if (!IsMatchPwd(pwd, pwd2))
+                this.txtPwdConfirmMessage.Text = "비밀번호가 일치하지 않습니다.";
+            else if (!IsValidPwd(pwd))
+                this.txtPwdConfirmMessage.Text = "영문/숫자/특수문자를 포함해 5자 이상 입력해주세요.";
+
             if (this.txtPwdConfirmMessage.Text != "")
             {
                 WinUIMessageBox.Show("수정사항을 확인해주세요.", "cylerio 인터뷰");
