@@ -375,7 +375,7 @@ namespace ValreVio.Login
             if (companyIdx != "")
             {
 
-                query = "update company set c_name = '" + EscapeSql(companyName) + "', c_number='" + EscapeSql(businessNum) + "', c_serial_number = '" + EscapeSql(companySerialNum) + "', c_resigter_date='" + registerDate +"', c_expire_date = '" + expireDate + "' where c_idx='" + EscapeSql(companyIdx) + "'; ";
+                query = "update company set c_name = '" + EscapeSql(companyName) + "', c_number='" + EscapeSql(businessNum) + "', c_address='" + EscapeSql(address) + "', c_serial_number = '" + EscapeSql(companySerialNum) + "', c_resigter_date='" + registerDate +"', c_expire_date = '" + expireDate + "' where c_idx='" + EscapeSql(companyIdx) + "'; ";
                 db.ExecuteNonQuery(query);
 
                 c_idx = Convert.ToInt32(companyIdx);
