@@ -368,10 +368,9 @@ namespace ValreVio
                             // Execute the Command 
                             MySqlDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
-                            // Every row is read, but each one overwrites the last, so only the
-                            // first column of the final row is returned. Example: rows "a", "b",
-                            // "c" give "c".
-                            while (reader.Read())
+                            // Only the first column of the first row is returned. Example: rows
+                            // "a", "b", "c" give "a", so "order by ... desc" yields the newest.
+                            if (reader.Read())
                             {
                                 sOut = reader[0].ToString();
                             }
@@ -418,7 +417,7 @@ namespace ValreVio
 
                             MySqlDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
-                            while (reader.Read())
+                            if (reader.Read())
                             {
                                 sOut = reader[0].ToString();
                             }
