@@ -139,6 +139,22 @@ namespace ValreVio.Applicant.Form
             int totalCareer = 0;
             int totalLiecense = 0;
 
+            // The "경력많음" and "자격증" shares below divide by the whole round's totals, so both
+            // are summed over every applicant of the round before any of them is scored. A blank
+            // career adds nothing.
+            foreach (DataRow row in ApplicantRows)
+            {
+                int.TryParse(row["career"].ToString(), out int months);
+                totalCareer += months;
+
+                foreach (string info in row["resumeInfo"].ToString().Split("/"))
+                {
+                    if (info.Contains("자격증") && Int32.TryParse(info.Replace("자격증:", "").Trim(), out int num))
+                    {
+                        totalLiecense += num;
+                    }
+                }
+            }
 
             foreach (DataRow row in ApplicantRows)
             {
@@ -196,10 +212,6 @@ namespace ValreVio.Applicant.Form
                         
 
 
-                // The running total is used as the divisor for the "경험많음" share below, so it must
-                // be added before scoring.
-                totalCareer += interviewDto.intCareer;
-
                 interviewDto.career = GetCareer(interviewDto.intCareer);
 
 
@@ -211,9 +223,8 @@ namespace ValreVio.Applicant.Form
                 interviewDto.education = row["phone"].ToString();
                 interviewDto.photo = row["photo"].ToString();
 
-                // The column photo is always replaced by an icon here: a gender icon when it is
-                // blank and gender is known, otherwise the generic icon. Only a report thumbnail
-                // further down can replace it.
+                // A blank photo is replaced by an icon here: a gender icon when gender is known,
+                // otherwise the generic icon. A report thumbnail further down can replace either.
                 if (interviewDto.photo == "" && !String.IsNullOrEmpty(interviewDto.gender))
                 {
                     if (interviewDto.gender == "남")
@@ -229,7 +240,7 @@ namespace ValreVio.Applicant.Form
                         interviewDto.photo = "pack://application:,,,/Images/Icon/Person-large.png";
                     }
                 }
-                else
+                else if (interviewDto.photo == "")
                 {
                     interviewDto.photo = "pack://application:,,,/Images/Icon/Person-large.png";
                 }
@@ -301,7 +312,6 @@ namespace ValreVio.Applicant.Form
                             if (Int32.TryParse(info.Replace("자격증:", "").Trim(), out num))
                             {
                                 interviewDto.liecenseScore = num;
-                                totalLiecense += num;
                             }
                             else
                             {
@@ -500,18 +510,16 @@ namespace ValreVio.Applicant.Form
 
                                     continue;
                                 }
-                                else if (test2[0] == "경험많음")
+                                else if (test2[0] == "경력많음")
                                 {
-                                    // totalCareer is the sum of intCareer over every applicant
-                                    // before this one in the same round, including -1 for a blank
-                                    // career, not the whole round. An applicant's share therefore
-                                    // depends on its position in the row order.
+                                    // totalCareer is the career months of the whole round, so the
+                                    // share does not depend on the row order.
                                     if (totalCareer != 0)
                                     {
                                         // careerScore holds intCareer only if resumeInfo had a
                                         // "경력" item; otherwise it is still 0 here. Example: 24
-                                        // months with a running total of 48 gives 50, then times
-                                        // the weight.
+                                        // months with a round total of 48 gives 50, then times the
+                                        // weight.
                                         schoolScore = interviewDto.careerScore * 100 / totalCareer;
                                     }
                                     else
@@ -575,9 +583,8 @@ namespace ValreVio.Applicant.Form
                                 else if (valueKeyword == "자격증")
                                 {
                                     
-                                    // Same running-sum rule as career: totalLiecense counts only
-                                    // the licence numbers parsed so far in this round, so the
-                                    // divisor grows as the loop goes on.
+                                    // Same rule as career: totalLiecense is the licence count of
+                                    // the whole round.
                                     if(totalLiecense != 0)
                                     {
                                         schoolScore = interviewDto.liecenseScore * 100 / totalLiecense;
@@ -764,7 +771,7 @@ namespace ValreVio.Applicant.Form
         public double schoolScore { get; set; }  //고학력
         public double gradeScore { get; set; }    //고학점
         public double totalgradeScore { get; set; }
-        public double careerScore { get; set; }    //경험많음
+        public double careerScore { get; set; }    //경력많음
         public double liecenseScore { get; set; }    //자격증
         public double activityScore { get; set; }  //능동성
         public double alacrityScore { get; set; }  //대응성
