@@ -49,6 +49,7 @@ namespace ValreVio.Applicant.Form
             GetCouponData();
             GetEliteData();
             GetPagingInfo();
+            GetPageData();
 
             SetNotification();
 
@@ -432,8 +433,8 @@ namespace ValreVio.Applicant.Form
                     util.SendInterviewMessage(idx);
                     // 재요청 알림 보내기
                     result = true;
-                    var viewModel = new InterviewResultModel();
-                    DataContext = viewModel;
+                    GetPagingInfo();
+                    GetPageData();
                 }
                 else
                 {
@@ -514,8 +515,8 @@ namespace ValreVio.Applicant.Form
                     }
                 }
 
-                var model = new InterviewResultModel();
-                DataContext = model;
+                GetPagingInfo();
+                GetPageData();
 
                 ShowMessage("cylerio 인터뷰", cnt.ToString() + "명의 지원자가 삭제되었습니다.");
 
@@ -620,7 +621,7 @@ namespace ValreVio.Applicant.Form
         public InterviewResultModel(int count, int startRow, string mainEliteName, string mainEliteValues)
         {
             InterviewResult dao = new InterviewResult();
-            List<Interview> list = dao.GetInterviewResultList(count, startRow, "", "");
+            List<Interview> list = dao.GetInterviewResultList(count, startRow, mainEliteName, mainEliteValues);
 
             if (list == null)
             {
