@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using MySql.Data.MySqlClient;
+using ValreVio.Applicant.Form;
+using Xunit;
+
+namespace ValreVio.Tests
+{
+    public class InterviewResultTests
+    {
+        static int Db1(string sql) => SqlHelper.GetInstance().ExecuteScalar(sql + "; select last_insert_id();");
+        static int Db2(string sql) => SqlHelper.GetInstanceNewApp(true).ExecuteScalar(sql + "; select last_insert_id();");
+
+        static int Round(int c, int i) => Db1($"insert into final_interview (i_idx, c_idx, f_start_date, f_end_date, f_manager) values ({i}, {c}, '2030-01-02 09:00:00', '2030-01-09 18:00:00', '담당')");
+
+        static int Ap(int f, int c, string career, string info, string ai, int check, string photo, string gender) =>
+            Db1($"insert into applicant (f_idx, c_idx, ap_name, ap_career, ap_resume_info, ap_ai_result, ap_ai_result_check, ap_photo, ap_gender) values ({f}, {c}, '지원자', {career}, '{info}', '{ai}', {check}, '{photo}', '{gender}')");
+
+        [Fact]
+        public void ListsTheCompanysApplicantsPerRoundWithScoresRanksAndPaging()
+        {
+            TestDb.Use();
+            int c = Random.Shared.Next(1_000_000_000, int.MaxValue - 1), other = c + 1;
+            Data.UserID = TestDb.NewId("iv");
+            Data.CompanyID = c.ToString();
+            Data.UserLevel = 1;
+
+            int e = Db1($"insert into elite (c_idx, e_category, e_values, e_rep) values ({c}, '개발', '적극성:2/경력많음:1/자격증:1', 0)");
+            int withElite = Db1($"insert into interview (c_idx, i_title, e_idx) values ({c}, '면접', {e})");
+            int noElite = Db1($"insert into interview (c_idx, i_title) values ({c}, '면접2')");
+
+            int f1 = Round(c, withElite);
+            int a1 = Ap(f1, c, "24", "경력:24/자격증:1", "https://report.example/a1", 1, "", "남");
+            int a2 = Ap(f1, c, "72", "경력:72/자격증:3", "https://report.example/a2", 0, "https://photo.example/a2.jpg", "여");
+            int a3 = Ap(f1, c, "null", "", "발송전", 0, "", "");
+            int f2 = Round(c, noElite);
+            int a4 = Ap(f2, c, "0", "자격증:2", "https://report.example/a4", 1, "", "");
+            int f3 = Round(c, withElite);
+            int a5 = Ap(f3, c, "12", "", "발송전", 0, "", "여");
+            int fOther = Round(other, withElite);
+            int aOther = Ap(fOther, other, "24", "경력:24", "https://report.example/x", 1, "", "");
+
+            int file = Db2("insert into iv_file (file_save_name, file_type) values ('thumb.jpg', 'A')");
+            int applier = Db2($"insert into iv_applier (file_idx_thumb, app_iv_stat, app_reg_date) values ({file}, 3, now())");
+            Db2($"insert into iv_report_result (applier_idx, que_type, repo_analysis) values ({applier}, 'T', '{{\"aggressiveness\":\"45\",\"activity\":\"30\"}}')");
+            Db2($"insert into iv_company_suggest_applicant (app_idx, old_ap_idx) values ({applier}, {a1})");
+
+            // the second round's interview has no 인재상: the representative one passed in is used
+            var dao = new InterviewResult();
+            List<Interview> all = dao.GetInterviewResultList(15, 0, "대표", "자격증:1");
+            Assert.Equal(new[] { a1, a2, a3, a4, a5 }.Select(x => x.ToString()), all.Select(x => x.apIdx));
+            Assert.DoesNotContain(all, x => x.apIdx == aOther.ToString());
+
+            // 적극성 45 / 5 * 10 * 2 = 180; career and licence shares of the round's totals (96 months, 4 licences)
+            Interview i1 = all[0], i2 = all[1], i3 = all[2], i4 = all[3];
+            Assert.Equal(new double[] { 180, 25, 25, 230 }, new[] { i1.aggressivenessScore, i1.careerScore, i1.liecenseScore, i1.totalScore });
+            Assert.Equal(new double[] { 75, 75, 150 }, new[] { i2.careerScore, i2.liecenseScore, i2.totalScore });
+            Assert.Equal(new[] { "1", "2", "", "1" }, new[] { i1.rank, i2.rank, i3.rank, i4.rank });
+            Assert.Equal(new[] { "보기", "미열람", "발송전" }, new[] { i1.ai_resultMessage, i2.ai_resultMessage, i3.ai_resultMessage });
+            Assert.Equal(new[] { "2년", "6년", "미입력" }, new[] { i1.career, i2.career, i3.career });
+            Assert.Equal("대표", i4.eliteName);
+
+            // a report thumbnail, the applicant's own photo, an icon only for a blank one
+            Assert.Equal("https://media.photohost.example/thumb.jpg", i1.photo);
+            Assert.Equal("https://photo.example/a2.jpg", i2.photo);
+            Assert.Equal("pack://application:,,,/Images/Icon/Person-large.png", i3.photo);
+            Assert.Equal("pack://application:,,,/Images/Icon/woman-large.png", all[4].photo);
+
+            // pages are rounds, newest first
+            Assert.Equal(new[] { a5.ToString() }, dao.GetInterviewResultList(1, 0).Select(x => x.apIdx));
+            Assert.Equal(new[] { f1, f1, f1, f2 }.Select(x => x.ToString()), dao.GetInterviewResultList(2, 1).Select(x => x.fIdx));
+        }
+
+        [Fact]
+        public void ExecuteReaderGivesTheFirstRowSoTheReTestLookupGetsTheNewest()
+        {
+            TestDb.Use();
+            int old = Random.Shared.Next(1_000_000_000, int.MaxValue);
+            foreach (int app in new[] { 5, 9, 7 })
+            {
+                Db2($"insert into iv_company_suggest_applicant (app_idx, old_ap_idx) values ({app}, {old})");
+            }
+
+            SqlHelper db = SqlHelper.GetInstanceNewApp(true);
+            Assert.Equal("9", db.ExecuteReader("select app_idx from iv_company_suggest_applicant where old_ap_idx='" + old + "' order by app_idx desc"));
+            Assert.Equal("9", db.ExecuteReader("select app_idx from iv_company_suggest_applicant where old_ap_idx=@old order by app_idx desc",
+                new[] { new MySqlParameter("old", old) }));
+        }
+    }
+}
