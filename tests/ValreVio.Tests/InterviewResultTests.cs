@@ -7,6 +7,8 @@ using Xunit;
 
 namespace ValreVio.Tests
 {
+    using Interview = ValreVio.Applicant.Form.Interview;
+
     public class InterviewResultTests
     {
         static int Db1(string sql) => SqlHelper.GetInstance().ExecuteScalar(sql + "; select last_insert_id();");
