@@ -235,6 +235,9 @@ namespace ValreVio.Applicant
                     }
                 }
             }
+            // Every posting and page is read in the one logged-in browser, so it is shut down only
+            // once all of them have been read.
+            Data.JobKoreaDriver.Quit();
             return applyList;
         }
 
@@ -276,8 +279,6 @@ namespace ValreVio.Applicant
             doc.LoadHtml(html);
             foreach (HtmlNode node in doc.DocumentNode.SelectNodes(".//a[@class='photoItem devTypeAplctHref maskElState']"))
             {
-                // Each pass reparses the list HTML. This replaces the résumé page loaded in an
-                // earlier pass, so the document returned is the last matching résumé.
                 doc.LoadHtml(html);
                 HtmlAttribute att = node.Attributes["href"];
 
@@ -294,6 +295,8 @@ namespace ValreVio.Applicant
 
                     html2 = Data.JobKoreaDriver.PageSource;
                     doc.LoadHtml(html2);
+                    // The matched résumé is returned; a later pass would load the list over it.
+                    break;
                 }
             }
             return doc;
@@ -633,8 +636,6 @@ namespace ValreVio.Applicant
                 aplist.Add(applicant);
             }
 
-            // The shared driver is shut down once this page's applicants have been read.
-            Data.JobKoreaDriver.Quit();
             return aplist;
         }
 
@@ -712,10 +713,10 @@ namespace ValreVio.Applicant
 
             subNodeCollection = baseNode.SelectNodes(".//li[@class='item']");
             CoverLetterInfo coverLetterInfo = new CoverLetterInfo();
-            // Each item overwrites contents, so only the last cover-letter item is kept.
+            // Each item is appended, with a blank line between items.
             foreach (HtmlNode subNode in subNodeCollection)
             {
-                coverLetterInfo.contents = subNode.InnerText.Trim();
+                coverLetterInfo.contents += (coverLetterInfo.contents == null ? "" : "\r\n\r\n") + subNode.InnerText.Trim();
             }
             applicant.coverLetterInfo = coverLetterInfo;
         }

@@ -282,9 +282,9 @@ namespace ValreVio.Applicant
                     for (int p = 1; p <= totalPage; p++)
                     {
                         // GetApplicant adds to and returns the same list, but returns null when
-                        // the cookies are missing or a response has no data. That null is passed
-                        // on to the next page.
-                        applicantList = GetApplicant(applicantList, item, p);
+                        // the cookies are missing or a response has no data; the applicants read
+                        // so far are then kept.
+                        applicantList = GetApplicant(applicantList, item, p) ?? applicantList;
                     }
                 }
             }
@@ -310,7 +310,7 @@ namespace ValreVio.Applicant
 
             JObject str = crawling.GetWebDataByPost(request, Cookie.SaraminCookie, url, parameters);
 
-            str = (JObject)str["data"];
+            str = (JObject)str?["data"];
             if (str == null)
                 return null;
             JArray aplist_list = (JArray)str["list"];
@@ -592,10 +592,10 @@ namespace ValreVio.Applicant
                 return ;
 
             CoverLetterInfo coverLetterInfo = new CoverLetterInfo();
-            // With several cover letter blocks, only the last one's text is kept.
+            // Each cover letter block is appended, with a blank line between blocks.
             foreach (HtmlNode node in nodes)
             {
-                coverLetterInfo.contents = node.InnerText.Trim().Replace("&lt;","<").Replace("&gt;",">");
+                coverLetterInfo.contents += (coverLetterInfo.contents == null ? "" : "\r\n\r\n") + node.InnerText.Trim().Replace("&lt;","<").Replace("&gt;",">");
             }
             applicant.coverLetterInfo = coverLetterInfo;
         }
