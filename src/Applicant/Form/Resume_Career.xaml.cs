@@ -91,23 +91,18 @@ namespace ValreVio.Applicant.Form
                     {
                         int totalmonth = item.totalmonths;
                         // Years and leftover months come from integer division, e.g. 27 months
-                        // gives "2년 3개월" and 24 months gives "2년 ".
+                        // gives "2년 3개월", 24 months gives "2년 " and 7 months "0년 7개월".
                         int year = item.totalmonths / 12;
 
-                        // With under 12 months, year is 0 and month stays empty, so e.g. 7 months
-                        // shows "0년 ".
-                        if (year != 0)
-                        {
-                            int eMonth = totalmonth % 12;
+                        int eMonth = totalmonth % 12;
 
-                            if (eMonth != 0)
-                            {
-                                month = eMonth.ToString() + "개월";
-                            }
-                            else
-                            {
-                                month = "";
-                            }
+                        if (eMonth != 0)
+                        {
+                            month = eMonth.ToString() + "개월";
+                        }
+                        else
+                        {
+                            month = "";
                         }
 
                         data.value = year.ToString() + "년 " + month;
