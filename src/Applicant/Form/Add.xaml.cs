@@ -40,6 +40,7 @@ namespace ValreVio.Applicant.Form
             if (_pInfo == null)
                 return;
             
+            txtTitle.Text = _pInfo.jobTitle;
             txtName.Text = _pInfo.name;
             if (!String.IsNullOrEmpty(_pInfo.phone))
                 txtPhone.Text = _pInfo.phone;
