@@ -106,6 +106,12 @@ namespace ValreVio.Applicant.Form
                   jobJobkorea.GetResume(ap);
                }
             }
+            // Cal_School and Cal_License leave out applicants without that section, and their
+            // results are read by position, so a section still missing counts as an empty one.
+            if (ap.schoolInfo == null)
+               ap.schoolInfo = new SchoolInfo();
+            if (ap.licenseInfo == null)
+               ap.licenseInfo = new LicenseInfo();
          }
       }
 
