@@ -12,7 +12,8 @@ namespace ValreVio.Applicant.Form
     public partial class BestApplicant : UserControl
     {
         /// <summary>
-        /// Builds only the rating layout. No button handlers are attached in this class.
+        /// Builds only the rating layout. No button handlers are attached in this class: Resume_Result
+        /// hosts the panel, reads its weights and attaches 초기화, 확인 (분석) and 면접.
         /// </summary>
         public BestApplicant()
         {
