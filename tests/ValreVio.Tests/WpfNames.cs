@@ -23,6 +23,8 @@ namespace DevExpress.Xpf.Core
     public static class ThemedMessageBox
     {
         public static System.Windows.MessageBoxResult Show(System.Windows.Window owner, string title, string text) => throw new NotSupportedException("WPF");
+
+        public static System.Windows.MessageBoxResult Show(string text) => throw new NotSupportedException("WPF");
     }
 }
 
@@ -35,3 +37,25 @@ namespace ValreVio
         public void Show() => throw new NotSupportedException("WPF");
     }
 }
+
+// Names the job-site scrapers and the Recruit model (Applicant/*.cs) mention; their usings name
+// the namespaces, Recruit keeps a row colour, ThemedMessageBox.Show(text) is Job_JobKorea's notice
+// when the site asks for verification again, and IniFile builds its path from StartupPath.
+namespace System.Windows.Controls { }
+namespace System.Windows.Documents { }
+namespace System.Windows.Media
+{
+    public class SolidColorBrush { }
+}
+namespace System.Windows.Forms
+{
+    public static class Application
+    {
+        public static string StartupPath => throw new NotSupportedException("WinForms");
+    }
+}
+namespace DevExpress.Xpf.Grid { }
+namespace DevExpress.Pdf { }
+namespace DevExpress.Pdf.Native.BouncyCastle.Asn1.Ocsp { }
+namespace DevExpress.Office.Utils { }
+namespace Microsoft.Web.WebView2.Wpf { }
