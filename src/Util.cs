@@ -423,8 +423,6 @@ namespace ValreVio
 
             myWebClient.QueryString = reqparm;
 
-            Util ut = new Util();
-            filePath = ut.CheckFileName(filePath);
             byte[] responseArray = myWebClient.UploadFile(server, filePath);
             System.Text.Encoding.ASCII.GetString(responseArray);
         }

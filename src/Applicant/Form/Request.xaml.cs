@@ -658,8 +658,8 @@ namespace ValreVio.Applicant.Form
             string directory = util.GetFilePath(app.personalInfo.site);
 
             // File name example: "Saramin_Dev_Kim_01012345678_42.pdf", which is personalQIdx plus
-            // the applicant key.
-            string fileName = orgin_personal_idx + "_" + ap_key.ToString() + ".pdf";
+            // the applicant key. Only the file name is checked, never the folder part of the path.
+            string fileName = util.CheckFileName(orgin_personal_idx + "_" + ap_key.ToString() + ".pdf");
 
 
             bool isOk = false;
@@ -710,15 +710,12 @@ namespace ValreVio.Applicant.Form
                 PdfExportOptions opt = new PdfExportOptions();
                 opt.PdfACompatibility = PdfACompatibility.PdfA1b;
 
+                util.CreateDirectory(directory);
                 directory += fileName;
                 
                 var path = directory;
                 
                 util = new Util();
-
-                // The PDF is written to the checked path, but the upload still uses the path from
-                // before the check.
-                path = util.CheckFileName(path);
 
                 resume.ExportToPdf(path, opt);
 
