@@ -249,7 +249,7 @@ namespace ValreVio.Applicant.Form
                     wait.IsWaitIndicatorVisible = true;
 
                     // Narrowing to the selected applicants happens before InsertData, because
-                    // InsertData writes the job category to index 0 and the failure count is
+                    // InsertData writes the job category to each of them and the failure count is
                     // subtracted from this narrowed count.
                     _applicantList = _applicantList.Where(ap => ap.personalInfo.isSelected == true).ToList();
                     var result = InsertData(isAi, interviewIdx, interviewTitle, managerName, managerPhone, managerEmail, startDate, endDate,
@@ -290,11 +290,14 @@ namespace ValreVio.Applicant.Form
         {
             int return_value = 0;
             SqlHelper sqlHelper = SqlHelper.GetInstanceNewApp(true);
-            // Only the first applicant takes the chosen category names. The applicant rows below
-            // read each applicant's own jobcategory fields.
-            _applicantList[0].personalInfo.jobcategory1 = category1;
-            _applicantList[0].personalInfo.jobcategory2 = category2;
-            _applicantList[0].personalInfo.jobcategory3 = category3;
+            // Every applicant takes the chosen category names. The applicant rows below read each
+            // applicant's own jobcategory fields.
+            foreach (var ap in _applicantList)
+            {
+                ap.personalInfo.jobcategory1 = category1;
+                ap.personalInfo.jobcategory2 = category2;
+                ap.personalInfo.jobcategory3 = category3;
+            }
 
             //query
             string query, query2;
