@@ -1097,8 +1097,8 @@ namespace ValreVio.Applicant.Form
 
                 
                 // The school name is shortened before the fuzzy match, e.g. "국립 한국대학교" becomes
-                // "한국대". Note that "대학" is replaced before "대학원(박사)" is checked.
-                var university = education.Replace("대학원(석사)", "").Replace("국립", "").Replace("대학교대학원", "대").Replace("대학교", "대").Replace("대학", "대").Replace("대학원(박사)", "").Replace(" ", "");
+                // "한국대". Both 대학원 suffixes are removed before "대학" is replaced.
+                var university = education.Replace("대학원(석사)", "").Replace("대학원(박사)", "").Replace("국립", "").Replace("대학교대학원", "대").Replace("대학교", "대").Replace("대학", "대").Replace(" ", "");
                 var query2 = "select a1 from report_school where a2 like '" + EscapeSql(university) + "%' or a3 like '%" + EscapeSql(university) + "%';";
 
                 univ = sqlHelper.ExecuteReader(query2);
