@@ -170,10 +170,10 @@ namespace ValreVio.Applicant.Form
             else
             {
                 // A random request uses interview index "1" with no question list, and the title
-                // taken from the first applicant's job category 3.
+                // is the chosen job category 3, which InsertData gives every applicant.
                 isAi = true;
                 interviewIdx = "1";
-                interviewTitle = txtTitle.Content.ToString();
+                interviewTitle = category3;
                 qList = "";
             }
 
