@@ -169,9 +169,7 @@ namespace ValreVio.Direct.Form
 				{
 					a = new ValreVio.Applicant.Applicant();
 					PersonalInfo pInfo = new PersonalInfo();
-					// "hh" is the 12-hour clock with no AM/PM marker, so 14:05 and 02:05 display
-					// the same.
-					pInfo.applyDate = DateTime.Parse(dr["date"].ToString()).ToString("yyyy/MM/dd hh:mm");
+					pInfo.applyDate = DateTime.Parse(dr["date"].ToString()).ToString("yyyy/MM/dd HH:mm");
 					pInfo.idx = dr["idx"].ToString();
 					pInfo.site = dr["site"].ToString();
 					pInfo.name = dr["name"].ToString();
@@ -213,7 +211,7 @@ namespace ValreVio.Direct.Form
 					pInfo.resumeFileName = dr["resume"].ToString();
 
 					DateTime lastDate = DateTime.Parse(dr["date"].ToString());
-					string modifiedApplyDate = lastDate.ToString("yyyy/MM/dd hh:mm");
+					string modifiedApplyDate = lastDate.ToString("yyyy/MM/dd HH:mm");
 					pInfo.applyDate = modifiedApplyDate;
 					pInfo.status = dr["status"].ToString();
 
