@@ -201,13 +201,8 @@ namespace ValreVio.Applicant.Form
         /// </summary>
         private void gridList_SelectionChanged(object sender, GridSelectionChangedEventArgs e)
         {
-            // The Select projection returns the same objects, so this mutates the flags in place;
-            // the new list holds the same applicants.
-            _apList = _apList.Select(c =>
-             {
-                 c.personalInfo.isSelected = false;
-                 return c;
-             }).ToList();
+            // The flags are cleared on the list shared with MainView, which keeps its instance.
+            _apList.ForEach(c => c.personalInfo.isSelected = false);
             
             // 선택되었으니 true
             var selectedList = gridList.SelectedItems.Cast<PersonalInfo>().ToList().Select(c=>

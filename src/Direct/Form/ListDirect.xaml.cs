@@ -394,13 +394,10 @@ namespace ValreVio.Direct.Form
 
         private void gridControl_SelectionChanged(object sender, GridSelectionChangedEventArgs e)
         {
-            // The list is reset first and then only the currently selected grid items are flagged.
-            // This keeps isSelected in step with the grid, and Request counts these flags.
-            var jobTitle = ((PersonalInfo)gridList.CurrentItem).jobTitle;
-			_apList = _apList.Select(c => {
-				c.personalInfo.isSelected = false;
-				return c;
-			}).ToList();
+            // The flags are cleared on the shared list first and then only the currently selected
+            // grid items are flagged. This keeps isSelected in step with the grid, and Request
+            // counts these flags.
+			_apList.ForEach(c => c.personalInfo.isSelected = false);
 
 			// Setting isSelected here also sets it on _apList's items, because both share the same
 			// PersonalInfo objects.
