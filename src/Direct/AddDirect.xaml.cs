@@ -332,8 +332,7 @@ namespace ValreVio.Direct
                 // the stored path even though the caption stays the same.
                 _fullPath = ofd.FileName;
                 string fileExt = Path.GetExtension(_fullPath);
-                // The comparison is case-sensitive, so a file ending in ".PDF" is rejected.
-                if (fileExt != ".pdf")
+                if (!fileExt.Equals(".pdf", StringComparison.OrdinalIgnoreCase))
                 {
                     System.Windows.MessageBox.Show("pdf 파일을 선택해 주세요");
                     return;

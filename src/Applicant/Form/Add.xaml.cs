@@ -185,8 +185,7 @@ namespace ValreVio.Applicant.Form
             {
                 _fullPath = scanFilePath.FileName;
 
-                // The comparison is case-sensitive, so "a.PDF" is rejected.
-                if(Path.GetExtension(_fullPath) != ".pdf")
+                if(!Path.GetExtension(_fullPath).Equals(".pdf", StringComparison.OrdinalIgnoreCase))
                 {
                     MessageBox.Show("pdf 파일을 선택해 주세요");
                     return;

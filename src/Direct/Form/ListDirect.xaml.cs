@@ -738,8 +738,7 @@ namespace ValreVio.Direct.Form
         {
 			if (File.Exists(path))
 			{
-				// The extension comparison is case-sensitive, so "a.PDF" is rejected.
-				if (Path.GetExtension(path) != ".pdf")
+				if (!Path.GetExtension(path).Equals(".pdf", StringComparison.OrdinalIgnoreCase))
 				{
 					return false;
 				}
