@@ -161,7 +161,7 @@ namespace ValreVio.Direct
             if (checkResume.Text.Trim() != "pdf 파일을 선택해 주세요")
             {
                 // Example: "직접입력_Dev_Kim_01012345678.pdf". The name comes from the current title,
-                // name and phone, so editing any of them changes the stored file name.
+                // name and phone; it is stored only when a new file is picked.
                 _filename = "직접입력_" + title + "_" + name + "_" + phone + ".pdf";
                 string currentPath = AppDomain.CurrentDomain.BaseDirectory + "Resume\\Direct";
                 util = new Util();
@@ -169,9 +169,9 @@ namespace ValreVio.Direct
                 util.CreateDirectory(currentPath);
                 try
                 {
-                    // With the "이력서.pdf" caption no file is copied. Only the recomputed _filename
-                    // is written to the row.
-                    if (checkResume.Text.Trim() != "이력서.pdf")
+                    // With no file picked (the "이력서.pdf" caption of an existing résumé) nothing is
+                    // copied and the row keeps its stored file name.
+                    if (_fullPath != null)
                     {
                         // File.Copy without overwrite throws if the target exists, so an older
                         // file with the same name is deleted first.
@@ -185,6 +185,10 @@ namespace ValreVio.Direct
                         {
                             File.Copy(Path.Combine(_fullPath), Path.Combine(currentPath, _filename));
                         }
+                    }
+                    else
+                    {
+                        _filename = _pInfo.resumeFileName;
                     }
                 } catch (Exception ex)
                 {

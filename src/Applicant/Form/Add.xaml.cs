@@ -149,9 +149,8 @@ namespace ValreVio.Applicant.Form
 
                 try
                 {
-                    // When the box shows "이력서.pdf", nothing is copied; only the file name is
-                    // recorded.
-                    if(checkResume.Text.Trim()!= "이력서.pdf")
+                    // The picked file is copied under the applicant's name.
+                    if(_fullPath != null)
                     {
                         // The old copy is deleted first because File.Copy without the overwrite
                         // flag throws when the target exists.
