@@ -182,8 +182,13 @@ namespace ValreVio.Direct.Form
 					pInfo.schoolName = dr["school"].ToString();
 					// A numeric career gets the "년" suffix, so "3" becomes "3년". An empty value or
 					// "신입" is shown unchanged. The import strips "년" again before storing.
+					// intCareer holds the years in months, as the other sites do.
 					if (dr["career"].ToString() != "" && dr["career"].ToString() != "신입")
+					{
 						pInfo.career = dr["career"].ToString() + "년";
+						int.TryParse(dr["career"].ToString(), out int careerYears);
+						pInfo.intCareer = careerYears * 12;
+					}
 					else
 						pInfo.career = dr["career"].ToString();
 					pInfo.address = dr["address"].ToString();
