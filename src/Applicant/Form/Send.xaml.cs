@@ -7,10 +7,10 @@ namespace ValreVio.Applicant.Form;
 public partial class Send : UserControl
 {
     /// <summary>
-    /// Read by the caller after the hosting window closes. It stays true if the window is closed
-    /// without either button.
+    /// Read by the caller after the hosting window closes. Only the send button sets it; closing
+    /// the window without either button does not send.
     /// </summary>
-    public bool isSend = true;
+    public bool isSend = false;
 
     public Send(string title, string manager, string phone, string startD, string endD, string num, string blind)
     {
