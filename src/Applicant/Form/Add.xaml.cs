@@ -150,9 +150,8 @@ namespace ValreVio.Applicant.Form
 
                 try
                 {
-                    // When the box shows "이력서.pdf", nothing is copied; only the file name is
-                    // recorded.
-                    if(checkResume.Text.Trim()!= "이력서.pdf")
+                    // The picked file is copied under the applicant's name.
+                    if(_fullPath != null)
                     {
                         // The old copy is deleted first because File.Copy without the overwrite
                         // flag throws when the target exists.
@@ -186,8 +185,7 @@ namespace ValreVio.Applicant.Form
             {
                 _fullPath = scanFilePath.FileName;
 
-                // The comparison is case-sensitive, so "a.PDF" is rejected.
-                if(Path.GetExtension(_fullPath) != ".pdf")
+                if(!Path.GetExtension(_fullPath).Equals(".pdf", StringComparison.OrdinalIgnoreCase))
                 {
                     MessageBox.Show("pdf 파일을 선택해 주세요");
                     return;

@@ -170,10 +170,10 @@ namespace ValreVio.Applicant.Form
             else
             {
                 // A random request uses interview index "1" with no question list, and the title
-                // taken from the first applicant's job category 3.
+                // is the chosen job category 3, which InsertData gives every applicant.
                 isAi = true;
                 interviewIdx = "1";
-                interviewTitle = txtTitle.Content.ToString();
+                interviewTitle = category3;
                 qList = "";
             }
 
@@ -249,7 +249,7 @@ namespace ValreVio.Applicant.Form
                     wait.IsWaitIndicatorVisible = true;
 
                     // Narrowing to the selected applicants happens before InsertData, because
-                    // InsertData writes the job category to index 0 and the failure count is
+                    // InsertData writes the job category to each of them and the failure count is
                     // subtracted from this narrowed count.
                     _applicantList = _applicantList.Where(ap => ap.personalInfo.isSelected == true).ToList();
                     var result = InsertData(isAi, interviewIdx, interviewTitle, managerName, managerPhone, managerEmail, startDate, endDate,
@@ -290,11 +290,14 @@ namespace ValreVio.Applicant.Form
         {
             int return_value = 0;
             SqlHelper sqlHelper = SqlHelper.GetInstanceNewApp(true);
-            // Only the first applicant takes the chosen category names. The applicant rows below
-            // read each applicant's own jobcategory fields.
-            _applicantList[0].personalInfo.jobcategory1 = category1;
-            _applicantList[0].personalInfo.jobcategory2 = category2;
-            _applicantList[0].personalInfo.jobcategory3 = category3;
+            // Every applicant takes the chosen category names. The applicant rows below read each
+            // applicant's own jobcategory fields.
+            foreach (var ap in _applicantList)
+            {
+                ap.personalInfo.jobcategory1 = category1;
+                ap.personalInfo.jobcategory2 = category2;
+                ap.personalInfo.jobcategory3 = category3;
+            }
 
             //query
             string query, query2;
@@ -658,8 +661,8 @@ namespace ValreVio.Applicant.Form
             string directory = util.GetFilePath(app.personalInfo.site);
 
             // File name example: "Saramin_Dev_Kim_01012345678_42.pdf", which is personalQIdx plus
-            // the applicant key.
-            string fileName = orgin_personal_idx + "_" + ap_key.ToString() + ".pdf";
+            // the applicant key. Only the file name is checked, never the folder part of the path.
+            string fileName = util.CheckFileName(orgin_personal_idx + "_" + ap_key.ToString() + ".pdf");
 
 
             bool isOk = false;
@@ -710,15 +713,12 @@ namespace ValreVio.Applicant.Form
                 PdfExportOptions opt = new PdfExportOptions();
                 opt.PdfACompatibility = PdfACompatibility.PdfA1b;
 
+                util.CreateDirectory(directory);
                 directory += fileName;
                 
                 var path = directory;
                 
                 util = new Util();
-
-                // The PDF is written to the checked path, but the upload still uses the path from
-                // before the check.
-                path = util.CheckFileName(path);
 
                 resume.ExportToPdf(path, opt);
 
@@ -1097,8 +1097,8 @@ namespace ValreVio.Applicant.Form
 
                 
                 // The school name is shortened before the fuzzy match, e.g. "국립 한국대학교" becomes
-                // "한국대". Note that "대학" is replaced before "대학원(박사)" is checked.
-                var university = education.Replace("대학원(석사)", "").Replace("국립", "").Replace("대학교대학원", "대").Replace("대학교", "대").Replace("대학", "대").Replace("대학원(박사)", "").Replace(" ", "");
+                // "한국대". Both 대학원 suffixes are removed before "대학" is replaced.
+                var university = education.Replace("대학원(석사)", "").Replace("대학원(박사)", "").Replace("국립", "").Replace("대학교대학원", "대").Replace("대학교", "대").Replace("대학", "대").Replace(" ", "");
                 var query2 = "select a1 from report_school where a2 like '" + EscapeSql(university) + "%' or a3 like '%" + EscapeSql(university) + "%';";
 
                 univ = sqlHelper.ExecuteReader(query2);

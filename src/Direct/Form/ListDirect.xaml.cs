@@ -169,9 +169,7 @@ namespace ValreVio.Direct.Form
 				{
 					a = new ValreVio.Applicant.Applicant();
 					PersonalInfo pInfo = new PersonalInfo();
-					// "hh" is the 12-hour clock with no AM/PM marker, so 14:05 and 02:05 display
-					// the same.
-					pInfo.applyDate = DateTime.Parse(dr["date"].ToString()).ToString("yyyy/MM/dd hh:mm");
+					pInfo.applyDate = DateTime.Parse(dr["date"].ToString()).ToString("yyyy/MM/dd HH:mm");
 					pInfo.idx = dr["idx"].ToString();
 					pInfo.site = dr["site"].ToString();
 					pInfo.name = dr["name"].ToString();
@@ -184,8 +182,13 @@ namespace ValreVio.Direct.Form
 					pInfo.schoolName = dr["school"].ToString();
 					// A numeric career gets the "년" suffix, so "3" becomes "3년". An empty value or
 					// "신입" is shown unchanged. The import strips "년" again before storing.
+					// intCareer holds the years in months, as the other sites do.
 					if (dr["career"].ToString() != "" && dr["career"].ToString() != "신입")
+					{
 						pInfo.career = dr["career"].ToString() + "년";
+						int.TryParse(dr["career"].ToString(), out int careerYears);
+						pInfo.intCareer = careerYears * 12;
+					}
 					else
 						pInfo.career = dr["career"].ToString();
 					pInfo.address = dr["address"].ToString();
@@ -213,7 +216,7 @@ namespace ValreVio.Direct.Form
 					pInfo.resumeFileName = dr["resume"].ToString();
 
 					DateTime lastDate = DateTime.Parse(dr["date"].ToString());
-					string modifiedApplyDate = lastDate.ToString("yyyy/MM/dd hh:mm");
+					string modifiedApplyDate = lastDate.ToString("yyyy/MM/dd HH:mm");
 					pInfo.applyDate = modifiedApplyDate;
 					pInfo.status = dr["status"].ToString();
 
@@ -396,13 +399,10 @@ namespace ValreVio.Direct.Form
 
         private void gridControl_SelectionChanged(object sender, GridSelectionChangedEventArgs e)
         {
-            // The list is reset first and then only the currently selected grid items are flagged.
-            // This keeps isSelected in step with the grid, and Request counts these flags.
-            var jobTitle = ((PersonalInfo)gridList.CurrentItem).jobTitle;
-			_apList = _apList.Select(c => {
-				c.personalInfo.isSelected = false;
-				return c;
-			}).ToList();
+            // The flags are cleared on the shared list first and then only the currently selected
+            // grid items are flagged. This keeps isSelected in step with the grid, and Request
+            // counts these flags.
+			_apList.ForEach(c => c.personalInfo.isSelected = false);
 
 			// Setting isSelected here also sets it on _apList's items, because both share the same
 			// PersonalInfo objects.
@@ -743,8 +743,7 @@ namespace ValreVio.Direct.Form
         {
 			if (File.Exists(path))
 			{
-				// The extension comparison is case-sensitive, so "a.PDF" is rejected.
-				if (Path.GetExtension(path) != ".pdf")
+				if (!Path.GetExtension(path).Equals(".pdf", StringComparison.OrdinalIgnoreCase))
 				{
 					return false;
 				}
