@@ -337,6 +337,11 @@ namespace ValreVio
             {
                 this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, (Action)(() =>
                 {
+                    // 로그아웃 처리, as Util.Logout does, so the new sign-in starts without this session
+                    new Util().SetLogout();
+                    Data.CompanyID = "";
+                    Data.UserID = null;
+
                     Account frmAccount = new Account();
                     frmAccount.Show();
                     // Every other open window except one titled "cylerio 인터뷰 Biz" is closed;

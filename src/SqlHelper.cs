@@ -1,4 +1,4 @@
-﻿using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Core;
 using MySql.Data.MySqlClient;
 using System;
 using System.Data;

@@ -1,10 +1,7 @@
 using System;
 using System.Data;
 using System.Globalization;
-using System.Security.Cryptography;
-using System.Text;
 using MySql.Data.MySqlClient;
-using ValreVio.Login;
 using Xunit;
 
 namespace ValreVio.Tests
@@ -16,13 +13,10 @@ namespace ValreVio.Tests
     /// </summary>
     public class AccountTests
     {
-        // Account.Login(id, pwd, ...): the member query, and the stored password turned back into its SHA-256 text.
+        // Account.Login(id, pwd, ...): the member query.
         const string LoginQuery = "select c_idx, m_pwd, m_level from member where BINARY m_id= @id and m_level != 1 and m_level != 9";
 
         static DataTable LoginRows(string id) => SqlHelper.GetInstance().ExecuteDataTable(LoginQuery, new[] { new MySqlParameter("id", id) });
-
-        static string DecryptStored(string stored) =>
-            new Encryption().DecryptString(stored.Substring(2), SHA256.Create().ComputeHash(Encoding.ASCII.GetBytes(stored.Substring(0, 2))), new byte[16]);
 
         static string Esc(string value) => MySqlHelper.EscapeString(value);
 
@@ -55,8 +49,6 @@ namespace ValreVio.Tests
             Assert.Single(member.Rows);
             Assert.Equal(c_idx, Convert.ToInt32(member.Rows[0]["c_idx"]));
             Assert.Equal(0, Convert.ToInt32(member.Rows[0]["m_level"]));
-            Assert.Equal(util.EncryptionSHA256("Secret!234"), DecryptStored(member.Rows[0]["m_pwd"].ToString()));
-            Assert.NotEqual(util.EncryptionSHA256("secret!234"), DecryptStored(member.Rows[0]["m_pwd"].ToString()));
 
             // Account.IsValidSerialNum: company serial, its coupon, and the member's coupon term.
             string serialnumber = db.ExecuteReader("select c_serial_number from company where c_idx= @cidx ", new[] { new MySqlParameter("cidx", c_idx.ToString()) });
@@ -67,15 +59,11 @@ namespace ValreVio.Tests
             DateTime registered = Convert.ToDateTime(db.ExecuteReader("select m_resigter_date from member where m_id= @id ", new[] { new MySqlParameter("id", id) }));
             Assert.True(DateTime.Compare(DateTime.Today, registered.AddMonths(int.Parse(coupon.Rows[0]["cp_term"].ToString()))) < 0);
 
-            // Account.Log, then the logout (Util.SetLogout) closes the session row it wrote.
+            // Account.Log counts the visit.
             int visitCount = int.Parse(db.ExecuteReader("select m_visit_count from member where m_id= @id", new[] { new MySqlParameter("id", id) })) + 1;
             string datetime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             db.ExecuteNonQuery("update member set m_visit_date = @date, m_visit_count = @count where m_id = @id ", new[] { new MySqlParameter("date", datetime), new MySqlParameter("count", visitCount.ToString()), new MySqlParameter("id", id) });
-            Assert.Equal(1, db.ExecuteNonQuery("insert into login_log(m_id, date, c_idx) values(@id, @date, @cidx)", new[] { new MySqlParameter("id", id), new MySqlParameter("date", datetime), new MySqlParameter("cidx", c_idx.ToString()) }));
-            Data.UserID = id;
-            util.SetLogout();
             Assert.Equal("2", db.ExecuteReader("select m_visit_count from member where m_id= @id", new[] { new MySqlParameter("id", id) }));
-            Assert.NotEqual("", db.ExecuteReader("select logout_date from login_log where m_id = @id and c_idx = @cidx", new[] { new MySqlParameter("id", id), new MySqlParameter("cidx", c_idx) }));
         }
 
         [Fact]

@@ -53,17 +53,17 @@ namespace ValreVio.Tests
         [Fact]
         public void FormerEmployersAddTheirTableRankAndApplicantsWithoutCareersAreLeftOut()
         {
-            Fill("report_company", "a2, a3", "'삼성전자', 'Google'", "'엘지전자', 'Apple'", "'현대자동차', 'Tesla'");
+            Fill("report_company", "a2, a3", "'가나전자', 'Alpha'", "'다라전자', 'Beta'", "'마바자동차', 'Gamma'");
             Ap a = Person("A", 1), b = Person("B", 2), c = Person("C", 3), d = Person("D", 4);
-            a.careerInfo = new CareerInfo { careerList = { new Career { company = "엘지전자" } } };
-            b.careerInfo = new CareerInfo { careerList = { new Career { company = "삼성전자" }, new Career { company = "Google" } } };
-            c.careerInfo = new CareerInfo { careerList = { new Career { company = "Tesla" }, new Career { company = "무명상사" } } };
+            a.careerInfo = new CareerInfo { careerList = { new Career { company = "다라전자" } } };
+            b.careerInfo = new CareerInfo { careerList = { new Career { company = "가나전자" }, new Career { company = "Alpha" } } };
+            c.careerInfo = new CareerInfo { careerList = { new Career { company = "Gamma" }, new Career { company = "무명상사" } } };
 
             // Korean names rank in a2, English names in a3: B 3+3, A 2, C 1
             Assert.Equal("B,A,C", Names(new Cal_Career(new List<Ap> { a, b, c, d }).AnalysisFormerCompany()));
             Assert.Equal(new[] { 3, 2, 1 }, new[] { b, a, c }.Select(ap => ap.careerInfo.score));
-            Assert.Equal(new[] { "삼성전자", "Google" }, b.careerInfo.rankedCompanyList);
-            Assert.Equal(new[] { "Tesla" }, c.careerInfo.rankedCompanyList);
+            Assert.Equal(new[] { "가나전자", "Alpha" }, b.careerInfo.rankedCompanyList);
+            Assert.Equal(new[] { "Gamma" }, c.careerInfo.rankedCompanyList);
             Assert.Null(d.careerInfo);
         }
 
@@ -98,7 +98,7 @@ namespace ValreVio.Tests
 <table><caption>개인 학력</caption><tbody>
   <tr><td>2010.03 ~ 2014.02</td><td>졸업</td><td>서울대학교</td><td>경영학</td><td>3.8/4.5</td></tr></tbody></table>
 <table><caption>개인 경력</caption><tbody>
-  <tr><td>2015.01 ~ 2018.12</td><td>삼성전자</td><td>영업팀</td><td>서울</td><td>4,000만원</td></tr>
+  <tr><td>2015.01 ~ 2018.12</td><td>가나전자</td><td>영업팀</td><td>서울</td><td>4,000만원</td></tr>
   <tr><td colspan='5'><span class='ico_point'></span> 해외 영업 담당 </td></tr></tbody></table>
 <table><caption>자격증/어학/수상내역</caption><tbody>
   <tr><td>2016.05</td><td>자격증/면허증</td><td>정보처리기사</td><td>한국산업인력공단</td><td>최종합격</td></tr></tbody></table>
@@ -119,7 +119,7 @@ namespace ValreVio.Tests
                 (school.edmissionDate, school.graduationDate, school.status, school.name, school.major, school.grade));
             Assert.Equal("서울대학교", ap.schoolInfo.name);
             Career career = Assert.Single(ap.careerInfo.careerList);
-            Assert.Equal(("2015.01 ~ 2018.12", "삼성전자", "영업팀", "서울", "4,000만원", "해외 영업 담당"),
+            Assert.Equal(("2015.01 ~ 2018.12", "가나전자", "영업팀", "서울", "4,000만원", "해외 영업 담당"),
                 (career.date, career.company, career.department, career.area, career.salary, career.detail));
             License license = Assert.Single(ap.licenseInfo.licenseList);
             Assert.Equal(("2016.05", "자격증/면허증", "정보처리기사", "한국산업인력공단", "최종합격"),

@@ -34,15 +34,18 @@ namespace ValreVio.Tests
             TestDb.Use();
             string id = TestDb.NewId("out");
             SqlHelper db = SqlHelper.GetInstance();
-            db.ExecuteNonQuery("insert into login_log (m_id, date, c_idx) values ('" + id + "', '" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss") + "', 1)");
-            db.ExecuteNonQuery("insert into login_log (m_id, date, c_idx) values ('" + id + "', '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', 1)");
-
             Data.UserID = id;
-            new Util().SetLogout();
+            Func<DataTable> rows = () => db.ExecuteDataTable("select date, logout_date from login_log where m_id = @id order by date", new[] { new MySqlParameter("id", id) });
 
-            DataTable rows = db.ExecuteDataTable("select date, logout_date from login_log where m_id = @id order by date", new[] { new MySqlParameter("id", id) });
-            Assert.Equal(DBNull.Value, rows.Rows[0]["logout_date"]);
-            Assert.Equal(DateTime.Today, Convert.ToDateTime(rows.Rows[1]["logout_date"]).Date);
+            // a session left open yesterday is not today's: nothing is stamped
+            db.ExecuteNonQuery("insert into login_log (m_id, date, c_idx) values ('" + id + "', '" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss") + "', 1)");
+            new Util().SetLogout();
+            Assert.Equal(DBNull.Value, rows().Rows[0]["logout_date"]);
+
+            db.ExecuteNonQuery("insert into login_log (m_id, date, c_idx) values ('" + id + "', '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', 1)");
+            new Util().SetLogout();
+            Assert.Equal(DBNull.Value, rows().Rows[0]["logout_date"]);
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(rows().Rows[1]["logout_date"]).Date);
         }
     }
 }
