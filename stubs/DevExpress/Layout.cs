@@ -33,6 +33,9 @@ namespace DevExpress.Xpf.Docking
         public LayoutGroup LayoutRoot { get => Content as LayoutGroup; set => Content = value; }
         public IDockController DockController { get; } = new Controller();
 
+        // Opaque like the real control: a view laid over another one hides it.
+        public DockLayoutManager() => Background = SystemColors.WindowBrush;
+
         sealed class Controller : IDockController
         {
             public void Hide(BaseLayoutItem item) => item.Visibility = Visibility.Collapsed;

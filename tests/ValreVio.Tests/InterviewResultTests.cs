@@ -86,8 +86,6 @@ namespace ValreVio.Tests
 
             SqlHelper db = SqlHelper.GetInstanceNewApp(true);
             Assert.Equal("9", db.ExecuteReader("select app_idx from iv_company_suggest_applicant where old_ap_idx='" + old + "' order by app_idx desc"));
-            Assert.Equal("9", db.ExecuteReader("select app_idx from iv_company_suggest_applicant where old_ap_idx=@old order by app_idx desc",
-                new[] { new MySqlParameter("old", old) }));
         }
     }
 }

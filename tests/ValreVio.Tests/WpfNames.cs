@@ -55,7 +55,6 @@ namespace System.Windows.Forms
     }
 }
 namespace DevExpress.Xpf.Grid { }
-namespace DevExpress.Pdf { }
 namespace DevExpress.Pdf.Native.BouncyCastle.Asn1.Ocsp { }
 namespace DevExpress.Office.Utils { }
 namespace Microsoft.Web.WebView2.Wpf { }

@@ -12,8 +12,7 @@ namespace ValreVio.Applicant.Form
     public partial class BestApplicant : UserControl
     {
         /// <summary>
-        /// Builds only the rating layout. No button handlers are attached in this class: Resume_Result
-        /// hosts the panel, reads its weights and attaches 초기화, 확인 (분석) and 면접.
+        /// Builds only the rating layout. No button handlers are attached in this class.
         /// </summary>
         public BestApplicant()
         {

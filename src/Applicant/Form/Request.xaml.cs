@@ -100,9 +100,9 @@ namespace ValreVio.Applicant.Form
             // 인터뷰 선택
             InterviewData selectItem = (InterviewData)lvInterview.SelectedItem;
 
-            // txtMemo stays null until an interview is bound or the random option is chosen, so
-            // this check is what guards selectItem against null below.
-            if(txtMemo.Content == null)
+            // txtMemo stays null until an interview is bound or the random option is chosen; a
+            // rebound list keeps the last memo, so a missing selection is checked as well.
+            if(txtMemo.Content == null || (selectItem == null && txtMemo.Content.ToString() != "질문 랜덤 발송"))
             {
                 WinUIMessageBox.Show("인터뷰를 선택해주세요.", "샘플인터뷰", MessageBoxButton.OK);
                 return;
@@ -1027,6 +1027,9 @@ namespace ValreVio.Applicant.Form
 
         private void cbCategory_SelectedIndexChanged(object sender, RoutedEventArgs e)
         {
+            if (cbCategory.SelectedItem == null)
+                return;
+
             string category = cbCategory.SelectedItem.ToString();
             GetInterveiwData(category);
         }

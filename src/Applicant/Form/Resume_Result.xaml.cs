@@ -36,9 +36,6 @@ namespace ValreVio.Applicant.Form
          RenderOptions.ProcessRenderMode = System.Windows.Interop.RenderMode.SoftwareOnly;
 
          InitializeComponent();
-         best.btnInit.Click += btnInit_Click;
-         best.btnConfirm.Click += SimpleButton_Click;
-         best.btnInterview.Click += btnInterview_Click;
 
          _apList = applicantList;
          // Applicants whose site is "직접입력" are left out of ranking and of the list passed on to
@@ -57,20 +54,6 @@ namespace ValreVio.Applicant.Form
       private double licenseCntVal, LanguageVal, licenseRankVal, licenseJobVal;
 
       private string _category;
-
-      // The weights, the job and the 면접 button are those of the BestApplicant panel (best).
-      private RatingEdit ratingSchool => best.ratingSchool;
-      private RatingEdit ratingGrade => best.ratingGrade;
-      private RatingEdit ratingCareer => best.ratingCareer;
-      private RatingEdit ratingMoveCnt => best.ratingMoveCnt;
-      private RatingEdit ratingBlank => best.ratingBlank;
-      private RatingEdit ratingCompany => best.ratingCompany;
-      private RatingEdit ratingLicenseCnt => best.ratingLicenseCnt;
-      private RatingEdit ratingLicenseLanguage => best.ratingLicenseLanguage;
-      private RatingEdit ratingLicenseRank => best.ratingLicenseRank;
-      private RatingEdit ratingLicenseJob => best.ratingLicenseJob;
-      private ComboBoxEdit cbCategory => best.cbCategory;
-      private DevExpress.Xpf.Core.SimpleButton btnInterview => best.btnInterview;
 
       private void btnInterview_Click(object sender, RoutedEventArgs e)
       {

@@ -506,7 +506,7 @@ namespace ValreVio.Direct.Form
 				// A stored resume is named "직접입력_title_name_phone.pdf". Rows without a resume
 				// store an empty filename.
 				if (row["이력서"].ToString() != "")
-					os = "직접입력" + "_" + adTitle + "_" + name + "_" + phone + ".pdf";
+					os = new Util().CheckFileName("직접입력" + "_" + adTitle + "_" + name + "_" + phone + ".pdf");
 				else
 					os = "";
 				query = "insert into applicant_direct(ap_site, ap_title,ap_name,ap_phone,ap_age, ap_gender,ap_career, ap_major, " +
