@@ -15,13 +15,14 @@ namespace ValreVio.Tests
     {
         // report_* rows are read unordered and their position is the rank: the table is emptied and
         // filled in rank order (no other tests use these tables).
-        static void Fill(string table, string columns, params string[] rows)
+        static void Fill(string table, string columns, params object[][] rows)
         {
             TestDb.Use();
             SqlHelper db = SqlHelper.GetInstanceNewApp();
             db.ExecuteNonQuery("DELETE FROM " + table);
-            foreach (string row in rows)
-                Assert.Equal(1, db.ExecuteNonQuery("INSERT INTO " + table + " (" + columns + ") VALUES (" + row + ")"));
+            foreach (object[] row in rows)
+                Assert.Equal(1, db.ExecuteNonQuery("INSERT INTO " + table + " (" + columns + ") VALUES (" + string.Join(", ", row.Select((v, i) => "@p" + i)) + ")",
+                    row.Select((v, i) => new MySql.Data.MySqlClient.MySqlParameter("p" + i, v)).ToArray()));
         }
 
         static Ap Person(string name, int recApplyIdx) =>
@@ -32,8 +33,8 @@ namespace ValreVio.Tests
         [Fact]
         public void SchoolsRankByDegreeThenTableRowAndGradesByTheTableOfTheirScale()
         {
-            Fill("report_school", "a1, a2, a3", "1, '서울대', 'Harvard'", "2, '연세대', 'Stanford'", "3, '고려대', 'Yale'");
-            Fill("report_grade", "a1, a2, a3, a4", "4.0, 4.3, 4.5, 100", "3.5, 3.8, 4.0, 90", "3.0, 3.3, 3.5, 80");
+            Fill("report_school", "a1, a2, a3", new object[] { 1, "서울대", "Harvard" }, new object[] { 2, "연세대", "Stanford" }, new object[] { 3, "고려대", "Yale" });
+            Fill("report_grade", "a1, a2, a3, a4", new object[] { 4.0, 4.3, 4.5, 100 }, new object[] { 3.5, 3.8, 4.0, 90 }, new object[] { 3.0, 3.3, 3.5, 80 });
             Ap a = Person("A", 1), b = Person("B", 2), c = Person("C", 3), d = Person("D", 4);
             a.schoolInfo = new SchoolInfo { name = "고려대학교", grade = 3.5, totalScore = 4.0 };
             b.schoolInfo = new SchoolInfo { name = "서울대학교 (서울캠퍼스)", grade = 4.3, totalScore = 4.3 };
@@ -53,7 +54,7 @@ namespace ValreVio.Tests
         [Fact]
         public void FormerEmployersAddTheirTableRankAndApplicantsWithoutCareersAreLeftOut()
         {
-            Fill("report_company", "a2, a3", "'가나전자', 'Alpha'", "'다라전자', 'Beta'", "'마바자동차', 'Gamma'");
+            Fill("report_company", "a2, a3", new object[] { "가나전자", "Alpha" }, new object[] { "다라전자", "Beta" }, new object[] { "마바자동차", "Gamma" });
             Ap a = Person("A", 1), b = Person("B", 2), c = Person("C", 3), d = Person("D", 4);
             a.careerInfo = new CareerInfo { careerList = { new Career { company = "다라전자" } } };
             b.careerInfo = new CareerInfo { careerList = { new Career { company = "가나전자" }, new Career { company = "Alpha" } } };
@@ -70,7 +71,7 @@ namespace ValreVio.Tests
         [Fact]
         public void LanguageTestsScoreByScoreBandOrExactGrade()
         {
-            Fill("report_language_license", "a1, a2, a3", "'TOEIC', '900~990', 30", "'TOEIC', '800~899', 20", "'JPT', '1급', 10");
+            Fill("report_language_license", "a1, a2, a3", new object[] { "TOEIC", "900~990", 30 }, new object[] { "TOEIC", "800~899", 20 }, new object[] { "JPT", "1급", 10 });
             Ap a = Person("A", 1), b = Person("B", 2), c = Person("C", 3), d = Person("D", 4);
             a.licenseInfo = new LicenseInfo { licenseList = { new License { kind = "어학시험", name = "JPT", result = "1급" } } };
             b.licenseInfo = new LicenseInfo { licenseList = { new License { kind = "어학시험", name = "TOEIC", result = "950점" } } };

@@ -11,13 +11,15 @@ namespace ValreVio.Tests
 
     public class InterviewResultTests
     {
-        static int Db1(string sql) => SqlHelper.GetInstance().ExecuteScalar(sql + "; select last_insert_id();");
-        static int Db2(string sql) => SqlHelper.GetInstanceNewApp(true).ExecuteScalar(sql + "; select last_insert_id();");
+        // the values go in as @p0, @p1, ...
+        static MySqlParameter[] P(object[] values) => values.Select((v, i) => new MySqlParameter("p" + i, v)).ToArray();
+        static int Db1(string sql, params object[] values) => SqlHelper.GetInstance().ExecuteScalar(sql + "; select last_insert_id();", P(values));
+        static int Db2(string sql, params object[] values) => SqlHelper.GetInstanceNewApp(true).ExecuteScalar(sql + "; select last_insert_id();", P(values));
 
-        static int Round(int c, int i) => Db1($"insert into final_interview (i_idx, c_idx, f_start_date, f_end_date, f_manager) values ({i}, {c}, '2030-01-02 09:00:00', '2030-01-09 18:00:00', '담당')");
+        static int Round(int c, int i) => Db1("insert into final_interview (i_idx, c_idx, f_start_date, f_end_date, f_manager) values (@p0, @p1, '2030-01-02 09:00:00', '2030-01-09 18:00:00', '담당')", i, c);
 
-        static int Ap(int f, int c, string career, string info, string ai, int check, string photo, string gender) =>
-            Db1($"insert into applicant (f_idx, c_idx, ap_name, ap_career, ap_resume_info, ap_ai_result, ap_ai_result_check, ap_photo, ap_gender) values ({f}, {c}, '지원자', {career}, '{info}', '{ai}', {check}, '{photo}', '{gender}')");
+        static int Ap(int f, int c, object career, string info, string ai, int check, string photo, string gender) =>
+            Db1("insert into applicant (f_idx, c_idx, ap_name, ap_career, ap_resume_info, ap_ai_result, ap_ai_result_check, ap_photo, ap_gender) values (@p0, @p1, '지원자', @p2, @p3, @p4, @p5, @p6, @p7)", f, c, career, info, ai, check, photo, gender);
 
         [Fact]
         public void ListsTheCompanysApplicantsPerRoundWithScoresRanksAndPaging()
@@ -28,25 +30,25 @@ namespace ValreVio.Tests
             Data.CompanyID = c.ToString();
             Data.UserLevel = 1;
 
-            int e = Db1($"insert into elite (c_idx, e_category, e_values, e_rep) values ({c}, '개발', '적극성:2/경력많음:1/자격증:1', 0)");
-            int withElite = Db1($"insert into interview (c_idx, i_title, e_idx) values ({c}, '면접', {e})");
-            int noElite = Db1($"insert into interview (c_idx, i_title) values ({c}, '면접2')");
+            int e = Db1("insert into elite (c_idx, e_category, e_values, e_rep) values (@p0, '개발', '적극성:2/경력많음:1/자격증:1', 0)", c);
+            int withElite = Db1("insert into interview (c_idx, i_title, e_idx) values (@p0, '면접', @p1)", c, e);
+            int noElite = Db1("insert into interview (c_idx, i_title) values (@p0, '면접2')", c);
 
             int f1 = Round(c, withElite);
-            int a1 = Ap(f1, c, "24", "경력:24/자격증:1", "https://report.example/a1", 1, "", "남");
-            int a2 = Ap(f1, c, "72", "경력:72/자격증:3", "https://report.example/a2", 0, "https://photo.example/a2.jpg", "여");
-            int a3 = Ap(f1, c, "null", "", "발송전", 0, "", "");
+            int a1 = Ap(f1, c, 24, "경력:24/자격증:1", "https://report.example/a1", 1, "", "남");
+            int a2 = Ap(f1, c, 72, "경력:72/자격증:3", "https://report.example/a2", 0, "https://photo.example/a2.jpg", "여");
+            int a3 = Ap(f1, c, DBNull.Value, "", "발송전", 0, "", "");
             int f2 = Round(c, noElite);
-            int a4 = Ap(f2, c, "0", "자격증:2", "https://report.example/a4", 1, "", "");
+            int a4 = Ap(f2, c, 0, "자격증:2", "https://report.example/a4", 1, "", "");
             int f3 = Round(c, withElite);
-            int a5 = Ap(f3, c, "12", "", "발송전", 0, "", "여");
+            int a5 = Ap(f3, c, 12, "", "발송전", 0, "", "여");
             int fOther = Round(other, withElite);
-            int aOther = Ap(fOther, other, "24", "경력:24", "https://report.example/x", 1, "", "");
+            int aOther = Ap(fOther, other, 24, "경력:24", "https://report.example/x", 1, "", "");
 
             int file = Db2("insert into iv_file (file_save_name, file_type) values ('thumb.jpg', 'A')");
-            int applier = Db2($"insert into iv_applier (file_idx_thumb, app_iv_stat, app_reg_date) values ({file}, 3, now())");
-            Db2($"insert into iv_report_result (applier_idx, que_type, repo_analysis) values ({applier}, 'T', '{{\"aggressiveness\":\"45\",\"activity\":\"30\"}}')");
-            Db2($"insert into iv_company_suggest_applicant (app_idx, old_ap_idx) values ({applier}, {a1})");
+            int applier = Db2("insert into iv_applier (file_idx_thumb, app_iv_stat, app_reg_date) values (@p0, 3, now())", file);
+            Db2("insert into iv_report_result (applier_idx, que_type, repo_analysis) values (@p0, 'T', '{\"aggressiveness\":\"45\",\"activity\":\"30\"}')", applier);
+            Db2("insert into iv_company_suggest_applicant (app_idx, old_ap_idx) values (@p0, @p1)", applier, a1);
 
             // the second round's interview has no 인재상: the representative one passed in is used
             var dao = new InterviewResult();
@@ -81,7 +83,7 @@ namespace ValreVio.Tests
             int old = Random.Shared.Next(1_000_000_000, int.MaxValue);
             foreach (int app in new[] { 5, 9, 7 })
             {
-                Db2($"insert into iv_company_suggest_applicant (app_idx, old_ap_idx) values ({app}, {old})");
+                Db2("insert into iv_company_suggest_applicant (app_idx, old_ap_idx) values (@p0, @p1)", app, old);
             }
 
             SqlHelper db = SqlHelper.GetInstanceNewApp(true);

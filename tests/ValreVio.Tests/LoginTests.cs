@@ -38,11 +38,11 @@ namespace ValreVio.Tests
             Func<DataTable> rows = () => db.ExecuteDataTable("select date, logout_date from login_log where m_id = @id order by date", new[] { new MySqlParameter("id", id) });
 
             // a session left open yesterday is not today's: nothing is stamped
-            db.ExecuteNonQuery("insert into login_log (m_id, date, c_idx) values ('" + id + "', '" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss") + "', 1)");
+            db.ExecuteNonQuery("insert into login_log (m_id, date, c_idx) values (@id, @date, 1)", new[] { new MySqlParameter("id", id), new MySqlParameter("date", DateTime.Now.AddDays(-1)) });
             new Util().SetLogout();
             Assert.Equal(DBNull.Value, rows().Rows[0]["logout_date"]);
 
-            db.ExecuteNonQuery("insert into login_log (m_id, date, c_idx) values ('" + id + "', '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', 1)");
+            db.ExecuteNonQuery("insert into login_log (m_id, date, c_idx) values (@id, @date, 1)", new[] { new MySqlParameter("id", id), new MySqlParameter("date", DateTime.Now) });
             new Util().SetLogout();
             Assert.Equal(DBNull.Value, rows().Rows[0]["logout_date"]);
             Assert.Equal(DateTime.Today, Convert.ToDateTime(rows().Rows[1]["logout_date"]).Date);
