@@ -344,7 +344,8 @@ namespace ValreVio
         /// <summary>
         /// DataReader
         /// </summary>
-        public string ExecuteReader(string sql)
+        /// <param name="cmdParams">MySqlParameter 배열 (없으면 null)</param>
+        public string ExecuteReader(string sql, MySqlParameter[] cmdParams = null)
         {
             // Returned unchanged when the query yields no rows or fails, so callers get "" in both
             // cases.
@@ -363,7 +364,7 @@ namespace ValreVio
                         try
                         {
                             // Prepare Command
-                            PrepareCommand(cmd, conn, null, CommandType.Text, sql, null);
+                            PrepareCommand(cmd, conn, null, CommandType.Text, sql, cmdParams);
 
                             // Execute the Command 
                             MySqlDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
@@ -387,53 +388,6 @@ namespace ValreVio
                 }
             }
             catch(Exception e)
-            {
-                Util ut = new Util();
-                ut.LogWrite(e.ToString());
-            }
-
-            return sOut;
-        }
-
-        /// <summary>
-        /// DataReader
-        /// </summary>
-        /// <param name="cmdParams">MySqlParameter 배열</param>
-        public string ExecuteReader(string sql, MySqlParameter[] cmdParams)
-        {
-            string sOut = "";
-
-            try
-            {
-                using (MySqlConnection conn = new MySqlConnection(mConnStr))
-                {
-                    conn.Open();
-
-                    using (MySqlCommand cmd = new MySqlCommand())
-                    {
-                        try
-                        {
-                            PrepareCommand(cmd, conn, null, CommandType.Text, sql, cmdParams);
-
-                            MySqlDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-
-                            if (reader.Read())
-                            {
-                                sOut = reader[0].ToString();
-                            }
-
-                            reader.Close();
-                            cmd.Parameters.Clear();
-                        }
-                        catch (MySqlException mEx)
-                        {
-                            Util ut = new Util();
-                            ut.LogWrite(mEx.Message);
-                        }
-                    }
-                }
-            }
-            catch (Exception e)
             {
                 Util ut = new Util();
                 ut.LogWrite(e.ToString());
