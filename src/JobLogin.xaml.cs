@@ -72,41 +72,28 @@ namespace ValreVio
             bool isLoaded = false;
             Util util = new Util();
 
-            if (isJobKorea)
+            void Load(Func<List<Recruit>> getRecruit, string siteName)
             {
                 try
                 {
-                    List<Recruit> jobkoreaList = GetJobKoreaRecruit();
-                    if (jobkoreaList != null)
+                    List<Recruit> list = getRecruit();
+                    if (list != null)
                     {
-                        recruitList.AddRange(jobkoreaList);
+                        recruitList.AddRange(list);
                         isLoaded = true;
                     }
                 }
                 catch (Exception ex)
                 {
                     util.LogWrite(ex.ToString());
-                    ShowMessage("잡코리아 공고를 불러오지 못했습니다.");
+                    ShowMessage(siteName + " 공고를 불러오지 못했습니다.");
                 }
             }
 
+            if (isJobKorea)
+                Load(GetJobKoreaRecruit, "잡코리아");
             if (isSaramin)
-            {
-                try
-                {
-                    List<Recruit> saraminList = GetSaraminRecruit();
-                    if (saraminList != null)
-                    {
-                        recruitList.AddRange(saraminList);
-                        isLoaded = true;
-                    }
-                }
-                catch (Exception ex)
-                {
-                    util.LogWrite(ex.ToString());
-                    ShowMessage("사람인 공고를 불러오지 못했습니다.");
-                }
-            }
+                Load(GetSaraminRecruit, "사람인");
 
             Mouse.OverrideCursor = null;
 
