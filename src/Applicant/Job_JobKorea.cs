@@ -902,9 +902,9 @@ namespace ValreVio.Applicant
                                             {
                                                 // Score-type results are written on two lines: the
                                                 // test name on the first and the score on the
-                                                // second. A category without a line break throws at
-                                                // tmp[1].
-                                                var tmp = str.Split("\r\n");
+                                                // second, split by a line feed (the page source
+                                                // holds no carriage return).
+                                                var tmp = str.Split("\n");
                                                 name = tmp[0];
                                                 grade = tmp[1];
                                             }

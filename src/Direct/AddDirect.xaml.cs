@@ -70,8 +70,8 @@ namespace ValreVio.Direct
             cbCareer.Text = _pInfo.career;
             if (!string.IsNullOrEmpty(_pInfo.resumeFileName))
             {
-                // This caption marks an existing résumé. btnUpdate_Click checks for this exact
-                // text to skip the copy.
+                // This caption marks an existing résumé; btnUpdate_Click copies only a newly
+                // picked file.
                 checkResume.Text = "이력서.pdf";
             }
             string.IsNullOrEmpty(_pInfo.hopeSalary);
@@ -332,17 +332,13 @@ namespace ValreVio.Direct
             System.Windows.Forms.DialogResult windowsDialogResult = ofd.ShowDialog();
             if (windowsDialogResult == System.Windows.Forms.DialogResult.OK)
             {
-                // _fullPath is assigned before the extension test. A rejected file still replaces
-                // the stored path even though the caption stays the same.
-                _fullPath = ofd.FileName;
-                string fileExt = Path.GetExtension(_fullPath);
+                string fileExt = Path.GetExtension(ofd.FileName);
                 if (!fileExt.Equals(".pdf", StringComparison.OrdinalIgnoreCase))
                 {
                     System.Windows.MessageBox.Show("pdf 파일을 선택해 주세요");
                     return;
                 }
-                // Any caption other than the two fixed texts tells btnUpdate_Click that a new file
-                // must be copied.
+                _fullPath = ofd.FileName;
                 checkResume.Text = Path.GetFileName(ofd.FileName);
             } else
             {

@@ -174,8 +174,7 @@ namespace ValreVio.Applicant.Form
         }
 
         /// <summary>
-        /// Lets the user pick the résumé. _fullPath is set before the extension check, even when
-        /// the check then rejects the file.
+        /// Lets the user pick the résumé; a file the extension check rejects is not kept.
         /// </summary>
         private void btnResumeDown_Click(object sender, RoutedEventArgs e)
         {
@@ -183,14 +182,13 @@ namespace ValreVio.Applicant.Form
             scanFilePath.Filter = "Pdf Files|*.pdf";
             if (scanFilePath.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                _fullPath = scanFilePath.FileName;
-
-                if(!Path.GetExtension(_fullPath).Equals(".pdf", StringComparison.OrdinalIgnoreCase))
+                if(!Path.GetExtension(scanFilePath.FileName).Equals(".pdf", StringComparison.OrdinalIgnoreCase))
                 {
                     MessageBox.Show("pdf 파일을 선택해 주세요");
                     return;
                 }
 
+                _fullPath = scanFilePath.FileName;
                 checkResume.Text = Path.GetFileName(scanFilePath.FileName);
             }
         }

@@ -764,7 +764,7 @@ namespace ValreVio.Applicant.Form
 
                 Util util = new Util();
                 string directory = util.GetFilePath("직접입력");
-                FileInfo fileInfoeuc = new FileInfo(directory + personal_q_idx + "_" + ap_key.ToString() + ".pdf");
+                FileInfo fileInfoeuc = new FileInfo(directory + util.CheckFileName(personal_q_idx + "_" + ap_key.ToString() + ".pdf"));
                 if (fileInfoeuc.Exists)
                 {
                     fileInfoeuc.Delete();
