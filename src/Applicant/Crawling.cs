@@ -16,10 +16,6 @@ namespace ValreVio.Applicant
     /// </summary>
     public class Crawling
     {
-        public Crawling()
-        {
-        }
-
         /// <summary>
         /// Returns the given driver while its browser is still open; otherwise starts a new Chrome.
         /// With isHeadless false the window is shown, so the user can see the site and answer it
@@ -51,7 +47,6 @@ namespace ValreVio.Applicant
             {
                 options.AddArgument("--headless=new");
             }
-            options.AddArgument("--window-size=1280,900");
 
             return new ChromeDriver(service, options);
         }

@@ -4,8 +4,6 @@
 // plain WPF.
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.IO;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
@@ -21,36 +19,18 @@ namespace DevExpress.Xpf.Core
 
     public enum WindowTitleAlignment { Left }
 
-    public class TabControlSelectionChangingEventArgs : CancelEventArgs
-    {
-        public TabControlSelectionChangingEventArgs(int oldIndex, int newIndex) { OldSelectedIndex = oldIndex; NewSelectedIndex = newIndex; }
-        public int OldSelectedIndex { get; }
-        public int NewSelectedIndex { get; }
-    }
+    public class TabControlSelectionChangingEventArgs : EventArgs { }
 
     public delegate void TabControlSelectionChangingEventHandler(object sender, TabControlSelectionChangingEventArgs e);
 
-    /// TabControl whose SelectionChanging is raised before a change and can cancel it.
+    /// TabControl that raises SelectionChanging when its selection changes.
     public class DXTabControl : TabControl
     {
-        bool reverting;
         public event TabControlSelectionChangingEventHandler SelectionChanging;
 
         protected override void OnSelectionChanged(SelectionChangedEventArgs e)
         {
-            if (!reverting && e.OriginalSource == this && SelectionChanging != null)
-            {
-                int old = e.RemovedItems.Count > 0 ? Items.IndexOf(e.RemovedItems[0]) : -1;
-                var args = new TabControlSelectionChangingEventArgs(old, SelectedIndex);
-                SelectionChanging(this, args);
-                if (args.Cancel)
-                {
-                    reverting = true;
-                    SelectedIndex = old;
-                    reverting = false;
-                    return;
-                }
-            }
+            if (e.OriginalSource == this) SelectionChanging?.Invoke(this, new TabControlSelectionChangingEventArgs());
             base.OnSelectionChanged(e);
         }
     }
@@ -148,28 +128,8 @@ namespace DevExpress.Data
 {
     public static class ShellHelper
     {
-        /// Creates a Start-menu shortcut to the running program (through the Windows Script Host);
-        /// false where that is not possible. The application id is not stamped on the shortcut,
-        /// since the stand-in's notifications are plain windows, not Windows toasts.
-        public static bool TryCreateShortcut(string applicationId, string name, string iconPath = null)
-        {
-            try
-            {
-                string link = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Programs), name + ".lnk");
-                if (File.Exists(link)) return true;
-                Type shellType = Type.GetTypeFromProgID("WScript.Shell");
-                if (shellType == null) return false;
-                dynamic shortcut = ((dynamic)Activator.CreateInstance(shellType)).CreateShortcut(link);
-                shortcut.TargetPath = Environment.ProcessPath;
-                if (iconPath != null) shortcut.IconLocation = iconPath;
-                shortcut.Save();
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
-        }
+        /// The stand-in's notifications are plain windows and need no shortcut: no shortcut is made.
+        public static bool TryCreateShortcut(string applicationId, string name, string iconPath = null) => false;
     }
 }
 

@@ -1,14 +1,13 @@
 // Stand-in for the DevExpress v21.2 WPF grid (DevExpress.Xpf.Grid), which no registry serves:
 // GridControl wraps a WPF DataGrid (TableView) or a wrapping ListBox (CardView) built from the
 // declared columns and keeps the selection API the program calls; a row handle is the row's index
-// in the grid's (filtered) items. TreeViewControl builds a WPF TreeView from a flat list.
+// in the grid's items. TreeViewControl builds a WPF TreeView from a flat list.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -194,7 +193,6 @@ namespace DevExpress.Xpf.Grid
             new PropertyMetadata(null, (d, e) => { if (((GridControl)d).list != null) ((GridControl)d).list.ItemsSource = (IEnumerable)e.NewValue; }));
 
         Selector list;
-        string filter;
         bool checkingRows;
 
         public ObservableCollection<GridColumn> Columns { get; } = new ObservableCollection<GridColumn>();
@@ -219,7 +217,6 @@ namespace DevExpress.Xpf.Grid
             list = View.Build(this);
             list.ItemsSource = ItemsSource;
             list.SelectionChanged += OnListSelectionChanged;
-            ApplyFilter();
             View.Content = list;
             Content = View;
         }
@@ -252,21 +249,8 @@ namespace DevExpress.Xpf.Grid
             }
         }
 
-        /// Empty for no filter, or "[field] = 'value'".
-        public string FilterString
-        {
-            get => filter;
-            set { filter = value; ApplyFilter(); }
-        }
-
-        void ApplyFilter()
-        {
-            if (list == null || (string.IsNullOrWhiteSpace(filter) && list.Items.Filter == null)) return;
-            if (string.IsNullOrWhiteSpace(filter)) { list.Items.Filter = null; return; }
-            Match m = Regex.Match(filter, @"^\s*\[(\w+)\]\s*=\s*'(.*)'\s*$");
-            if (!m.Success) throw new NotSupportedException("FilterString supports only \"[field] = 'value'\": " + filter);
-            list.Items.Filter = row => Convert.ToString(Fields.Get(row, m.Groups[1].Value)) == m.Groups[2].Value;
-        }
+        /// The program only clears it: the stand-in grid filters nothing.
+        public string FilterString { get; set; }
 
         public int[] GetSelectedRowHandles() => Selection.Cast<object>().Select(i => list.Items.IndexOf(i)).ToArray();
 

@@ -1,10 +1,8 @@
 // Stand-in for the DevExpress v21.2 WPF viewers (DevExpress.Xpf.PdfViewer, Xpf.Printing,
 // Xpf.Charts), which no registry serves. They are renderers, so the stand-ins only take the
-// document or data: the PDF viewer names its file (a double-click opens it in the system viewer),
-// the report preview lists the report's texts, and the pie chart lists argument: value pairs.
+// document or data: the PDF viewer names its file, the report preview lists the report's texts, and the pie chart lists argument: value pairs.
 using System;
 using System.Collections;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows;
@@ -18,14 +16,6 @@ namespace DevExpress.Xpf.PdfViewer
     public class PdfViewerControl : ContentControl
     {
         object source;
-
-        public PdfViewerControl()
-        {
-            MouseDoubleClick += (s, e) =>
-            {
-                if (Location != null) Process.Start(new ProcessStartInfo(Location) { UseShellExecute = true });
-            };
-        }
 
         /// A file path or Uri; null clears the viewer.
         public object DocumentSource
