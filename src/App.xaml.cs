@@ -12,6 +12,7 @@ namespace ValreVio
             Applicant.Common common = new Applicant.Common();
             Data.Conn = common.GetAppConigValue("Conn");
             Data.ConnNewApp = common.GetAppConigValue("ConnNewApp");
+            Data.ServiceUrl = common.GetAppConigValue("ServiceUrl");
         }
 
         private void Application_Exit(object sender, ExitEventArgs e)

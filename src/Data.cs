@@ -6,6 +6,8 @@ namespace ValreVio
 
         public static string ConnNewApp { get; set; }
 
+        public static string ServiceUrl { get; set; }
+
         public static string UserID { get; set; }
 
         public static int UserLevel { get; set; }

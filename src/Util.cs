@@ -270,7 +270,7 @@ namespace ValreVio
 
             using (System.Net.WebClient webClient = new System.Net.WebClient())
             {
-                webClient.DownloadString("https://interview.tallerex.com/linkInterview?kakao=" + base64Value);
+                webClient.DownloadString(ServiceUrl("https://interview.tallerex.com/linkInterview?kakao=" + base64Value));
             }
         }
 
@@ -412,6 +412,15 @@ namespace ValreVio
         {
             ValreVio.Login.Encryption aes256 = new ValreVio.Login.Encryption();
             return aes256.ConvertEncryptStringForApplicantFinalIndex(value, "<ENCRYPTION_KEYWORD>");
+        }
+
+        /// 인터뷰 서비스 URL: ServiceUrl 설정이 있으면 scheme과 host를 그 값으로 바꾸고 path와 query는 그대로 둔다.
+        public static string ServiceUrl(string url)
+        {
+            if (string.IsNullOrEmpty(Data.ServiceUrl))
+                return url;
+
+            return Data.ServiceUrl.TrimEnd('/') + new Uri(url).PathAndQuery;
         }
 
         public void UploadFile(string server, string filePath, string ap_idx)

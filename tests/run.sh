@@ -39,4 +39,6 @@ export VALREVIO_TEST_DB2="server=127.0.0.1;port=$port;uid=valrevio;pwd=valrevio;
 
 # the program, with the stand-ins in stubs/ it references
 dotnet build src/ValreVio.csproj
+# the interview service stand-in (stubs/InterviewService), so that it compiles too
+dotnet build stubs/InterviewService
 dotnet test tests/ValreVio.Tests

@@ -182,7 +182,7 @@ namespace ValreVio.Login
         {
             string result = string.Empty;
 
-            var request = (HttpWebRequest)WebRequest.Create(@"https://api.tallerex.example/interview/20/biz_send_message.php");
+            var request = (HttpWebRequest)WebRequest.Create(Util.ServiceUrl(@"https://api.tallerex.example/interview/20/biz_send_message.php"));
 
             var requestContent = "method=sms";
             requestContent += "&content=" + sms;

@@ -603,7 +603,7 @@ namespace ValreVio.Login
         {
             var status = string.Empty;
 
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://api.interview-service.example/interview/20/biz_send_message.php");
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Util.ServiceUrl("https://api.interview-service.example/interview/20/biz_send_message.php"));
             string loginParams = "method=sms";
 
             loginParams += "&content=" + sms;

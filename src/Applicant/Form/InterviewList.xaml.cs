@@ -244,7 +244,7 @@ namespace ValreVio.Applicant.Form
 
                     if (fileName.Contains("interview20"))
                     {
-                        Uri uri = new Uri("https://media.tallerex.com" + fileName,
+                        Uri uri = new Uri(Util.ServiceUrl("https://media.tallerex.com" + fileName),
                             UriKind.RelativeOrAbsolute);
 
                         if (!uri.IsAbsoluteUri)
@@ -281,7 +281,7 @@ namespace ValreVio.Applicant.Form
                     {
                         Uri uri = new Uri(
 
-                            "https://media.tallerex.com/data/uploads_bizresume/" + interviewee.apIdx + ".pdf",
+                            Util.ServiceUrl("https://media.tallerex.com/data/uploads_bizresume/" + interviewee.apIdx + ".pdf"),
                             UriKind.RelativeOrAbsolute);
 
                         if (!uri.IsAbsoluteUri)
@@ -372,7 +372,7 @@ namespace ValreVio.Applicant.Form
             HttpClient httpClient = new HttpClient();
             var secondcontent = new StringContent("type=extend_suggest_end_time&app_idx=" + idx + "&f_end_date=" + endTime, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded");
 
-            var secondResp = httpClient.PostAsync("https://api.tallerex.com/interview/20/link_applicant.php", secondcontent);
+            var secondResp = httpClient.PostAsync(Util.ServiceUrl("https://api.tallerex.com/interview/20/link_applicant.php"), secondcontent);
             return (int)secondResp.Result.StatusCode;
         }
 

@@ -695,7 +695,7 @@ namespace ValreVio.Applicant.Form
                     string path = directory;
                     string url = "https://media.sample.example/app/resume.php";
 
-                    util.UploadFile(url, path, ap_key.ToString());
+                    util.UploadFile(Util.ServiceUrl(url), path, ap_key.ToString());
 
                 }
             }
@@ -728,7 +728,7 @@ namespace ValreVio.Applicant.Form
                 string path2 = directory;
                 string url = "https://media.sample.example/app/resume.php";
 
-                util.UploadFile(url, path2, ap_key.ToString());
+                util.UploadFile(Util.ServiceUrl(url), path2, ap_key.ToString());
             }
 
 

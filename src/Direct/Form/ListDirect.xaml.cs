@@ -835,7 +835,7 @@ namespace ValreVio.Direct.Form
 				{
 					// The sample sheet is downloaded directly to the chosen path, overwriting any
 					// file already there.
-					wc.DownloadFile(fileToCheck, saveFileDialog.FileName);
+					wc.DownloadFile(Util.ServiceUrl(fileToCheck), saveFileDialog.FileName);
 				}
 			}
 
