@@ -1,7 +1,7 @@
 // Stand-in for DevExpress v21.2 WPF layout parts (DevExpress.Xpf.Docking, Xpf.LayoutControl,
 // Xpf.Accordion, Xpf.Bars, Xpf.Ribbon), which no registry serves: plain WPF panels, tabs, group
 // boxes, a tree and buttons that lay out what the XAML puts in them. Nothing docks, floats or
-// customizes.
+// customizes; a hidden panel auto-hides to its caption.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,7 +38,8 @@ namespace DevExpress.Xpf.Docking
 
         sealed class Controller : IDockController
         {
-            public void Hide(BaseLayoutItem item) => item.Visibility = Visibility.Collapsed;
+            // Auto-hides the panel: it shrinks to its caption, which shows or hides its content.
+            public void Hide(BaseLayoutItem item) => ((LayoutPanel)item).AutoHide();
         }
     }
 
@@ -66,6 +67,7 @@ namespace DevExpress.Xpf.Docking
             {
                 GridLength[] lengths = InternalChildren.Cast<UIElement>().Select(c =>
                     c.Visibility == Visibility.Collapsed ? new GridLength(0)
+                    : c is LayoutPanel panel && panel.ShowsCaptionOnly ? new GridLength(horizontal ? panel.DesiredSize.Width : panel.DesiredSize.Height)
                     : horizontal && c is BaseLayoutItem item && !item.ItemWidth.IsAuto ? item.ItemWidth
                     : new GridLength(1, GridUnitType.Star)).ToArray();
                 double fixedSum = lengths.Where(l => l.IsAbsolute).Sum(l => l.Value);
@@ -75,6 +77,9 @@ namespace DevExpress.Xpf.Docking
 
             protected override Size MeasureOverride(Size available)
             {
+                // An auto-hidden panel takes only its caption's size.
+                foreach (UIElement child in InternalChildren)
+                    if (child is LayoutPanel panel && panel.ShowsCaptionOnly) child.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
                 double[] lengths = Lengths(horizontal ? available.Width : available.Height);
                 for (int i = 0; i < lengths.Length; i++)
                     InternalChildren[i].Measure(horizontal ? new Size(lengths[i], available.Height) : new Size(available.Width, lengths[i]));
@@ -114,16 +119,21 @@ namespace DevExpress.Xpf.Docking
         }
     }
 
-    /// Its content under a caption bar (when ShowCaption); panels cannot be closed or hidden by the user.
+    /// Its content under a caption bar (when ShowCaption); panels cannot be closed by the user. An
+    /// auto-hidden panel shows only its caption until the caption is clicked, and again on the next click.
     public class LayoutPanel : BaseLayoutItem
     {
         // Set as a local value, since the theme's ContentControl style would override a default value.
         static readonly ControlTemplate template = (ControlTemplate)XamlReader.Parse(
             "<ControlTemplate xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation' xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml'" +
             " TargetType='ContentControl'><DockPanel><TextBlock x:Name='caption' DockPanel.Dock='Top' Padding='6,3' FontWeight='Bold' Background='#FFEDEDED'" +
-            " Text='{Binding Caption, RelativeSource={RelativeSource TemplatedParent}}'/><ContentPresenter/></DockPanel></ControlTemplate>");
+            " Text='{Binding Caption, RelativeSource={RelativeSource TemplatedParent}}'/><ContentPresenter x:Name='content'/></DockPanel></ControlTemplate>");
+
+        bool autoHidden, expanded;
 
         public LayoutPanel() { Template = template; }
+
+        internal bool ShowsCaptionOnly => autoHidden && !expanded;
 
         public string Caption { get; set; }
         public bool ShowCaption { get; set; } = true;
@@ -133,8 +143,25 @@ namespace DevExpress.Xpf.Docking
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
-            if (GetTemplateChild("caption") is UIElement caption && (!ShowCaption || string.IsNullOrEmpty(Caption)))
-                caption.Visibility = Visibility.Collapsed;
+            if (GetTemplateChild("caption") is UIElement caption)
+            {
+                if (!ShowCaption || string.IsNullOrEmpty(Caption)) caption.Visibility = Visibility.Collapsed;
+                caption.MouseLeftButtonUp += (s, e) => { if (autoHidden) { expanded = !expanded; ShowContent(); } };
+            }
+            if (autoHidden) ShowContent();
+        }
+
+        internal void AutoHide()
+        {
+            autoHidden = true;
+            expanded = false;
+            ShowContent();
+        }
+
+        void ShowContent()
+        {
+            if (GetTemplateChild("content") is UIElement content) content.Visibility = ShowsCaptionOnly ? Visibility.Collapsed : Visibility.Visible;
+            (VisualParent as UIElement)?.InvalidateMeasure();
         }
     }
 }
