@@ -311,8 +311,11 @@ namespace DevExpress.Xpf.Grid
         }
     }
 
-    /// Shows a flat list as a tree: an item goes under the item whose KeyFieldName value equals its
-    /// ParentFieldName value, or at the top when there is none; TreeViewFieldName is the text shown.
+    public enum TreeDerivationMode { Selfreference, ChildNodesSelector }
+
+    /// Shows a flat list, as a tree when TreeDerivationMode is Selfreference: an item goes under the
+    /// item whose KeyFieldName value equals its ParentFieldName value, or at the top when there is
+    /// none. TreeViewFieldName is the text shown.
     public class TreeViewControl : ContentControl
     {
         public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(
@@ -333,6 +336,8 @@ namespace DevExpress.Xpf.Grid
 
         public string KeyFieldName { get; set; }
         public string ParentFieldName { get; set; }
+        // No child nodes selector is set, so the default mode shows every item at the top.
+        public TreeDerivationMode TreeDerivationMode { get; set; } = TreeDerivationMode.ChildNodesSelector;
         public string TreeViewFieldName { get; set; }
         public event SelectedItemChangedEventHandler SelectedItemChanged;
 
@@ -358,7 +363,7 @@ namespace DevExpress.Xpf.Grid
                 if (!string.IsNullOrEmpty(KeyFieldName) && Fields.Get(node.Tag, KeyFieldName) is object key) byKey.TryAdd(key, node);
             foreach (TreeViewItem node in nodes)
             {
-                object parentKey = string.IsNullOrEmpty(ParentFieldName) ? null : Fields.Get(node.Tag, ParentFieldName);
+                object parentKey = string.IsNullOrEmpty(ParentFieldName) || TreeDerivationMode != TreeDerivationMode.Selfreference ? null : Fields.Get(node.Tag, ParentFieldName);
                 if (parentKey != null && byKey.TryGetValue(parentKey, out TreeViewItem parent) && parent != node) parent.Items.Add(node);
                 else tree.Items.Add(node);
             }
