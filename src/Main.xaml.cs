@@ -68,7 +68,7 @@ namespace ValreVio
         private void btnLogDown_Click(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             SqlHelper sql = SqlHelper.GetInstance();
-            string query = "select m_id as '아이디', date as '로그인', logout_date as '로그아웃' from " +
+            string query = "select m_id as '아이디', cast(date as char) as '로그인', cast(logout_date as char) as '로그아웃' from " +
                 " login_log where c_idx='"+Data.CompanyID+"'";
 
             DataTable dataTable = sql.ExecuteDataTable(query);

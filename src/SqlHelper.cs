@@ -21,11 +21,12 @@ namespace ValreVio
         /// 인스턴스 생성
         /// </summary>
         private static SqlHelper mInstance = null;
+        private static SqlHelper mInstanceNewApp = null;
 
         /// <summary>
         /// 해당 데이터베이스에 접속하기 위한 접속 문자열
         /// </summary>
-        private static string mConnStr;
+        private string mConnStr;
 
         /// <summary>
         /// SqlHelper 생성자
@@ -39,49 +40,46 @@ namespace ValreVio
         /// </summary>
         public static SqlHelper GetInstance()
         {
-            // There is only one instance, but the connection string is static and is overwritten
-            // on every call. The most recent GetInstance or GetInstanceNewApp call decides which
-            // server every later call on the shared instance uses.
+            // Each database has its own instance and connection string, so a GetInstanceNewApp
+            // call does not switch an instance fetched earlier through GetInstance.
             if (mInstance == null)
             {
                 mInstance = new SqlHelper();
             }
 
-            // A null or empty Data.Conn falls back to the built-in server. Any non-empty value
-            // replaces it for every method that runs after this call.
+            // A null or empty Data.Conn falls back to the built-in server.
             if (Data.Conn == null || Data.Conn == "")
             {
-                mConnStr = "server=203.0.113.10;  uid=app_user;pwd=<DB_PASSWORD>;database=interview_manager;CharSet = utf8";
+                mInstance.mConnStr = "server=203.0.113.10;  uid=app_user;pwd=<DB_PASSWORD>;database=interview_manager;CharSet = utf8";
             }
             else
             {
-                mConnStr = Data.Conn;
+                mInstance.mConnStr = Data.Conn;
             }
 
             return mInstance;
         }
 
         /// <summary>
-        /// This always switches the shared connection string to the second server, even for code
-        /// that fetched the instance earlier through GetInstance.
+        /// The second server's own instance.
         /// </summary>
         public static SqlHelper GetInstanceNewApp(bool isRead=true)
         {
-            if (mInstance == null)
+            if (mInstanceNewApp == null)
             {
-                mInstance = new SqlHelper();
+                mInstanceNewApp = new SqlHelper();
             }
 
             if (Data.ConnNewApp == null || Data.ConnNewApp == "")
             {
-                mConnStr = "server=203.0.113.11; port=11000; uid=app_admin;pwd=<DB_PASSWORD>;database=new_interview;CharSet = utf8;";
+                mInstanceNewApp.mConnStr = "server=203.0.113.11; port=11000; uid=app_admin;pwd=<DB_PASSWORD>;database=new_interview;CharSet = utf8;";
             }
             else
             {
-                mConnStr = Data.ConnNewApp;
+                mInstanceNewApp.mConnStr = Data.ConnNewApp;
             }
 
-            return mInstance;
+            return mInstanceNewApp;
         }
 
 
@@ -137,6 +135,7 @@ namespace ValreVio
                             try
                             {
                                 trans.Rollback();
+                                new Util().LogWrite(mEx.Message);
                             }
                             catch (Exception rbEx)
                             {
@@ -190,6 +189,7 @@ namespace ValreVio
                             try
                             {
                                 trans.Rollback();
+                                new Util().LogWrite(mEx.Message);
                             }
                             catch (Exception rbEx)
                             {
@@ -263,6 +263,7 @@ namespace ValreVio
                             try
                             {
                                 trans.Rollback();
+                                new Util().LogWrite(mEx.Message);
                             }
                             catch (Exception rbEx)
                             {
@@ -319,6 +320,7 @@ namespace ValreVio
                             try
                             {
                                 trans.Rollback();
+                                new Util().LogWrite(mEx.Message);
                             }
                             catch (Exception rbEx)
                             {
@@ -438,6 +440,7 @@ namespace ValreVio
                             try
                             {
                                 trans.Rollback();
+                                new Util().LogWrite(mEx.Message);
                             }
                             catch (Exception rbEx)
                             {
@@ -496,6 +499,7 @@ namespace ValreVio
                             try
                             {
                                 trans.Rollback();
+                                new Util().LogWrite(mEx.Message);
                             }
                             catch (Exception rbEx)
                             {
@@ -557,6 +561,7 @@ namespace ValreVio
                             try
                             {
                                 trans.Rollback();
+                                new Util().LogWrite(mEx.Message);
                             }
                             catch (Exception rbEx)
                             {
@@ -624,6 +629,7 @@ namespace ValreVio
                             try
                             {
                                 trans.Rollback();
+                                new Util().LogWrite(mEx.Message);
                             }
                             catch (Exception rbEx)
                             {

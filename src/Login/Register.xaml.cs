@@ -25,6 +25,7 @@ namespace ValreVio.Login
         private System.Windows.Threading.DispatcherTimer _timer;
         private Double _totalTime = 120;
         private string _certificationNum = "";
+        private string _certificationPhone = "";
         private bool _update;
         private readonly string[] _superPhoneKeyList = { "01000000001", "01000000002", "01000000003" };
         public Register()
@@ -157,7 +158,7 @@ namespace ValreVio.Login
             int isSMSAgree = Convert.ToInt32(cb2.IsChecked);
             int isMailAgree = Convert.ToInt32(cb3.IsChecked);
 
-            if (_certificationPass == false)
+            if (_certificationPass == false || _certificationPhone != this.txtPhone.Text.Trim())
             {
                 WinUIMessageBox.Show("휴대폰 번호를 인증 및 확인해주세요.", "cylerio 인터뷰", MessageBoxButton.OK);
                 return;
@@ -212,6 +213,7 @@ namespace ValreVio.Login
                 return;
             }
 
+            _certificationPhone = txtPhone;
             Request_certificationNum(txtPhone);
             WinUIMessageBox.Show("인증 문자가 발송되었습니다.", "cylerio 인터뷰", MessageBoxButton.OK);
         }
@@ -392,7 +394,7 @@ namespace ValreVio.Login
             ChangePwdModifyDate(pwd); //NewEncryption
             query = "update member set m_pwd= '" + EscapeSql(pwd) + "', m_mobile= '" + EscapeSql(phone) + "', m_mail= '" + EscapeSql(email) + "', m_agree_service= '" + isServiceAgree.ToString()
                 +"',m_agree_sms= '" + isSMSAgree.ToString() +"' ,m_agree_email= '" + isMailAgree.ToString() +"',m_visit_count= 1, m_name= '" + EscapeSql(name)
-                + "' where m_id = '" + EscapeSql(Data.UserID) + "'; ";
+                + "', c_idx= '" + c_idx.ToString() + "' where m_id = '" + EscapeSql(Data.UserID) + "'; ";
 
 
             if (db.ExecuteNonQuery(query) > 0)

@@ -39,8 +39,6 @@ namespace ValreVio.Login
 
         private void initForm()
         {
-            txtPwd.Text = "test1234!@";
-            txtPwdConfirm.Text = "test1234!@";
             txtName.Text = "CS팀 관리기업";
             txtPhone.Text = "000-0000-0000";
             txtEmail.Text = "temp@temp.temp";
@@ -227,8 +225,8 @@ namespace ValreVio.Login
             string cIdx = Data.CompanyID;
 
             string dt, exdt;
-            dt = DateTime.Now.ToString();
-            exdt = DateTime.Now.AddDays(90).ToString();
+            dt = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            exdt = DateTime.Now.AddDays(90).ToString("yyyy-MM-dd HH:mm:ss");
 
             phone = phone.Replace("-", "");
 
@@ -256,7 +254,7 @@ namespace ValreVio.Login
             ChangePwdModifyDate(pwd);
 
 
-            // The member row is matched by the current user's ID, not by the company index.
+            // The member row is matched by the current user's ID and linked to the company above.
             commandText = "update member set " +
                  "m_pwd= '" + EscapeSql(pwd) + "', " +
                  "m_mobile= '" + EscapeSql(phone) + "', " +
@@ -265,7 +263,8 @@ namespace ValreVio.Login
                  "m_agree_sms= '" + isSMSAgree + "' ," +
                  "m_agree_email= '" + isMailAgree + "'," +
                  "m_visit_count= 1, " +
-                 "m_name= '" + EscapeSql(name) + "' where m_id = '" + EscapeSql(Data.UserID) + "'; ";
+                 "m_name= '" + EscapeSql(name) + "', " +
+                 "c_idx= '" + idx + "' where m_id = '" + EscapeSql(Data.UserID) + "'; ";
 
             if (sql.ExecuteNonQuery(commandText) > 0)
             {

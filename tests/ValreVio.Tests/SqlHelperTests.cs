@@ -29,25 +29,27 @@ namespace ValreVio.Tests
             SqlHelper db2 = SqlHelper.GetInstanceNewApp();
             Assert.Equal(1, db2.ExecuteNonQuery("insert into iv_job_category (job_depth_1, job_depth_text, delyn) values (16, '" + id + "', 'N')"));
             Assert.Single(db2.ExecuteDataTable("select idx from iv_job_category where job_depth_text = '" + id + "'").Rows);
-            // the second database has no member table: the switch really changed servers
+            // the second database has no member table, and fetching it leaves db1 on the first
             Assert.Null(db2.ExecuteDataTable("select m_id from member"));
-
-            Assert.Equal(1, SqlHelper.GetInstance().ExecuteScalar("select count(*) from member where m_id = '" + id + "'"));
+            Assert.Equal(1, db1.ExecuteScalar("select count(*) from member where m_id = '" + id + "'"));
         }
 
         [Fact]
-        public void FailingStatementsGiveTheFallbackValuesAndTheReaderLogsTheError()
+        public void FailingStatementsGiveTheFallbackValuesAndEachKindLogsTheError()
         {
             TestDb.Use();
             SqlHelper db = SqlHelper.GetInstance();
             string log = AppDomain.CurrentDomain.BaseDirectory + @"Resume\Log" + @"\" + "Log_" + DateTime.Today.ToString("yyyyMMdd") + ".log";
 
-            Assert.Equal(0, db.ExecuteNonQuery("update no_such_table set x = 1"));
-            Assert.Equal(0, db.ExecuteScalar("select count(*) from no_such_table"));
-            Assert.Null(db.ExecuteDataTable("select * from no_such_table"));
-            Assert.Equal("", db.ExecuteReader("select x from no_such_table_for_reader where x = @x", new[] { new MySqlParameter("x", 1) }));
+            // each run's own table names, since the day's log file outlives a run
+            string missing = TestDb.NewId("no_such_table_");
+            Assert.Equal(0, db.ExecuteNonQuery("update " + missing + "_update set x = 1"));
+            Assert.Equal(0, db.ExecuteScalar("select count(*) from " + missing + "_count"));
+            Assert.Null(db.ExecuteDataTable("select * from " + missing + "_table"));
+            Assert.Equal("", db.ExecuteReader("select x from " + missing + "_reader where x = @x", new[] { new MySqlParameter("x", 1) }));
 
-            Assert.Contains("no_such_table_for_reader", File.ReadAllText(log));
+            foreach (string kind in new[] { "_update", "_count", "_table", "_reader" })
+                Assert.Contains(missing + kind, File.ReadAllText(log));
         }
     }
 }

@@ -1,8 +1,8 @@
 using System;
 using Xunit;
 
-// SqlHelper keeps one static connection string that GetInstance and GetInstanceNewApp switch,
-// so tests must not run at the same time.
+// The database settings in Data are static and each test sets them, so tests must not run at
+// the same time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ValreVio.Tests

@@ -98,7 +98,7 @@ namespace ValreVio.Login.Form
         {
             SqlHelper sh = SqlHelper.GetInstance();
 
-            string query = "select m_id as 'ID', date as 'Login', logout_date as 'Logout' from  login_log" +
+            string query = "select m_id as 'ID', cast(date as char) as 'Login', cast(logout_date as char) as 'Logout' from  login_log" +
                 " where c_idx='" + Escape(Data.CompanyID) + "'";
 
             DataTable dt = sh.ExecuteDataTable(query);
@@ -108,7 +108,7 @@ namespace ValreVio.Login.Form
                 return;
             }
             // Dates are rewritten into the row as "yyyy/MM/dd HH:mm" text, for example 2024/03/05
-            // 09:07; the DataTable columns must accept strings for this assignment to work.
+            // 09:07; the query reads them as text so the columns accept strings.
             foreach (DataRow dr in dt.Rows)
             {
 
