@@ -49,6 +49,10 @@ namespace ValreVio.Tests
             int applier = Db2("insert into iv_applier (file_idx_thumb, app_iv_stat, app_reg_date) values (@p0, 3, now())", file);
             Db2("insert into iv_report_result (applier_idx, que_type, repo_analysis) values (@p0, 'T', '{\"aggressiveness\":\"45\",\"activity\":\"30\"}')", applier);
             Db2("insert into iv_company_suggest_applicant (app_idx, old_ap_idx) values (@p0, @p1)", applier, a1);
+            // an interview in state 5 is left out: its report is not merged
+            int left = Db2("insert into iv_applier (file_idx_thumb, app_iv_stat, app_reg_date) values (@p0, 5, now())", file);
+            Db2("insert into iv_report_result (applier_idx, que_type, repo_analysis) values (@p0, 'T', '{\"aggressiveness\":\"45\"}')", left);
+            Db2("insert into iv_company_suggest_applicant (app_idx, old_ap_idx) values (@p0, @p1)", left, a2);
 
             // the second round's interview has no 인재상: the representative one passed in is used
             var dao = new InterviewResult();
@@ -59,7 +63,7 @@ namespace ValreVio.Tests
             // 적극성 45 / 5 * 10 * 2 = 180; career and licence shares of the round's totals (96 months, 4 licences)
             Interview i1 = all[0], i2 = all[1], i3 = all[2], i4 = all[3];
             Assert.Equal(new double[] { 180, 25, 25, 230 }, new[] { i1.aggressivenessScore, i1.careerScore, i1.liecenseScore, i1.totalScore });
-            Assert.Equal(new double[] { 75, 75, 150 }, new[] { i2.careerScore, i2.liecenseScore, i2.totalScore });
+            Assert.Equal(new double[] { 0, 75, 75, 150 }, new[] { i2.aggressivenessScore, i2.careerScore, i2.liecenseScore, i2.totalScore });
             Assert.Equal(new[] { "1", "2", "", "1" }, new[] { i1.rank, i2.rank, i3.rank, i4.rank });
             Assert.Equal(new[] { "보기", "미열람", "발송전" }, new[] { i1.ai_resultMessage, i2.ai_resultMessage, i3.ai_resultMessage });
             Assert.Equal(new[] { "2년", "6년", "미입력" }, new[] { i1.career, i2.career, i3.career });
@@ -71,9 +75,10 @@ namespace ValreVio.Tests
             Assert.Equal("pack://application:,,,/Images/Icon/Person-large.png", i3.photo);
             Assert.Equal("pack://application:,,,/Images/Icon/woman-large.png", all[4].photo);
 
-            // pages are rounds, newest first
+            // pages are rounds, newest first; a page past the last round is empty
             Assert.Equal(new[] { a5.ToString() }, dao.GetInterviewResultList(1, 0).Select(x => x.apIdx));
             Assert.Equal(new[] { f1, f1, f1, f2 }.Select(x => x.ToString()), dao.GetInterviewResultList(2, 1).Select(x => x.fIdx));
+            Assert.Null(dao.GetInterviewResultList(1, 3));
         }
 
         [Fact]

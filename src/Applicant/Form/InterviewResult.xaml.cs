@@ -18,7 +18,8 @@ namespace ValreVio.Applicant.Form
             // cannot change the SQL text.
             DataTable sqlTable = sqlHelper.ExecuteDataTable($"select f_idx from final_interview  where f_idx in (select f_idx from applicant where c_idx = '{companyId}') and  c_idx = '{companyId}' order by f_idx desc, f_idx limit {count.ToString()} offset {startRow.ToString()} ");
 
-            if (sqlTable == null)
+            // A page past the last round has no rounds to show.
+            if (sqlTable == null || sqlTable.Rows.Count == 0)
             {
                 return null;
             }
@@ -103,7 +104,7 @@ namespace ValreVio.Applicant.Form
                         $" on a.idx = r.applier_idx join (select file_save_name,file_type,idx from iv_file) as f " +
                         $" on a.file_idx_thumb = f.idx join iv_company_suggest_applicant as s  " +
                         $" on s.app_idx = r.applier_idx " +
-                        $" where (a.app_iv_stat != 5 or a.app_iv_stat != -1) and a.app_iv_stat >= 3 and a.delyn = 'N' and r.que_type = 'T' and f.file_type = 'A' and r.applier_idx in (select app_idx from iv_company_suggest_applicant where {parameter})");
+                        $" where (a.app_iv_stat != 5 and a.app_iv_stat != -1) and a.app_iv_stat >= 3 and a.delyn = 'N' and r.que_type = 'T' and f.file_type = 'A' and r.applier_idx in (select app_idx from iv_company_suggest_applicant where {parameter})");
 
                     // Ranking is done per round, so ranks restart at 1 for each round and rounds
                     // stay in f_idx order.
