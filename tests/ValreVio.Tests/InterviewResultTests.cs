@@ -42,6 +42,8 @@ namespace ValreVio.Tests
             int a4 = Ap(f2, c, 0, "자격증:2", "https://report.example/a4", 1, "", "");
             int f3 = Round(c, withElite);
             int a5 = Ap(f3, c, 12, "", "발송전", 0, "", "여");
+            int f4 = Round(c, withElite);
+            int a6 = Ap(f4, c, 0, "", "https://report.example/a6", 0, "", "");
             int fOther = Round(other, withElite);
             int aOther = Ap(fOther, other, 24, "경력:24", "https://report.example/x", 1, "", "");
 
@@ -57,14 +59,15 @@ namespace ValreVio.Tests
             // the second round's interview has no 인재상: the representative one passed in is used
             var dao = new InterviewResult();
             List<Interview> all = dao.GetInterviewResultList(15, 0, "대표", "자격증:1");
-            Assert.Equal(new[] { a1, a2, a3, a4, a5 }.Select(x => x.ToString()), all.Select(x => x.apIdx));
+            Assert.Equal(new[] { a1, a2, a3, a4, a5, a6 }.Select(x => x.ToString()), all.Select(x => x.apIdx));
             Assert.DoesNotContain(all, x => x.apIdx == aOther.ToString());
 
             // 적극성 45 / 5 * 10 * 2 = 180; career and licence shares of the round's totals (96 months, 4 licences)
             Interview i1 = all[0], i2 = all[1], i3 = all[2], i4 = all[3];
             Assert.Equal(new double[] { 180, 25, 25, 230 }, new[] { i1.aggressivenessScore, i1.careerScore, i1.liecenseScore, i1.totalScore });
             Assert.Equal(new double[] { 0, 75, 75, 150 }, new[] { i2.aggressivenessScore, i2.careerScore, i2.liecenseScore, i2.totalScore });
-            Assert.Equal(new[] { "1", "2", "", "1" }, new[] { i1.rank, i2.rank, i3.rank, i4.rank });
+            // a round's first ranked applicant gets rank 1 even with a total of 0
+            Assert.Equal(new[] { "1", "2", "", "1", "1" }, new[] { i1.rank, i2.rank, i3.rank, i4.rank, all[5].rank });
             Assert.Equal(new[] { "보기", "미열람", "발송전" }, new[] { i1.ai_resultMessage, i2.ai_resultMessage, i3.ai_resultMessage });
             Assert.Equal(new[] { "2년", "6년", "미입력" }, new[] { i1.career, i2.career, i3.career });
             Assert.Equal("대표", i4.eliteName);
@@ -76,9 +79,9 @@ namespace ValreVio.Tests
             Assert.Equal("pack://application:,,,/Images/Icon/woman-large.png", all[4].photo);
 
             // pages are rounds, newest first; a page past the last round is empty
-            Assert.Equal(new[] { a5.ToString() }, dao.GetInterviewResultList(1, 0).Select(x => x.apIdx));
-            Assert.Equal(new[] { f1, f1, f1, f2 }.Select(x => x.ToString()), dao.GetInterviewResultList(2, 1).Select(x => x.fIdx));
-            Assert.Null(dao.GetInterviewResultList(1, 3));
+            Assert.Equal(new[] { a5.ToString() }, dao.GetInterviewResultList(1, 1).Select(x => x.apIdx));
+            Assert.Equal(new[] { f1, f1, f1, f2 }.Select(x => x.ToString()), dao.GetInterviewResultList(2, 2).Select(x => x.fIdx));
+            Assert.Null(dao.GetInterviewResultList(1, 4));
         }
 
         [Fact]

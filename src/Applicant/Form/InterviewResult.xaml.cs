@@ -616,7 +616,7 @@ namespace ValreVio.Applicant.Form
             // from the query, which is ap_idx order within one f_idx.
             List<Interview> list = interviewList.OrderByDescending(x => x.totalScore).ToList();
             int cnt = 0;
-            double beforeScore = 0;
+            double beforeScore = double.NaN;
             double currentScore = 0;
             foreach (Interview interview in list)
             {
@@ -630,8 +630,8 @@ namespace ValreVio.Applicant.Form
                     {
                         // Dense ranking: the counter moves only when the score differs from the
                         // previous ranked applicant, so equal totals share a rank. Example: totals
-                        // 90, 90, 70 give ranks 1, 1, 2. The first ranked applicant with a total
-                        // of 0 matches the initial beforeScore, so it stays at 0.
+                        // 90, 90, 70 give ranks 1, 1, 2. beforeScore starts as NaN, which no total
+                        // equals, so the first ranked applicant gets 1 even with a total of 0.
                         if (beforeScore != currentScore)
                         {
                             interview.rank = (cnt++).ToString();
