@@ -63,12 +63,12 @@ namespace ValreVio.Applicant.Form
             // keeps the checked rows.
             gridList.SelectedItems = _apList.Where(ap => ap.personalInfo.isSelected == true).Select(ap => ap.personalInfo).Cast<PersonalInfo>().ToList();
 
-            // Indexing [0] assumes a non-empty list; an empty list throws here.
-            if (_apList[0].personalInfo.site == "Saramin")
+            // An empty list (every applicant deleted) shows no résumé.
+            if (_apList.FirstOrDefault()?.personalInfo.site == "Saramin")
                 SetResume(_apList[0]);
 
             // Shows the first applicant's résumé on open, before any row is clicked.
-            GetResumeReport(_apList[0]);
+            GetResumeReport(_apList.FirstOrDefault());
             SetNotification();
             Mouse.OverrideCursor = null;
         }
@@ -225,11 +225,12 @@ namespace ValreVio.Applicant.Form
 
         /// <summary>
         /// Pre-fills the new applicant with the site, job title and categories of the first
-        /// applicant, then puts it at the top.
+        /// applicant (nothing when the list is empty), then puts it at the top.
         /// </summary>
         private void btnInsert_Click(object sender, RoutedEventArgs e)
         {
-            Add add = new Add(new PersonalInfo { site = _apList[0].personalInfo.site, jobTitle = _apList[0].personalInfo.jobTitle, jobcategory1 =_apList[0].personalInfo.jobcategory1, jobcategory2 = _apList[0].personalInfo.jobcategory2 });
+            PersonalInfo first = _apList.FirstOrDefault()?.personalInfo ?? new PersonalInfo();
+            Add add = new Add(new PersonalInfo { site = first.site, jobTitle = first.jobTitle, jobcategory1 = first.jobcategory1, jobcategory2 = first.jobcategory2 });
             if (add.ShowDialog()==true)
             {
                 Applicant ap = new Applicant();
