@@ -205,9 +205,8 @@ namespace ValreVio.Applicant.Form
                 return;
             }
 
-            // The start date is cast without a null check. The only guard is the earlier check
-            // that returns when it is before today, which does not cover a cleared start date.
-            if ((DateTime)dateStart.EditValue  > (DateTime)dateEnd.EditValue)
+            // A cleared start date is left to the empty-field check below.
+            if (dateStart.EditValue != null && (DateTime)dateStart.EditValue  > (DateTime)dateEnd.EditValue)
             {
                 WinUIMessageBox.Show("인터뷰 종료일을 시작일 보다 뒤로 설정해주세요.");
                 return;
