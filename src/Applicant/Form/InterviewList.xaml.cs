@@ -261,7 +261,7 @@ namespace ValreVio.Applicant.Form
 
                         try
                         {
-                            request.GetResponse();
+                            request.GetResponse().Dispose();
                         }
                         catch (Exception ex)
                         {
@@ -298,7 +298,7 @@ namespace ValreVio.Applicant.Form
 
                         try
                         {
-                            request.GetResponse();
+                            request.GetResponse().Dispose();
                         }
                         catch (Exception ex)
                         {
