@@ -71,8 +71,8 @@ namespace ValreVio.Applicant.Form
                 item.Age = string.Format("{0}세", info.age);
                 item.Career = info.career;
                 // The photo string must be an absolute URI, such as a pack URI or a file path. A
-                // relative or malformed value makes the Uri constructor throw.
-                item.Photo = new BitmapImage(new Uri(info.photo));
+                // relative or malformed value leaves the card without a photo.
+                item.Photo = Uri.TryCreate(info.photo, UriKind.Absolute, out Uri photoUri) ? new BitmapImage(photoUri) : null;
                 item.HopeSalary = info.hopeSalary;
                 applicantPhotoList.Add(item);
             }
@@ -84,9 +84,12 @@ namespace ValreVio.Applicant.Form
 
         private void GetSummaryData(List<Applicant> list)
         {
+            // With only manually entered applicants the list is empty and the texts stay blank.
+            if (list.Count == 0)
+                return;
             string genderText = "";
-            // The majority gender goes to 남성 only when code 1 strictly outnumbers code 2. A tie,
-            // an empty list, or applicants with neither code all show 여성.
+            // The majority gender goes to 남성 only when code 1 strictly outnumbers code 2. A tie
+            // or applicants with neither code show 여성.
             if (list.Count(x => x.summaryInfo.gender == 1) > list.Count(x => x.summaryInfo.gender == 2))
             {
                 genderText = "남성";
@@ -96,13 +99,11 @@ namespace ValreVio.Applicant.Form
                 genderText = "여성";
             }
             // The average age is truncated through Convert.ToInt32, which rounds half to even. For
-            // example, 27.5 gives 28 and 26.5 gives 26. On an empty list, Average throws, so this
-            // screen needs at least one applicant who is not manually entered.
+            // example, 27.5 gives 28 and 26.5 gives 26.
             string ageText = Convert.ToInt32(list.Average(x => x.personalInfo.age)).ToString();
             // The most common school category is shown. Ties go to the group met first in the
-            // list, because OrderByDescending keeps the original order for equal counts. An empty
-            // list yields null, and the text boxes then show nothing.
-            string universityText = list.GroupBy(x => x.personalInfo.schoolGb).OrderByDescending(g => g.Count()).FirstOrDefault()?.Key.ToString();
+            // list, because OrderByDescending keeps the original order for equal counts.
+            string universityText = list.GroupBy(x => x.personalInfo.schoolGb).OrderByDescending(g => g.Count()).FirstOrDefault()?.Key?.ToString();
             // The career average uses the same int conversion before it is mapped to display text.
             // The mapping goes through GetCareerValue on a fresh PersonalInfo.
             string careertext = new PersonalInfo().GetCareerValue(Convert.ToInt32(list.Average(x => x.personalInfo.intCareer)));
@@ -321,23 +322,23 @@ namespace ValreVio.Applicant.Form
 
                 //최종급여
                 this.SarlaryData = new Collection<DataPoint>();
-                this.SarlaryData.Add(new DataPoint("미입력", applicantList.Count(x => x.lastSalary == 0), applicantList.Count(x => x.lastSalary == 1)));
+                this.SarlaryData.Add(new DataPoint("미입력", applicantList.Count(x => x.lastSalary == 0), applicantList.Count(x => x.lastSalary == 0)));
                 this.SarlaryData.Add(new DataPoint("회사내규", applicantList.Count(x => x.lastSalary == 1), applicantList.Count(x => x.lastSalary == 1)));
                 this.SarlaryData.Add(new DataPoint("2500만원이하", applicantList.Count(x => x.lastSalary == 2), applicantList.Count(x => x.lastSalary == 2)));
-                this.SarlaryData.Add(new DataPoint("2500~3000이하", applicantList.Count(x => x.lastSalary == 3), applicantList.Count(x => x.lastSalary == 2)));
-                this.SarlaryData.Add(new DataPoint("3000~3500이하", applicantList.Count(x => x.lastSalary == 4), applicantList.Count(x => x.lastSalary == 3)));
-                this.SarlaryData.Add(new DataPoint("3500~4000이하", applicantList.Count(x => x.lastSalary == 5), applicantList.Count(x => x.lastSalary == 4)));
-                this.SarlaryData.Add(new DataPoint("4000~4500이하", applicantList.Count(x => x.lastSalary == 6), applicantList.Count(x => x.lastSalary == 5)));
-                this.SarlaryData.Add(new DataPoint("4500~5000이하", applicantList.Count(x => x.lastSalary == 7), applicantList.Count(x => x.lastSalary == 6)));
-                this.SarlaryData.Add(new DataPoint("5000~5500이하", applicantList.Count(x => x.lastSalary == 8), applicantList.Count(x => x.lastSalary == 7)));
-                this.SarlaryData.Add(new DataPoint("5500~6000이하", applicantList.Count(x => x.lastSalary == 9), applicantList.Count(x => x.lastSalary == 8)));
-                this.SarlaryData.Add(new DataPoint("6000~6500이하", applicantList.Count(x => x.lastSalary == 10), applicantList.Count(x => x.lastSalary == 9)));
-                this.SarlaryData.Add(new DataPoint("6500~7000이하", applicantList.Count(x => x.lastSalary == 11), applicantList.Count(x => x.lastSalary == 10)));
-                this.SarlaryData.Add(new DataPoint("7000~7500이하", applicantList.Count(x => x.lastSalary == 12), applicantList.Count(x => x.lastSalary == 11)));
-                this.SarlaryData.Add(new DataPoint("7500~8000이하", applicantList.Count(x => x.lastSalary == 13), applicantList.Count(x => x.lastSalary == 12)));
-                this.SarlaryData.Add(new DataPoint("8000~8500이하", applicantList.Count(x => x.lastSalary == 14), applicantList.Count(x => x.lastSalary == 13)));
-                this.SarlaryData.Add(new DataPoint("8500~9000이하", applicantList.Count(x => x.lastSalary == 15), applicantList.Count(x => x.lastSalary == 13)));
-                this.SarlaryData.Add(new DataPoint("9000초과", applicantList.Count(x => x.lastSalary == 16), applicantList.Count(x => x.lastSalary == 14)));
+                this.SarlaryData.Add(new DataPoint("2500~3000이하", applicantList.Count(x => x.lastSalary == 3), applicantList.Count(x => x.lastSalary == 3)));
+                this.SarlaryData.Add(new DataPoint("3000~3500이하", applicantList.Count(x => x.lastSalary == 4), applicantList.Count(x => x.lastSalary == 4)));
+                this.SarlaryData.Add(new DataPoint("3500~4000이하", applicantList.Count(x => x.lastSalary == 5), applicantList.Count(x => x.lastSalary == 5)));
+                this.SarlaryData.Add(new DataPoint("4000~4500이하", applicantList.Count(x => x.lastSalary == 6), applicantList.Count(x => x.lastSalary == 6)));
+                this.SarlaryData.Add(new DataPoint("4500~5000이하", applicantList.Count(x => x.lastSalary == 7), applicantList.Count(x => x.lastSalary == 7)));
+                this.SarlaryData.Add(new DataPoint("5000~5500이하", applicantList.Count(x => x.lastSalary == 8), applicantList.Count(x => x.lastSalary == 8)));
+                this.SarlaryData.Add(new DataPoint("5500~6000이하", applicantList.Count(x => x.lastSalary == 9), applicantList.Count(x => x.lastSalary == 9)));
+                this.SarlaryData.Add(new DataPoint("6000~6500이하", applicantList.Count(x => x.lastSalary == 10), applicantList.Count(x => x.lastSalary == 10)));
+                this.SarlaryData.Add(new DataPoint("6500~7000이하", applicantList.Count(x => x.lastSalary == 11), applicantList.Count(x => x.lastSalary == 11)));
+                this.SarlaryData.Add(new DataPoint("7000~7500이하", applicantList.Count(x => x.lastSalary == 12), applicantList.Count(x => x.lastSalary == 12)));
+                this.SarlaryData.Add(new DataPoint("7500~8000이하", applicantList.Count(x => x.lastSalary == 13), applicantList.Count(x => x.lastSalary == 13)));
+                this.SarlaryData.Add(new DataPoint("8000~8500이하", applicantList.Count(x => x.lastSalary == 14), applicantList.Count(x => x.lastSalary == 14)));
+                this.SarlaryData.Add(new DataPoint("8500~9000이하", applicantList.Count(x => x.lastSalary == 15), applicantList.Count(x => x.lastSalary == 15)));
+                this.SarlaryData.Add(new DataPoint("9000초과", applicantList.Count(x => x.lastSalary == 16), applicantList.Count(x => x.lastSalary == 16)));
                 // Empty salary bands are removed so the chart shows only bands that have
                 // applicants. The number of points can therefore be anywhere from zero to 17.
                 RemoveItem(this.SarlaryData);
@@ -345,23 +346,23 @@ namespace ValreVio.Applicant.Form
 
                 //희망급여
                 this.HopeSalaryData = new Collection<DataPoint>();
-                this.HopeSalaryData.Add(new DataPoint("미입력", applicantList.Count(x => x.hopeSalary == 0), applicantList.Count(x => x.hopeSalary == 1)));
+                this.HopeSalaryData.Add(new DataPoint("미입력", applicantList.Count(x => x.hopeSalary == 0), applicantList.Count(x => x.hopeSalary == 0)));
                 this.HopeSalaryData.Add(new DataPoint("회사내규", applicantList.Count(x => x.hopeSalary == 1), applicantList.Count(x => x.hopeSalary == 1)));
                 this.HopeSalaryData.Add(new DataPoint("2500만원이하", applicantList.Count(x => x.hopeSalary == 2), applicantList.Count(x => x.hopeSalary == 2)));
-                this.HopeSalaryData.Add(new DataPoint("2500~3000이하", applicantList.Count(x => x.hopeSalary == 3), applicantList.Count(x => x.hopeSalary == 2)));
-                this.HopeSalaryData.Add(new DataPoint("3000~3500이하", applicantList.Count(x => x.hopeSalary == 4), applicantList.Count(x => x.hopeSalary == 3)));
-                this.HopeSalaryData.Add(new DataPoint("3500~4000이하", applicantList.Count(x => x.hopeSalary == 5), applicantList.Count(x => x.hopeSalary == 4)));
-                this.HopeSalaryData.Add(new DataPoint("4000~4500이하", applicantList.Count(x => x.hopeSalary == 6), applicantList.Count(x => x.hopeSalary == 5)));
-                this.HopeSalaryData.Add(new DataPoint("4500~5000이하", applicantList.Count(x => x.hopeSalary == 7),applicantList.Count(x => x.hopeSalary == 6)));
-                this.HopeSalaryData.Add(new DataPoint("5000~5500이하", applicantList.Count(x => x.hopeSalary == 8),applicantList.Count(x => x.hopeSalary == 7)));
-                this.HopeSalaryData.Add(new DataPoint("5500~6000이하", applicantList.Count(x => x.hopeSalary == 9), applicantList.Count(x => x.hopeSalary == 8)));
-                this.HopeSalaryData.Add(new DataPoint("6000~6500이하", applicantList.Count(x => x.hopeSalary == 10), applicantList.Count(x => x.hopeSalary == 9)));
-                this.HopeSalaryData.Add(new DataPoint("6500~7000이하", applicantList.Count(x => x.hopeSalary == 11), applicantList.Count(x => x.hopeSalary == 10)));
-                this.HopeSalaryData.Add(new DataPoint("7000~7500이하", applicantList.Count(x => x.hopeSalary == 12), applicantList.Count(x => x.hopeSalary == 11)));
-                this.HopeSalaryData.Add(new DataPoint("7500~8000이하", applicantList.Count(x => x.hopeSalary == 13), applicantList.Count(x => x.hopeSalary == 12)));
-                this.HopeSalaryData.Add(new DataPoint("8000~8500이하", applicantList.Count(x => x.hopeSalary == 14), applicantList.Count(x => x.hopeSalary == 13)));
-                this.HopeSalaryData.Add(new DataPoint("8500~9000이하", applicantList.Count(x => x.hopeSalary == 15), applicantList.Count(x => x.hopeSalary == 13)));
-                this.HopeSalaryData.Add(new DataPoint("9000초과", applicantList.Count(x => x.hopeSalary == 16), applicantList.Count(x => x.hopeSalary == 14)));
+                this.HopeSalaryData.Add(new DataPoint("2500~3000이하", applicantList.Count(x => x.hopeSalary == 3), applicantList.Count(x => x.hopeSalary == 3)));
+                this.HopeSalaryData.Add(new DataPoint("3000~3500이하", applicantList.Count(x => x.hopeSalary == 4), applicantList.Count(x => x.hopeSalary == 4)));
+                this.HopeSalaryData.Add(new DataPoint("3500~4000이하", applicantList.Count(x => x.hopeSalary == 5), applicantList.Count(x => x.hopeSalary == 5)));
+                this.HopeSalaryData.Add(new DataPoint("4000~4500이하", applicantList.Count(x => x.hopeSalary == 6), applicantList.Count(x => x.hopeSalary == 6)));
+                this.HopeSalaryData.Add(new DataPoint("4500~5000이하", applicantList.Count(x => x.hopeSalary == 7),applicantList.Count(x => x.hopeSalary == 7)));
+                this.HopeSalaryData.Add(new DataPoint("5000~5500이하", applicantList.Count(x => x.hopeSalary == 8),applicantList.Count(x => x.hopeSalary == 8)));
+                this.HopeSalaryData.Add(new DataPoint("5500~6000이하", applicantList.Count(x => x.hopeSalary == 9), applicantList.Count(x => x.hopeSalary == 9)));
+                this.HopeSalaryData.Add(new DataPoint("6000~6500이하", applicantList.Count(x => x.hopeSalary == 10), applicantList.Count(x => x.hopeSalary == 10)));
+                this.HopeSalaryData.Add(new DataPoint("6500~7000이하", applicantList.Count(x => x.hopeSalary == 11), applicantList.Count(x => x.hopeSalary == 11)));
+                this.HopeSalaryData.Add(new DataPoint("7000~7500이하", applicantList.Count(x => x.hopeSalary == 12), applicantList.Count(x => x.hopeSalary == 12)));
+                this.HopeSalaryData.Add(new DataPoint("7500~8000이하", applicantList.Count(x => x.hopeSalary == 13), applicantList.Count(x => x.hopeSalary == 13)));
+                this.HopeSalaryData.Add(new DataPoint("8000~8500이하", applicantList.Count(x => x.hopeSalary == 14), applicantList.Count(x => x.hopeSalary == 14)));
+                this.HopeSalaryData.Add(new DataPoint("8500~9000이하", applicantList.Count(x => x.hopeSalary == 15), applicantList.Count(x => x.hopeSalary == 15)));
+                this.HopeSalaryData.Add(new DataPoint("9000초과", applicantList.Count(x => x.hopeSalary == 16), applicantList.Count(x => x.hopeSalary == 16)));
                 // As with the last salary, only the desired salary bands that have at least one
                 // applicant are kept.
                 RemoveItem(this.HopeSalaryData);
