@@ -27,7 +27,7 @@ namespace ValreVio.Applicant.Form
             InitializeComponent();
 
             _apList = applicantList;
-            if (_apList == null) return;
+            if (_apList == null) { Mouse.OverrideCursor = null; return; }
 
             // Applicants whose site is "직접입력" are dropped before any ranking, and _apList is
             // replaced, so the grid rows and later Find calls only see the filtered set.
@@ -132,8 +132,8 @@ namespace ValreVio.Applicant.Form
             // empty and indexing throws.
             txtName1.Text = viewList[0].applicant.personalInfo.name;
             txtCareer1.Text = viewList[0].applicant.personalInfo.career;
-            // photo must be a non-null absolute URI string, otherwise the Uri constructor throws.
-            imgReuslt1.Source = new BitmapImage(new System.Uri(viewList[0].applicant.personalInfo.photo));
+            // A photo that is not an absolute URI (none, or a relative path) leaves the header image empty.
+            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgReuslt1.Source = new BitmapImage(photoUri);
 
             // The resume preview starts on the top applicant of the total-experience ranking.
             GetResumeReport(viewList[0]);
@@ -192,7 +192,7 @@ namespace ValreVio.Applicant.Form
             // default.
             if (viewList[0].status != null)
                 txtCareer2.Text = viewList[0].status;
-            imgReuslt2.Source = new BitmapImage(new System.Uri(viewList[0].applicant.personalInfo.photo));
+            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgReuslt2.Source = new BitmapImage(photoUri);
         }
 
         private void GetTakeOffData(List<Applicant> list)
@@ -259,7 +259,7 @@ namespace ValreVio.Applicant.Form
                 txtCareer3.Text = month;
             else
                 txtCareer3.Text = viewList[0].status;
-            imgReuslt3.Source = new BitmapImage(new System.Uri(viewList[0].applicant.personalInfo.photo));
+            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgReuslt3.Source = new BitmapImage(photoUri);
         }
 
         private void GetFormerCompanyData(List<Applicant> list)
@@ -307,7 +307,7 @@ namespace ValreVio.Applicant.Form
             txtName4.Text = viewList[0].applicant.personalInfo.name;
             // The header may be set to null here, which leaves the text block empty.
             txtCareer4.Text = viewList[0].status;
-            imgReuslt4.Source = new BitmapImage(new System.Uri(viewList[0].applicant.personalInfo.photo));
+            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgReuslt4.Source = new BitmapImage(photoUri);
         }
 
         /// <summary>

@@ -126,9 +126,9 @@ namespace ValreVio.Applicant.Form
 
             this.txtName1.Text = dataList[0].applicant.personalInfo.name;
             this.txtLicense1.Text = dataList[0].value;
-            // The photo string must be an absolute URI; the Uri constructor throws on a relative
-            // path.
-            this.imgReuslt1.Source = new BitmapImage(new Uri(dataList[0].applicant.personalInfo.photo));
+            // A photo that is not an absolute URI (none, or a relative path) leaves the header image
+            // empty.
+            if (Uri.TryCreate(dataList[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) this.imgReuslt1.Source = new BitmapImage(photoUri);
 
             // Only the general ranking sets the initial résumé preview; the other rankings fill
             // their own header only.
@@ -195,7 +195,7 @@ namespace ValreVio.Applicant.Form
             this.txtName2.Text = dataList[0].applicant.personalInfo.name;
             this.txtScore2.Text = dataList[0].value;
             this.txtLicense2.Text = dataList[0].status;
-            this.imgReuslt2.Source = new BitmapImage(new Uri(dataList[0].applicant.personalInfo.photo));
+            if (Uri.TryCreate(dataList[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) this.imgReuslt2.Source = new BitmapImage(photoUri);
         }
 
         private void GetPriorityLisenceData(List<Applicant> list)
@@ -248,7 +248,7 @@ namespace ValreVio.Applicant.Form
             this.txtName3.Text = dataList[0].applicant.personalInfo.name;
             this.txtScore3.Text = dataList[0].value;
             this.txtLicense3.Text = dataList[0].status;
-            this.imgReuslt3.Source = new BitmapImage(new Uri(dataList[0].applicant.personalInfo.photo));
+            if (Uri.TryCreate(dataList[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) this.imgReuslt3.Source = new BitmapImage(photoUri);
         }
 
         private void GetSuitabilityLisenceData(List<Applicant> list, string selectedValue)
@@ -303,7 +303,7 @@ namespace ValreVio.Applicant.Form
             this.txtName4.Text = dataList[0].applicant.personalInfo.name;
             this.txtScore4.Text = dataList[0].value;
             this.txtLicense4.Text = dataList[0].status;
-            this.imgReuslt4.Source = new BitmapImage(new Uri(dataList[0].applicant.personalInfo.photo));
+            if (Uri.TryCreate(dataList[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) this.imgReuslt4.Source = new BitmapImage(photoUri);
         }
 
         private void SetLicenseInfo(List<Applicant> apList)

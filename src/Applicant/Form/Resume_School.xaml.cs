@@ -19,7 +19,7 @@ public partial class Resume_School : UserControl
 
     /// <summary>
     /// Shows the wait cursor and forces software rendering for the whole process before any
-    /// controls are built. A null list returns early and leaves the wait cursor set.
+    /// controls are built. A null list returns early and clears the wait cursor.
     /// </summary>
     public Resume_School(List<ValreVio.Applicant.Applicant> applicantList)
     {
@@ -29,6 +29,7 @@ public partial class Resume_School : UserControl
         _apList = applicantList;
         if (_apList == null)
         {
+            Mouse.OverrideCursor = null;
             return;
         }
         // Runs first so applicants with no schoolInfo get a résumé fetched before the school infos
@@ -94,12 +95,12 @@ public partial class Resume_School : UserControl
         {
             return;
         }
-        // The first row of the ranked list is shown as the top applicant. Its photo must be a
-        // valid absolute URI, or the Uri constructor throws.
+        // The first row of the ranked list is shown as the top applicant. A photo that is not an
+        // absolute URI (none, or a relative path) leaves the header image empty.
         txtName2.Text = list3[0].applicant.personalInfo.name;
         txtSchool2.Text = $"{list3[0].applicant.personalInfo.schoolName} {list3[0].applicant.personalInfo.schoolMajor}";
         txtScore2.Text = $"{list3[0].applicant.personalInfo.score}/{list3[0].applicant.personalInfo.totalScore}";
-        imgReuslt2.Source = new BitmapImage(new Uri(list3[0].applicant.personalInfo.photo));
+        if (Uri.TryCreate(list3[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) imgReuslt2.Source = new BitmapImage(photoUri);
     }
 
     private void GetSchoolData(List<SchoolInfo> list)
@@ -151,7 +152,7 @@ public partial class Resume_School : UserControl
         txtName1.Text = list3[0].applicant.personalInfo.name;
         txtSchool1.Text = $"{list3[0].applicant.personalInfo.schoolName} {list3[0].applicant.personalInfo.schoolMajor}";
         txtScore1.Text = $"{list3[0].applicant.personalInfo.score}/{list3[0].applicant.personalInfo.totalScore}";
-        imgReuslt1.Source = new BitmapImage(new Uri(list3[0].applicant.personalInfo.photo));
+        if (Uri.TryCreate(list3[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) imgReuslt1.Source = new BitmapImage(photoUri);
         // Only the school grid previews its top applicant at load time.
         GetResumeReport(list3[0]);
     }
