@@ -33,7 +33,7 @@ namespace ValreVio.Applicant.Form
 
         /// <summary>
         /// Pre-fills the editors from _pInfo. A zero age or career counts as unset and leaves that
-        /// box empty.
+        /// box empty; the career is stored in months and shown in years.
         /// </summary>
         void GetData()
         {
@@ -54,7 +54,7 @@ namespace ValreVio.Applicant.Form
                 cbEducation.Text = _pInfo.education;
             txtMajor.Text = _pInfo.schoolMajor;
             if (_pInfo.intCareer != 0)
-                cbCareer.Text = _pInfo.intCareer.ToString() + "년";
+                cbCareer.Text = (_pInfo.intCareer / 12).ToString() + "년";
            
         }
         private void btnUpdate_Click(object sender, RoutedEventArgs e)
@@ -140,8 +140,8 @@ namespace ValreVio.Applicant.Form
             if (checkResume.Text.Trim() != "pdf 파일을 선택해 주세요")
             {
                 // The name is built from title, name and phone, so saving the same applicant again
-                // targets the same file.
-                _filename = "직접입력_" + title + "_" + name + "_" + phone + ".pdf";
+                // targets the same file. CheckFileName turns slashes, colons and the like into "-".
+                _filename = new Util().CheckFileName("직접입력_" + title + "_" + name + "_" + phone + ".pdf");
                 string file = AppDomain.CurrentDomain.BaseDirectory + @"Resume\Direct";
 
                 Util util = new Util();
@@ -167,6 +167,7 @@ namespace ValreVio.Applicant.Form
                 {
                     util.LogWrite(ex.ToString());
                     DialogResult = false;
+                    return;
                 }
             }
             DialogResult = true;
