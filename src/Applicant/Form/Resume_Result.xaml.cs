@@ -218,6 +218,13 @@ namespace ValreVio.Applicant.Form
       {
          wait.IsWaitIndicatorVisible = false;
 
+         // A résumé fetch or an analysis that threw leaves no new ranking to show.
+         if (e.Error != null)
+         {
+            DevExpress.Xpf.Core.ThemedMessageBox.Show("cylerio 인터뷰", "지원자 분석에 실패하였습니다.", MessageBoxButton.OK);
+            return;
+         }
+
          gridList.ItemsSource = _sortedList.Select(ap => ap.scoreInfo).Cast<ScoreInfo>().ToList();
 
          // Previews the top-ranked résumé. On an empty list FirstOrDefault gives null, which
