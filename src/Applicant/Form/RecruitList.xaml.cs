@@ -43,11 +43,9 @@ namespace ValreVio.Applicant.Form
                 // within 90 days.
                 if (!apply_date.Contains("채용시") && !apply_date.Contains("상시채용"))
                 {
-                    // Takes the 8 characters after '~'; with no '~', IndexOf gives -1 and this
-                    // reads from the start. If fewer than 8 characters remain, Substring throws,
-                    // the exception reaches the caller's catch and is logged, and the grid source
-                    // stays unchanged.
-                    apply_date = apply_date.Substring(apply_date.IndexOf('~') + 1, 8);
+                    // Takes up to 8 characters after '~'; with no '~', IndexOf gives -1 and this
+                    // reads from the start.
+                    apply_date = apply_date.Substring(apply_date.IndexOf('~') + 1, Math.Min(8, apply_date.Length - apply_date.IndexOf('~') - 1));
                     apply_date = apply_date.Replace(".", " ");
                     DateTime target;
                     // Rows whose date does not parse are skipped and keep whatever status, color
@@ -75,7 +73,8 @@ namespace ValreVio.Applicant.Form
                 else
                 {
                     row.isIn90days = true;
-                    if (row.status == "마감 공고")
+                    // A second pass sees the status already rewritten by the first.
+                    if (row.status == "마감 공고" || row.status == "지원 마감 공고")
                     {
                         row.status = "지원 마감 공고";
                         row.color = new SolidColorBrush(Color.FromRgb(255, 90, 79));
