@@ -348,11 +348,11 @@ namespace ValreVio.Direct
 
         }
         /// <summary>
-        /// Only a null value is rejected. The same rule applies to the name and title validators.
+        /// An empty or blank value is rejected. The same rule applies to the name and title validators.
         /// </summary>
         private void txtPhone_Validate(object sender, DevExpress.Xpf.Editors.ValidationEventArgs e)
         {
-            if (e.Value == null)
+            if (string.IsNullOrWhiteSpace(e.Value?.ToString()))
             {
                 e.IsValid = false;
                 e.ErrorType = ErrorType.Information;
@@ -367,7 +367,7 @@ namespace ValreVio.Direct
 
         private void txtName_Validate(object sender, DevExpress.Xpf.Editors.ValidationEventArgs e)
         {
-            if (e.Value == null)
+            if (string.IsNullOrWhiteSpace(e.Value?.ToString()))
             {
                 e.IsValid = false;
                 e.ErrorType = ErrorType.Information;
@@ -383,7 +383,7 @@ namespace ValreVio.Direct
 
         private void txtTitle_Validate(object sender, DevExpress.Xpf.Editors.ValidationEventArgs e)
         {
-            if (e.Value == null)
+            if (string.IsNullOrWhiteSpace(e.Value?.ToString()))
             {
                 e.IsValid = false;
                 e.ErrorType = ErrorType.Information;
