@@ -452,7 +452,9 @@ namespace ValreVio.Direct.Form
         private void _wkJob_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // The completed handler runs on the thread that started the worker, so the grid can be
-            // rebound here.
+            // rebound here. A failed import is reported, and the rows it inserted are still shown.
+            if (e.Error != null)
+                ThemedMessageBox.Show("cylerio 인터뷰", "엑셀 파일을 업로드하지 못했습니다.\n" + e.Error.Message, MessageBoxButton.OK);
             BindData();
             _wait.IsWaitIndicatorVisible = false;
         }
@@ -698,7 +700,8 @@ namespace ValreVio.Direct.Form
             var duple = dt.AsEnumerable().GroupBy(r => new { Col1 = r["공고이름"], Col2 = r["이름"], Col3 = r["연락처"] }).Where(gr => gr.Count() > 1).ToList().Count();
             if (duple > 0)
             {
-                DevExpress.Xpf.Core.ThemedMessageBox.Show("cylerio 인터뷰", "공고이름, 이름, 연락처가 동일한 지원자가 존재합니다.\n다시 엑셀 파일을 확인해  주세요.", MessageBoxButton.OK);
+                // ReadExcel runs on the import worker, so the themed box is shown on the UI thread.
+                Dispatcher.Invoke(() => DevExpress.Xpf.Core.ThemedMessageBox.Show("cylerio 인터뷰", "공고이름, 이름, 연락처가 동일한 지원자가 존재합니다.\n다시 엑셀 파일을 확인해  주세요.", MessageBoxButton.OK));
                 return null;
             }
             return dt;
