@@ -834,11 +834,19 @@ namespace ValreVio.Direct.Form
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				string fileToCheck = "https://realinterviewr.tallerex.example/data/install/sample_new.xlsx";
-				using (WebClient wc = new WebClient())
+				try
 				{
-					// The sample sheet is downloaded directly to the chosen path, overwriting any
-					// file already there.
-					wc.DownloadFile(Util.ServiceUrl(fileToCheck), saveFileDialog.FileName);
+					using (WebClient wc = new WebClient())
+					{
+						// The sample sheet is downloaded directly to the chosen path, overwriting any
+						// file already there.
+						wc.DownloadFile(Util.ServiceUrl(fileToCheck), saveFileDialog.FileName);
+					}
+				}
+				catch (Exception ex)
+				{
+					// Offline, or the chosen file is locked: the user is told instead of the program failing.
+					ThemedMessageBox.Show("cylerio 인터뷰", "샘플 파일을 다운로드하지 못했습니다.\n" + ex.Message, MessageBoxButton.OK);
 				}
 			}
 
