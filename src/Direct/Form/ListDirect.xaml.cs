@@ -175,7 +175,8 @@ namespace ValreVio.Direct.Form
 					pInfo.name = dr["name"].ToString();
 					pInfo.gender = dr["gender"].ToString();
 					pInfo.phone = dr["phone"].ToString();
-					pInfo.age = string.IsNullOrEmpty(dr["age"].ToString())?0:Convert.ToInt32(dr["age"].ToString());
+					// A blank or non-numeric age (an Excel cell such as "30세") is shown as no age.
+					pInfo.age = int.TryParse(dr["age"].ToString(), out int age)?age:0;
 					pInfo.jobTitle = dr["title"].ToString();
 					pInfo.hopeSalary = dr["salary"].ToString();
 					pInfo.education = dr["education"].ToString();
