@@ -175,7 +175,8 @@ namespace ValreVio.Direct.Form
 					pInfo.name = dr["name"].ToString();
 					pInfo.gender = dr["gender"].ToString();
 					pInfo.phone = dr["phone"].ToString();
-					pInfo.age = string.IsNullOrEmpty(dr["age"].ToString())?0:Convert.ToInt32(dr["age"].ToString());
+					// A blank or non-numeric age (an Excel cell such as "30세") is shown as no age.
+					pInfo.age = int.TryParse(dr["age"].ToString(), out int age)?age:0;
 					pInfo.jobTitle = dr["title"].ToString();
 					pInfo.hopeSalary = dr["salary"].ToString();
 					pInfo.education = dr["education"].ToString();
@@ -452,7 +453,9 @@ namespace ValreVio.Direct.Form
         private void _wkJob_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // The completed handler runs on the thread that started the worker, so the grid can be
-            // rebound here.
+            // rebound here. A failed import is reported, and the rows it inserted are still shown.
+            if (e.Error != null)
+                ThemedMessageBox.Show("cylerio 인터뷰", "엑셀 파일을 업로드하지 못했습니다.\n" + e.Error.Message, MessageBoxButton.OK);
             BindData();
             _wait.IsWaitIndicatorVisible = false;
         }
@@ -698,7 +701,8 @@ namespace ValreVio.Direct.Form
             var duple = dt.AsEnumerable().GroupBy(r => new { Col1 = r["공고이름"], Col2 = r["이름"], Col3 = r["연락처"] }).Where(gr => gr.Count() > 1).ToList().Count();
             if (duple > 0)
             {
-                DevExpress.Xpf.Core.ThemedMessageBox.Show("cylerio 인터뷰", "공고이름, 이름, 연락처가 동일한 지원자가 존재합니다.\n다시 엑셀 파일을 확인해  주세요.", MessageBoxButton.OK);
+                // ReadExcel runs on the import worker, so the themed box is shown on the UI thread.
+                Dispatcher.Invoke(() => DevExpress.Xpf.Core.ThemedMessageBox.Show("cylerio 인터뷰", "공고이름, 이름, 연락처가 동일한 지원자가 존재합니다.\n다시 엑셀 파일을 확인해  주세요.", MessageBoxButton.OK));
                 return null;
             }
             return dt;
@@ -831,11 +835,19 @@ namespace ValreVio.Direct.Form
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				string fileToCheck = "https://realinterviewr.tallerex.example/data/install/sample_new.xlsx";
-				using (WebClient wc = new WebClient())
+				try
 				{
-					// The sample sheet is downloaded directly to the chosen path, overwriting any
-					// file already there.
-					wc.DownloadFile(Util.ServiceUrl(fileToCheck), saveFileDialog.FileName);
+					using (WebClient wc = new WebClient())
+					{
+						// The sample sheet is downloaded directly to the chosen path, overwriting any
+						// file already there.
+						wc.DownloadFile(Util.ServiceUrl(fileToCheck), saveFileDialog.FileName);
+					}
+				}
+				catch (Exception ex)
+				{
+					// Offline, or the chosen file is locked: the user is told instead of the program failing.
+					ThemedMessageBox.Show("cylerio 인터뷰", "샘플 파일을 다운로드하지 못했습니다.\n" + ex.Message, MessageBoxButton.OK);
 				}
 			}
 
