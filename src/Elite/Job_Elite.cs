@@ -346,13 +346,17 @@ namespace ValreVio.Elite
             //데이터 파싱 
             foreach (var aplicant in _apList)
             {
-                // Applicants with no résumé analysis keep their earlier rankingScore, which is 0
-                // unless it was already set.
+                // Applicants with no résumé analysis, or without this value in it, get 0 rather
+                // than keeping the weight of an earlier ranking.
+                aplicant.personalInfo.rankingScore = 0;
                 if (!string.IsNullOrEmpty(aplicant.personalInfo.analysisResume))
                 {
                     string values = aplicant.personalInfo.analysisResume;
                     JObject root = JObject.Parse(values);
-                    aplicant.personalInfo.rankingScore = Convert.ToDouble(GetResumeSingleValue(values, category, value));
+                    if (GetResumeSingleValue(values, category, value) != "")
+                    {
+                        aplicant.personalInfo.rankingScore = Convert.ToDouble(GetResumeSingleValue(values, category, value));
+                    }
                 }
             }
             // 랭킹점수 부여
@@ -391,8 +395,8 @@ namespace ValreVio.Elite
 
         
         /// <summary>
-        /// Reads root[category][keyword] as text from a JSON analysis. A missing keyword gives "".
-        /// If the category is missing, sub is null and ContainsKey throws an exception.
+        /// Reads root[category][keyword] as text from a JSON analysis. A missing category or
+        /// keyword gives "".
         /// </summary>
         private string GetResumeSingleValue(string values, string category, string keyword)
         {
@@ -400,7 +404,7 @@ namespace ValreVio.Elite
             string result = "";
             JObject root = JObject.Parse(val);            
             JObject sub = (JObject)root[category];
-            if (sub.ContainsKey(keyword))
+            if (sub != null && sub.ContainsKey(keyword))
             {
                 result = sub[keyword].ToString();
             }

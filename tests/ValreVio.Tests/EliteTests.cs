@@ -84,6 +84,13 @@ namespace ValreVio.Tests
             // for the school rank a smaller number is better
             Assert.Equal(new[] { a, b }, new Job_Elite(list).GetResumeRanking("edu", "schoolRank"));
             Assert.Equal(2, b.personalInfo.rankingScore);
+            // an analysis without the value or without its whole section ranks 0, and an applicant
+            // with no analysis drops the weight of the ranking before (A had 1)
+            a.personalInfo.analysisResume = "";
+            b.personalInfo.analysisResume = "{\"edu\":{\"name\":\"한국대학교\"}}";
+            Assert.Equal(new[] { a, b }, new Job_Elite(list).GetResumeRanking("edu", "gradeSore"));
+            Assert.Equal(new[] { 0.0, 0.0 }, list.Select(ap => ap.personalInfo.rankingScore));
+            Assert.Equal(new[] { a, b }, new Job_Elite(list).GetResumeRanking("career", "year"));
 
             // B's activity (90) beats A's (80): B first with the top rank score
             Assert.Equal(new[] { b, a }, new Cal_AIReport(list).AnalysisAIGrade("activity"));
