@@ -32,10 +32,10 @@ namespace ValreVio.Elite.Form
       this._apList = applicantList;
       this._isAlarm = isAlarm;
 
-      // With no applicant list the control stays empty and the wait cursor is left set, since the
-      // reset below is skipped.
+      // With no applicant list the control stays empty; the wait cursor is reset before leaving.
       if (this._apList == null)
       {
+        System.Windows.Input.Mouse.OverrideCursor = null;
         return;
       }
       GetEliteCategoryData();
@@ -221,6 +221,11 @@ namespace ValreVio.Elite.Form
 
     private void GetData()
     {
+      // With no applicant list there is nothing to rank, so the grid stays empty.
+      if (this._apList == null)
+      {
+        return;
+      }
       // Selections are cleared on every recompute, because the grid rows are rebuilt with
       // unchecked boxes.
       foreach (Applicant.Applicant data in this._apList)
