@@ -306,11 +306,8 @@ namespace ValreVio.Elite.Form
                 eliteData.Add(iData);
             }
 
-            // With no rows, the previous ItemsSource is left in place.
-            if (eliteData.Count > 0)
-            {
-                this.cbCategory.ItemsSource = eliteData;
-            }
+            // With no rows, the empty list replaces the previous one.
+            this.cbCategory.ItemsSource = eliteData;
 
             // A row is selected only when no category was passed and a match was found past the
             // first row. Every other case clears the selection.
@@ -361,10 +358,11 @@ namespace ValreVio.Elite.Form
             else
             {
                 // A new name starts a blank profile. Memo, saved weights and all keyword boxes are
-                // cleared, so GenerateEliteData gives every keyword "0.0".
+                // cleared, so GenerateEliteData gives every keyword "0.0". The picked profile
+                // itself is left as loaded.
                 this.cbCategory.SelectedIndex = -1;
                 this.txtMemo.Text = "";
-                this._eData.eliteValues = "";
+                this._eData = new EliteData();
                 EliteKeywordCheck("");
             }
         }
