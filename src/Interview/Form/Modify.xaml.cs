@@ -75,9 +75,9 @@ namespace ValreVio.Interview.Form
                 data.elite = dr["e_category"].ToString();
                 List<string> questionList = new List<string>();
                 
-                // The question column holds comma-separated ids. An empty column gives one ""
-                // entry, which the conversion skips.
-                foreach (var item in dr["i_question_list"].ToString().Split(","))
+                // The question column holds comma-separated ids. Empty entries are dropped, so an
+                // empty column gives an empty list.
+                foreach (var item in dr["i_question_list"].ToString().Split(",", StringSplitOptions.RemoveEmptyEntries))
                     questionList.Add(item);
 
                 // cnt is the number of final_interview rows for this set and company.
@@ -202,10 +202,10 @@ namespace ValreVio.Interview.Form
                 List<string> selectQuestionList = GetConvertStringSelectQuestionList(selectRow.questionList);
                 lbQuestionFinal.Items.Clear();
 
-                for (int i = 0; i < selectRow.questionList.Count; i++)
+                for (int i = 0; i < selectQuestionList.Count; i++)
                 {
                     QuestionList ql = new QuestionList();
-                    // The converted list holds one entry per stored id, in the set's order. An empty
+                    // The converted list holds one entry per stored numeric id, in the set's order. An empty
                     // text is shown as a deleted-question notice, and every line gets a 1-based number.
                     if (selectQuestionList[i] == "")
                     {
@@ -235,7 +235,7 @@ namespace ValreVio.Interview.Form
                 List<string> selectQuestionList = GetConvertStringSelectQuestionList(selectRow.questionList);
                 lbQuestionFinal.Items.Clear();
 
-                for (int i = 0; i < selectRow.questionList.Count; i++)
+                for (int i = 0; i < selectQuestionList.Count; i++)
                 {
                     QuestionList ql = new QuestionList();
                     if (selectQuestionList[i] == "")
