@@ -160,9 +160,9 @@ namespace ValreVio.Interview.Form
         private void CheckNumber(string v, DevExpress.Xpf.Editors.ValidationEventArgs e)
         {
 
-            double parsedValue = 0;
-            // Any text double accepts passes, for example "1.5" or "-3", not only whole numbers.
-            if (double.TryParse(v, out parsedValue))
+            int parsedValue = 0;
+            // Only whole numbers pass, for example "3" or "-3", not "1.5".
+            if (int.TryParse(v, out parsedValue))
             {
                 e.IsValid = true;
                 e.ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType.None;
@@ -210,8 +210,12 @@ namespace ValreVio.Interview.Form
             DateTime startDate = Convert.ToDateTime(dateStart.EditValue);
             DateTime endDate = Convert.ToDateTime(dateEnd.EditValue);
 
-            int cnt = Convert.ToInt32(txtCnt.Text.Trim());
-            int term = Convert.ToInt32(txtTerm.Text.Trim());
+            int cnt, term;
+            if (!int.TryParse(txtCnt.Text.Trim(), out cnt) || !int.TryParse(txtTerm.Text.Trim(), out term))
+            {
+                WinUIMessageBox.Show("기간과 수량은 정수로 입력해주세요", "면접 관리자", MessageBoxButton.OK);
+                return;
+            }
 
 
             // Names must be unique because delete and lookup key on cp_serial_number.
