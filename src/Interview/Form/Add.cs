@@ -276,8 +276,8 @@ namespace ValreVio.Interview.Form
             }
             DataTable gradeDt = sh.ExecuteDataTable("select ic_category as category, " +
                                                 "COUNT(ic_category) as count, c_idx " +
-                                                "from interview " +
-                                                " group by ic_category HAVING c_idx =1 or c_idx = '" + Escape(Data.CompanyID) + "'");
+                                                "from interview where c_idx =1 or c_idx = '" + Escape(Data.CompanyID) + "'" +
+                                                " group by ic_category");
             if (gradeDt == null)
             {
                 return;
