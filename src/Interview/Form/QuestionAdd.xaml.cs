@@ -332,12 +332,12 @@ namespace ValreVio.Interview.Form
 
             DataTable dt = helper.ExecuteDataTable(strSQL);
             
-            if (dt == null || dt.Rows.Count == 0)
+            if (dt == null)
             {
                 if (lbQuestion != null)
                 {
-                    // 데이터가 없으면 아무것도 없다고 표시
-                    lbQuestion.ItemsSource = null;
+                    // 조회에 실패하면 빈 목록으로 표시
+                    lbQuestion.ItemsSource = _questionItemList;
                 }
 
                 return;
