@@ -139,6 +139,7 @@ namespace ValreVio.Interview.Form
 
                         lbQuestionFinal.Items.Add(question);
                         ((List<QuestionItem>)lbQuestion.ItemsSource).Remove(question);
+                        _questionItemList.Remove(question); // 검색 결과 목록이면 원본에서도 제거
                         lbQuestion.Items.Refresh();
                     }
                 }
@@ -154,6 +155,7 @@ namespace ValreVio.Interview.Form
                 if (e.ClickCount == 2)
                 {
                     ((List<QuestionItem>)lbQuestion.ItemsSource).Add(question);
+                    if (lbQuestion.ItemsSource != _questionItemList) _questionItemList.Add(question); // 검색 결과 목록이면 원본에도 추가
                     lbQuestion.Items.Refresh();
                     lbQuestionFinal.Items.Remove(question);
                     lbQuestionFinal.Items.Refresh();
@@ -236,6 +238,7 @@ namespace ValreVio.Interview.Form
             _originListbox.Items.Remove(objCompanyQuestion);
             _originListbox.Items.Refresh();
             ((List<QuestionItem>)questionList.ItemsSource).Add(objCompanyQuestion);
+            if (questionList.ItemsSource != _questionItemList) _questionItemList.Add(objCompanyQuestion); // 검색 결과 목록이면 원본에도 추가
             questionList.Items.Refresh();
         }
         
@@ -283,6 +286,7 @@ namespace ValreVio.Interview.Form
                     }
 
                     ((List<QuestionItem>)_originListbox.ItemsSource).Remove(objCompanyQuestion);
+                    _questionItemList.Remove(objCompanyQuestion); // 검색 결과 목록이면 원본에서도 제거
                     _originListbox.Items.Refresh();
                     questionFinalList.Items.Add(objCompanyQuestion);
                     questionFinalList.Items.Refresh();
