@@ -438,7 +438,7 @@ namespace ValreVio.Applicant
                         {
                             if (sportscompany.Contains(companyName))
                             {
-                                order = sportscompany.FindIndex(x => x.Contains(companyName));
+                                order = sportscompany.FindIndex(x => x == companyName);
                                 if (order > -1)
                                 {
                                     // A company at index 0 of a list of 10 adds 10 points; each
@@ -458,7 +458,7 @@ namespace ValreVio.Applicant
                         {
                             if (bigcompany.Contains(companyName))
                             {
-                                order = bigcompany.FindIndex(x => x.Contains(companyName));
+                                order = bigcompany.FindIndex(x => x == companyName);
                                 if (order > -1)
                                 {
                                     int comp = bigcompany.Count - order;

@@ -111,9 +111,9 @@ namespace ValreVio.Applicant
                         string check = f.result;
                         // Only the text before the last '점' is used, with every non-digit removed.
                         // For example, "850점" gives 850. Text before the '점' that has no digits
-                        // makes Int32.Parse throw.
+                        // gives 0.
                         if (check.Contains("점"))
-                            sgrade = Int32.Parse(Regex.Replace(check.Substring(0, check.LastIndexOf('점')), @"[^0-9]", ""));
+                            Int32.TryParse(Regex.Replace(check.Substring(0, check.LastIndexOf('점')), @"[^0-9]", ""), out sgrade);
 
 
 
@@ -127,16 +127,16 @@ namespace ValreVio.Applicant
 
                                 int val1=0, val2=0;
 
-                                // A "low~high" criterion is an inclusive score band. A side that
-                                // is not all digits stays 0, and because parts are checked before
-                                // Trim, a side with a space around it is treated as 0.
+                                // A "low~high" criterion is an inclusive score band. Spaces around
+                                // a side are trimmed; an empty side or one that is not all digits
+                                // stays 0.
                                 if (crit != "" && crit.Contains('~')) {
-                                    string[] parts = crit.Split('~');
+                                    string[] parts = crit.Split('~', StringSplitOptions.TrimEntries);
 
-                                    if (parts[0].All(Char.IsDigit)) {
+                                    if (parts[0] != "" && parts[0].All(Char.IsDigit)) {
                                         val1 = Int32.Parse(parts[0].Trim());
                                     }
-                                    if (parts[1].All(Char.IsDigit)) {
+                                    if (parts[1] != "" && parts[1].All(Char.IsDigit)) {
                                         val2 = Int32.Parse(parts[1].Trim());
                                     }
                                     if (val1 <= sgrade && sgrade <= val2) {

@@ -148,7 +148,7 @@ namespace ValreVio.Applicant
                             //영어 매칭
                             if (world.Contains(engSchool)) {
                                 //영문이 parse되면 데이터 베이스에서 우선순위를 찾아 해당 우선순위 데이터를 해당 지원자에게 부여
-                                int r = world.FindIndex(x => x.Contains(engSchool));
+                                int r = world.FindIndex(x => x == engSchool);
                                 if (r > -1) {//r이 BD에 있을 경우
                                     temp.order = r+1;
                                 }
@@ -207,7 +207,7 @@ namespace ValreVio.Applicant
                             // "…대". a2 rows must be in that form.
                             if (local.Contains(school)) {
                                 //DB에서 일치하는 우선순위를 부여 받아야 함
-                                int r = local.FindIndex(x => x.Contains(school));
+                                int r = local.FindIndex(x => x == school);
                                 if (r > -1) {//r이 local에 있을 경우
                                     temp.order = r + 1;
                                 }

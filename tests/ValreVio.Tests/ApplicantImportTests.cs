@@ -49,6 +49,15 @@ namespace ValreVio.Tests
             // 3.5/4.0 is the second row of a1, 4.3/4.3 the first of a2, 3.5/4.5 the third of a3
             Assert.Equal("B,A,C", Names(cal.AnalysisSchoolGrade()));
             Assert.Equal(new double[] { 3, 2, 1 }, new[] { b, a, c }.Select(ap => ap.schoolInfo.score));
+
+            // a name inside an earlier, longer table entry takes its own row's rank
+            Fill("report_school", "a1, a2, a3", new object[] { 1, "대구가톨릭대", "BritishColumbia" }, new object[] { 2, "가톨릭대", "Columbia" });
+            Ap e = Person("E", 5), f = Person("F", 6), g = Person("G", 7);
+            e.schoolInfo = new SchoolInfo { name = "가톨릭대학교" };
+            f.schoolInfo = new SchoolInfo { name = "Columbia 대학교" };
+            g.schoolInfo = new SchoolInfo { name = "대구가톨릭대학교" };
+            new Cal_School(new List<Ap> { e, f, g }).AnalysisSchool();
+            Assert.Equal(new double[] { 2, 2, 3 }, new[] { e, f, g }.Select(ap => ap.schoolInfo.score));
         }
 
         [Fact]
@@ -66,20 +75,34 @@ namespace ValreVio.Tests
             Assert.Equal(new[] { "가나전자", "Alpha" }, b.careerInfo.rankedCompanyList);
             Assert.Equal(new[] { "Gamma" }, c.careerInfo.rankedCompanyList);
             Assert.Null(d.careerInfo);
+
+            // a name inside an earlier, longer table entry takes its own row's rank
+            Fill("report_company", "a2, a3", new object[] { "가나전자서비스", "AlphaOne" }, new object[] { "가나전자", "Alpha" });
+            Ap e = Person("E", 5), f = Person("F", 6), g = Person("G", 7);
+            e.careerInfo = new CareerInfo { careerList = { new Career { company = "가나전자" } } };
+            f.careerInfo = new CareerInfo { careerList = { new Career { company = "Alpha" } } };
+            g.careerInfo = new CareerInfo { careerList = { new Career { company = "가나전자서비스" } } };
+            new Cal_Career(new List<Ap> { e, f, g }).AnalysisFormerCompany();
+            Assert.Equal(new[] { 2, 2, 3 }, new[] { e, f, g }.Select(ap => ap.careerInfo.score));
         }
 
         [Fact]
         public void LanguageTestsScoreByScoreBandOrExactGrade()
         {
-            Fill("report_language_license", "a1, a2, a3", new object[] { "TOEIC", "900~990", 30 }, new object[] { "TOEIC", "800~899", 20 }, new object[] { "JPT", "1급", 10 });
-            Ap a = Person("A", 1), b = Person("B", 2), c = Person("C", 3), d = Person("D", 4);
+            // a band may have spaces around "~" or an open lower side
+            Fill("report_language_license", "a1, a2, a3", new object[] { "TOEIC", "900~990", 30 }, new object[] { "TOEIC", "800 ~ 899", 20 }, new object[] { "JPT", "1급", 10 },
+                new object[] { "TOEIC", "~799", 5 });
+            Ap a = Person("A", 1), b = Person("B", 2), c = Person("C", 3), d = Person("D", 4), e = Person("E", 5), f = Person("F", 6);
             a.licenseInfo = new LicenseInfo { licenseList = { new License { kind = "어학시험", name = "JPT", result = "1급" } } };
             b.licenseInfo = new LicenseInfo { licenseList = { new License { kind = "어학시험", name = "TOEIC", result = "950점" } } };
             c.licenseInfo = new LicenseInfo { licenseList = { new License { kind = "어학시험", name = "TOEIC", result = "850점" } } };
+            e.licenseInfo = new LicenseInfo { licenseList = { new License { kind = "어학시험", name = "TOEIC", result = "700점" } } };
+            // a result with "점" but no score reads as 0
+            f.licenseInfo = new LicenseInfo { licenseList = { new License { kind = "어학시험", name = "JPT", result = "점수 미기재" } } };
 
-            Assert.Equal("B,C,A", Names(new Cal_License(new List<Ap> { a, b, c, d }).AnalysisLanguageLisence()));
-            Assert.Equal(new[] { 30, 20, 10 }, new[] { b, c, a }.Select(ap => ap.licenseInfo.lanScore));
-            Assert.Equal(new[] { 3, 2, 1 }, new[] { b, c, a }.Select(ap => ap.licenseInfo.score));
+            Assert.Equal("B,C,A,E,F", Names(new Cal_License(new List<Ap> { a, b, c, d, e, f }).AnalysisLanguageLisence()));
+            Assert.Equal(new[] { 30, 20, 10, 5, 0 }, new[] { b, c, a, e, f }.Select(ap => ap.licenseInfo.lanScore));
+            Assert.Equal(new[] { 5, 4, 3, 2, 1 }, new[] { b, c, a, e, f }.Select(ap => ap.licenseInfo.score));
             Assert.Null(d.licenseInfo);
         }
 
