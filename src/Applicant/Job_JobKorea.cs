@@ -113,6 +113,9 @@ namespace ValreVio.Applicant
 				doc.LoadHtml(res);
 				var aNodes = doc.DocumentNode.SelectNodes("//a[@class='tit devLinkExpire']");
 				var divNodes2 = doc.DocumentNode.SelectNodes("//div[@class='jobTitWrap']");
+				// An account with no postings has no jobTitWrap block: the list is empty.
+				if (divNodes2 == null)
+					return recList;
 				// Each jobTitWrap block yields one Recruit. recList order therefore follows page
 				// order, and the date and count loops below depend on that order.
 				foreach (HtmlNode divNode in divNodes2)
@@ -244,8 +247,8 @@ namespace ValreVio.Applicant
         /// <summary>
         /// Opens the applicant list for the applicant's posting, then follows the photo link whose
         /// href contains the applicant's recApplyIdx. It returns null when the site shows a
-        /// new-device or expired-verification notice. If no link matches, the list page document is
-        /// returned instead.
+        /// new-device or expired-verification notice or the list does not load. If no link matches,
+        /// the list page document is returned instead.
         /// </summary>
         public HtmlDocument GetResumeHtmlDoc(Applicant applicant)
         {
@@ -275,7 +278,9 @@ namespace ValreVio.Applicant
                 }
             }
             // html is still null when the driver is null or when the list never loaded without
-            // either notice.
+            // either notice; there is then no résumé to read.
+            if (html == null)
+                return null;
             doc.LoadHtml(html);
             foreach (HtmlNode node in doc.DocumentNode.SelectNodes(".//a[@class='photoItem devTypeAplctHref maskElState']"))
             {
@@ -339,8 +344,8 @@ namespace ValreVio.Applicant
                 }
                 string html2 = null;
                 // The declaration sentence at the bottom of a résumé marks the page as fully
-                // rendered. The second wait gives a slow page another 10 seconds before html2 is
-                // left null.
+                // rendered. The second wait gives a slow page another 10 seconds; a résumé still
+                // not rendered then is skipped and the next applicant is read.
                 if (WaitToLoadPageSource(Data.JobKoreaDriver, "위의 모든 기재사항은 사실과 다름없음을 확인합니다.", 10))
                 {
                     html2 = Data.JobKoreaDriver.PageSource;
@@ -353,6 +358,8 @@ namespace ValreVio.Applicant
                     }
                 }
 
+                if (html2 == null)
+                    continue;
                 doc.LoadHtml(html2);
                 applicant = new Applicant();
                 PersonalInfo personalInfo = new PersonalInfo();
@@ -447,9 +454,8 @@ namespace ValreVio.Applicant
                             {
                                 if (infoStr.Contains("학력"))
                                 {
-                                    // Trim runs before the null check below, so a 학력 item without
-                                    // a description throws here.
-                                    personalInfo.schoolName = findNode(n, ".//div[@class='description ellipsis']").Trim();
+                                    // A 학력 item without a description leaves schoolName null.
+                                    personalInfo.schoolName = findNode(n, ".//div[@class='description ellipsis']")?.Trim();
                                     if (findNode(n, ".//div[@class='description ellipsis']") != null)
                                     {
                                         foreach (HtmlNode n2 in n.SelectNodes(".//div[@class='option']"))
@@ -623,7 +629,7 @@ namespace ValreVio.Applicant
                 applicant.personalInfo = personalInfo;
 
                 // GetSummaryInfo must come after all personalInfo fields are set, because it
-                // scores them. hopeSalary must not be null here.
+                // scores them.
                 GetSummaryInfo(applicant);
                 GetSchoolInfo(doc, applicant);
                 GetCareerInfo(doc, applicant);
@@ -651,7 +657,8 @@ namespace ValreVio.Applicant
             summary.license = summary.GetLicenseValue(applicant.personalInfo.liceseList.Count);
             int salary = 0;
 
-            string hopestr = applicant.personalInfo.hopeSalary;
+            // A résumé without the hope-work table has no hopeSalary; it counts as not given.
+            string hopestr = applicant.personalInfo.hopeSalary ?? "";
             // 면접 (to be decided at interview) is given salary 1, which keeps it apart from 0 for
             // text that could not be parsed.
             if (hopestr.Contains("면접"))
@@ -750,8 +757,8 @@ namespace ValreVio.Applicant
             foreach (HtmlNode trNode in baseNode.SelectNodes(".//tbody/tr"))
             {
                 HtmlNodeCollection tdNodes = trNode.SelectNodes(".//td");
-                // index counts only cells that were kept, so the n-th kept cell is paired with the
-                // n-th header of the first table row.
+                // index counts every cell, skipped ones included, so each kept cell is paired
+                // with the header of its own column in the first table row.
                 int index = 1;
                 foreach (HtmlNode tdNode in tdNodes)
                 {
@@ -762,9 +769,9 @@ namespace ValreVio.Applicant
                         preferInfo.content = tdNode.InnerText.Trim();
                         subNode = baseNode.SelectSingleNode(".//tbody/tr/th[" + index.ToString() + "]");
                         preferInfo.title = subNode.InnerText.Trim();
-                        index++;
                         preferenceInfo.preferenceList.Add(preferInfo);
                     }
+                    index++;
                 }
             }
             applicant.preferenceInfo = preferenceInfo;

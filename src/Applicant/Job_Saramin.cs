@@ -38,9 +38,11 @@ namespace ValreVio.Applicant
 
             driver = crawling.SetDriver(driver, false);
 
+            // Errors 1 to 3 return no driver, so the browser started above is quit first.
             if (!SetSiteInfo())
             {
                 errorNumber = 1;
+                driver.Quit();
                 return null;
             }
             driver.Navigate().GoToUrl(siteUrl);
@@ -55,12 +57,14 @@ namespace ValreVio.Applicant
                 if (!crawling.WaitToLoadPageSource(driver, "최근등록일순",5))
                 {
                     errorNumber = 2;
+                    driver.Quit();
                     return null;
                 }
             }
             else
             {
                 errorNumber = 3;
+                driver.Quit();
                 return null;
             }
 

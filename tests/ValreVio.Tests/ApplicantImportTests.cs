@@ -191,6 +191,9 @@ namespace ValreVio.Tests
             Ap none = Person("박민수", 10);
             jobKorea.GetSchoolInfo(Page("<div class='base career'></div>"), none);
             Assert.Null(none.schoolInfo);
+
+            // with no applicant list loaded (here: no browser) there is no résumé document
+            Assert.Null(jobKorea.GetResumeHtmlDoc(ap));
         }
 
         [Fact]
