@@ -353,9 +353,10 @@ namespace ValreVio.Elite
                 {
                     string values = aplicant.personalInfo.analysisResume;
                     JObject root = JObject.Parse(values);
-                    if (GetResumeSingleValue(values, category, value) != "")
+                    string single = GetResumeSingleValue(values, category, value);
+                    if (single != "")
                     {
-                        aplicant.personalInfo.rankingScore = Convert.ToDouble(GetResumeSingleValue(values, category, value));
+                        aplicant.personalInfo.rankingScore = Convert.ToDouble(single);
                     }
                 }
             }
