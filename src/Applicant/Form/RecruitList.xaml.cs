@@ -45,7 +45,8 @@ namespace ValreVio.Applicant.Form
                 {
                     // Takes up to 8 characters after '~'; with no '~', IndexOf gives -1 and this
                     // reads from the start.
-                    apply_date = apply_date.Substring(apply_date.IndexOf('~') + 1, Math.Min(8, apply_date.Length - apply_date.IndexOf('~') - 1));
+                    apply_date = apply_date.Substring(apply_date.IndexOf('~') + 1);
+                    apply_date = apply_date.Substring(0, Math.Min(8, apply_date.Length));
                     apply_date = apply_date.Replace(".", " ");
                     DateTime target;
                     // Rows whose date does not parse are skipped and keep whatever status, color
