@@ -84,7 +84,7 @@ namespace ValreVio
             }
             else
             {
-                if (_isAutoLogin && cbRemeberLogin.IsChecked == true)
+                if (_isAutoLogin && cbRememberLogin.IsChecked == true)
                 {
                     _alreadyFaded = false;
                     Login();
@@ -136,7 +136,7 @@ namespace ValreVio
                 txtID.IsEnabled = false;
                 txtPwd.IsEnabled = false;
                 btnLogin.IsEnabled = false;
-                cbRemeberLogin.IsEnabled = false;
+                cbRememberLogin.IsEnabled = false;
 
                 return isInternetCon;
 
@@ -149,7 +149,7 @@ namespace ValreVio
             txtID.IsEnabled = true;
             txtPwd.IsEnabled = true;
             btnLogin.IsEnabled = true;
-            cbRemeberLogin.IsEnabled = true;
+            cbRememberLogin.IsEnabled = true;
 
             return isInternetCon;
         }
@@ -165,12 +165,12 @@ namespace ValreVio
 
             if (string.IsNullOrEmpty(id) || string.IsNullOrEmpty(pwd))
             {
-                cbRemeberLogin.IsChecked = false;
+                cbRememberLogin.IsChecked = false;
                 txtID.Focus();
             }
             else
             {
-                cbRemeberLogin.IsChecked = true;
+                cbRememberLogin.IsChecked = true;
                 txtID.Text = id;
                 txtPwd.Password = UnprotectStoredPassword(pwd);
                 btnLogin.Focus();
@@ -312,7 +312,7 @@ namespace ValreVio
                 {
                     IniFile ini = new IniFile();
 
-                    if (cbRemeberLogin.IsChecked == true)
+                    if (cbRememberLogin.IsChecked == true)
                     {
                         ini.IniWriteValue("하이버프인터뷰", "ID", userid);
                         ini.IniWriteValue("하이버프인터뷰", "Password", ProtectStoredPassword(orgPw));

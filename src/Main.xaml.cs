@@ -258,7 +258,7 @@ namespace ValreVio
             addElite.ShowDialog();
         }
 
-        private void btnHompage_Click(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
+        private void btnHomepage_Click(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             Process.Start(new ProcessStartInfo("https://www.tallerex.com/interview.php") { UseShellExecute = true });
         }
@@ -380,7 +380,7 @@ namespace ValreVio
 
             // The first ribbon page is selected, and the elite view is loaded as the default
             // content of the main area.
-            ribonMain.SelectedPage = ribonCategory.Pages[0];
+            ribbonMain.SelectedPage = ribbonCategory.Pages[0];
 
             MainViewElite wpMainInterview = new MainViewElite(null);
             gridMain.Children.Add(wpMainInterview);

@@ -72,7 +72,7 @@ namespace ValreVio.Login
         private void btnNumber_Click(object sender, RoutedEventArgs e)
         {
             certificationPass = false;
-            this.txtPhoneConfimMessage.Text = "";
+            this.txtPhoneConfirmMessage.Text = "";
             this.txtPhoneConfirm.Text = "";
             this.txtPhoneConfirm.Focus();
             string phone = this.txtSearchPwdPhone.Text.Trim();
@@ -92,7 +92,7 @@ namespace ValreVio.Login
                     
                     WinUIMessageBox.Show("인증 메시지가 발송되었습니다.", "cylerio 인터뷰");
                     this.txtPhoneMessage.Text = "";
-                    this.txtPhoneConfimMessage.Text = "";
+                    this.txtPhoneConfirmMessage.Text = "";
                     this.RequestCertificationNum(phone);
                 }
                 else
@@ -219,7 +219,7 @@ namespace ValreVio.Login
             {
                 this.timer.Stop();
                 this.txtTime.Visibility = Visibility.Hidden;
-                this.txtPhoneConfimMessage.Text = "입력 시간을 초과하였습니다. 인증번호를 다시 받아주세요.";
+                this.txtPhoneConfirmMessage.Text = "입력 시간을 초과하였습니다. 인증번호를 다시 받아주세요.";
                 this.certificationNum = "";
 
                 return;
@@ -345,13 +345,13 @@ namespace ValreVio.Login
             string phone = this.txtPhoneConfirm.Text.Trim();
             if (phone == "")
             {
-                this.txtPhoneConfimMessage.Text = "문자로 받은 인증번호를 입력해주세요.";
+                this.txtPhoneConfirmMessage.Text = "문자로 받은 인증번호를 입력해주세요.";
                 return;
             }
 
             if (this.certificationNum == phone)
             {
-                this.txtPhoneConfimMessage.Text = "인증되었습니다.";
+                this.txtPhoneConfirmMessage.Text = "인증되었습니다.";
                 this.timer.Stop();
                 this.txtTime.Visibility = Visibility.Hidden;
                 certificationPass = true;
@@ -359,7 +359,7 @@ namespace ValreVio.Login
             }
             else
             {
-                this.txtPhoneConfimMessage.Text = "인증번호를 확인해주세요.";
+                this.txtPhoneConfirmMessage.Text = "인증번호를 확인해주세요.";
                 certificationPass = false;
             }
         }

@@ -201,7 +201,7 @@ namespace ValreVio.Login
         }
 
         #region 휴대폰본인인증
-        private void btnPhonCertify_Click(object sender, RoutedEventArgs e)
+        private void btnPhoneCertify_Click(object sender, RoutedEventArgs e)
         {
             _certificationPass = false;
 
