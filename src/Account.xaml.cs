@@ -352,15 +352,15 @@ namespace ValreVio
             }
 
 
-            WriteLoginResutl(userid, isResult, failNumber);
+            WriteLoginResult(userid, isResult, failNumber);
         }
 
-        public bool CheckLock(int arrowCnt, int waitMin, string userid)
+        public bool CheckLock(int allowCnt, int waitMin, string userid)
         {
             string query = "SELECT idx,login_result, login_reason, date, count_out " +
                             " FROM login_result WHERE " +
                             " DATE(date) = DATE(NOW()) AND login_id = @userid " +
-                            " ORDER BY DATE DESC LIMIT " + arrowCnt.ToString();
+                            " ORDER BY DATE DESC LIMIT " + allowCnt.ToString();
 
             SqlHelper sqlHelper = SqlHelper.GetInstance();
 
@@ -421,7 +421,7 @@ namespace ValreVio
                 {
                     ret = true;
                 }
-                //arrowCnt 이상 이거나 1이 나오면 true    
+                //allowCnt 이상 이거나 1이 나오면 true    
                 if (ret == true)
                     break;
             }
@@ -437,7 +437,7 @@ namespace ValreVio
                     sqlHelper.ExecuteNonQuery(query, updateParam);
                     ret = true;
                 }
-                else if (RetDate.Count < arrowCnt)
+                else if (RetDate.Count < allowCnt)
                 {
                     ret = true;
                 }
@@ -577,7 +577,7 @@ namespace ValreVio
         }
 
 
-        private void WriteLoginResutl(string id, bool isResult, int failNumber)
+        private void WriteLoginResult(string id, bool isResult, int failNumber)
         {
             var host = Dns.GetHostEntry(Dns.GetHostName());
             string UserIP = string.Empty;

@@ -186,15 +186,15 @@ namespace ValreVio.Login
 
             var requestContent = "method=sms";
             requestContent += "&content=" + sms;
-            byte[] requstData = Encoding.ASCII.GetBytes(requestContent);
+            byte[] requestData = Encoding.ASCII.GetBytes(requestContent);
 
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
-            request.ContentLength = requstData.Length;
+            request.ContentLength = requestData.Length;
 
             using (var stream = request.GetRequestStream())
             {
-                stream.Write(requstData, 0, requstData.Length);
+                stream.Write(requestData, 0, requestData.Length);
             }
 
             var response = (HttpWebResponse)request.GetResponse();

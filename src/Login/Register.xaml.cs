@@ -630,7 +630,7 @@ namespace ValreVio.Login
             return status;
         }
 
-        private void timer_tick(object sendser, EventArgs e)
+        private void timer_tick(object sender, EventArgs e)
         {
             if (_totalTime == 0)
             {
