@@ -342,14 +342,14 @@ namespace ValreVio.Login
         /// <param name="e"></param>
         private void btnPhoneNumConfirm_Click(object sender, RoutedEventArgs e)
         {
-            string phone = this.txtPhoneConfirm.Text.Trim();
-            if (phone == "")
+            string code = this.txtPhoneConfirm.Text.Trim();
+            if (code == "")
             {
                 this.txtPhoneConfirmMessage.Text = "문자로 받은 인증번호를 입력해주세요.";
                 return;
             }
 
-            if (this.certificationNum == phone)
+            if (this.certificationNum == code)
             {
                 this.txtPhoneConfirmMessage.Text = "인증되었습니다.";
                 this.timer.Stop();

@@ -154,7 +154,7 @@ namespace ValreVio.Login
             string txtBusinessNum = this.txtBusinessNum.Text.Trim().ToString();
             string txtCompanyName = this.txtCompanyName.Text.Trim().ToString();
             string txtSerialNumber = this.txtSerialNumber.Text.Trim().ToString();
-            int isagreeAll = Convert.ToInt32(cb1.IsChecked);
+            int isServiceAgree = Convert.ToInt32(cb1.IsChecked);
             int isSMSAgree = Convert.ToInt32(cb2.IsChecked);
             int isMailAgree = Convert.ToInt32(cb3.IsChecked);
 
@@ -177,7 +177,7 @@ namespace ValreVio.Login
                 return;
             }
 
-            if (isagreeAll == 0)
+            if (isServiceAgree == 0)
             {
                 WinUIMessageBox.Show("이용 약관의 동의가 필요합니다.", "cylerio 인터뷰", MessageBoxButton.OK);
                 return;
@@ -190,12 +190,12 @@ namespace ValreVio.Login
             if (Data.UserID != null)
             {
 
-                UpdateData(txtPwd, txtPhone, txtEmail, txtCompanyAddress, txtBusinessNum, txtCompanyName, isagreeAll, isSMSAgree, isMailAgree, txtName, txtSerialNumber);
+                UpdateData(txtPwd, txtPhone, txtEmail, txtCompanyAddress, txtBusinessNum, txtCompanyName, isServiceAgree, isSMSAgree, isMailAgree, txtName, txtSerialNumber);
             }
             else
             {
                 InsertData(txtID, txtPwd, txtPhone, txtEmail, txtCompanyAddress, txtBusinessNum, txtCompanyName,
-                    isagreeAll, isSMSAgree, isMailAgree, txtName, txtSerialNumber);
+                    isServiceAgree, isSMSAgree, isMailAgree, txtName, txtSerialNumber);
             }
 
         }
@@ -449,7 +449,7 @@ namespace ValreVio.Login
         }
 
         // 아이디 영문, 숫자, 5글자 이상
-        private bool ICheckID(string id)
+        private bool IsValidIDFormat(string id)
         {
             string pattern1 = @"^[0-9a-zA-Z]{1,100}$";
             var isValidId = (Regex.IsMatch(id, pattern1));
@@ -490,11 +490,11 @@ namespace ValreVio.Login
         {
             string InputText = pwd;
 
-            Regex regexInt = new Regex(@"[a-z]");
-            Regex regexStr = new Regex(@"[A-Z]");
-            Regex regexChar = new Regex(@"[0-9]");
+            Regex regexLower = new Regex(@"[a-z]");
+            Regex regexUpper = new Regex(@"[A-Z]");
+            Regex regexNumber = new Regex(@"[0-9]");
             Regex regexSpecial = new Regex(@"[~!@\#$%^&*\()\=+|\\/:;?""<>']");
-            if ((regexInt.IsMatch(InputText) || regexStr.IsMatch(InputText)) && regexChar.IsMatch(InputText) && regexSpecial.IsMatch(InputText) && InputText.Length >= 8)
+            if ((regexLower.IsMatch(InputText) || regexUpper.IsMatch(InputText)) && regexNumber.IsMatch(InputText) && regexSpecial.IsMatch(InputText) && InputText.Length >= 8)
             {
                 return true;
             }
@@ -569,7 +569,7 @@ namespace ValreVio.Login
             phone = phone.Replace("_","");
 
             Util util = new Util();
-            byte[] Key = null;
+            byte[] iv = null;
 
             _certificationNum = util.GenerateRandomNo();
 
@@ -579,12 +579,12 @@ namespace ValreVio.Login
             string message = phone + "||#" + _certificationNum;
 
 
-            Key = new byte[16];
+            iv = new byte[16];
             var crypt = new Encryption();
-            var entrMsg = crypt.EncryptString(message, sha256.ComputeHash(System.Text.Encoding.ASCII.GetBytes(prefix)), Key);
-            entrMsg = prefix + entrMsg;
+            var encryptedMsg = crypt.EncryptString(message, sha256.ComputeHash(System.Text.Encoding.ASCII.GetBytes(prefix)), iv);
+            encryptedMsg = prefix + encryptedMsg;
 
-            if (callWebClient(entrMsg) == "400")
+            if (callWebClient(encryptedMsg) == "400")
             {
                 WinUIMessageBox.Show("고객센터로 문의해 주세요.", "cylerio 인터뷰", MessageBoxButton.OK);
                 return;
@@ -606,11 +606,11 @@ namespace ValreVio.Login
             var status = string.Empty;
 
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Util.ServiceUrl("https://api.interview-service.example/interview/20/biz_send_message.php"));
-            string loginParams = "method=sms";
+            string requestContent = "method=sms";
 
-            loginParams += "&content=" + sms;
+            requestContent += "&content=" + sms;
 
-            byte[] postData = Encoding.ASCII.GetBytes(loginParams);
+            byte[] postData = Encoding.ASCII.GetBytes(requestContent);
 
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
@@ -622,10 +622,10 @@ namespace ValreVio.Login
             }
 
             var response = (HttpWebResponse)request.GetResponse();
-            var respStream = new StreamReader(response.GetResponseStream()).ReadToEnd();
+            var respText = new StreamReader(response.GetResponseStream()).ReadToEnd();
 
-            if (respStream != null)
-                status = JObject.Parse(respStream)["status"].ToString();
+            if (respText != null)
+                status = JObject.Parse(respText)["status"].ToString();
 
             return status;
         }
@@ -773,7 +773,7 @@ namespace ValreVio.Login
         private void CheckID(string id, ValidationEventArgs e)
         {
             // 아이디 영문,숫자로된 5자이상,주어진 문자 개수가 하나라도 없는 경우
-            if (this.ICheckID(id))
+            if (this.IsValidIDFormat(id))
             {
                 if (this.IsValidID(id) == true || this._update == true) // 이미 가입된 아이디인지 체크
                 {

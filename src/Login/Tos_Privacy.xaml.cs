@@ -17,10 +17,10 @@ namespace ValreVio.Login
             RenderOptions.ProcessRenderMode = System.Windows.Interop.RenderMode.SoftwareOnly;
             InitializeComponent();
 
-            string html = "https://terms.example/data/admin/Terms_of_service.pdf#toolbar=0";
+            string url = "https://terms.example/data/admin/Terms_of_service.pdf#toolbar=0";
 
             // The viewer loads the document directly from the remote URI.
-            this.pdfViewer.DocumentSource = new System.Uri(html);
+            this.pdfViewer.DocumentSource = new System.Uri(url);
         }
 
         private void MenuItem_Click(object sender, RoutedEventArgs e)

@@ -320,7 +320,7 @@ namespace ValreVio.Login
             return true;
         }
 
-        private bool ICheckID(string id)
+        private bool IsValidIDFormat(string id)
         {
             bool regx;
             //정규식 체크 - 영문자 또는 숫자만 허용, 5자 이상
@@ -359,14 +359,14 @@ namespace ValreVio.Login
             string strPasswordText = pwd;
 
             
-            Regex UpperRegex = new Regex("[a-z]");
-            Regex LowerRegex = new Regex("[A-Z]");
+            Regex LowerRegex = new Regex("[a-z]");
+            Regex UpperRegex = new Regex("[A-Z]");
             Regex IntRegex = new Regex("[0-9]");
             Regex specialRegex = new Regex("[~!@\\#$%^&*\\()\\=+|\\\\/:;?\"<>']");
 
             // The password needs at least one ASCII letter of either case, at least one digit, at
             // least one listed special character, and a length of 8 or more.
-            if (UpperRegex.IsMatch(strPasswordText) || LowerRegex.IsMatch(strPasswordText))
+            if (LowerRegex.IsMatch(strPasswordText) || UpperRegex.IsMatch(strPasswordText))
             {
                 if (IntRegex.IsMatch(strPasswordText) && specialRegex.IsMatch(strPasswordText) && (strPasswordText.Length >= 8))
                 {
@@ -452,7 +452,7 @@ namespace ValreVio.Login
 
         private void CheckID(string id, ValidationEventArgs e)
         {
-            if (ICheckID(id))
+            if (IsValidIDFormat(id))
             {
                 if (IsValidID(id) || _update)
                 {
