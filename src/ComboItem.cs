@@ -4,12 +4,12 @@ namespace ValreVio
     /// One combo box entry: Name is shown (DisplayMemberPath "Name"), ID is the value
     /// (SelectedValuePath "ID").
     /// </summary>
-    public class ComboItem<TKey, TValue>
+    public class ComboItem<TName, TId>
     {
-        public TKey Name { get; set; }
-        public TValue ID { get; set; }
+        public TName Name { get; set; }
+        public TId ID { get; set; }
 
-        public ComboItem(TKey name, TValue id)
+        public ComboItem(TName name, TId id)
         {
             Name = name;
             ID = id;

@@ -234,16 +234,16 @@ namespace ValreVio
         private void btnInsert_Click(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             gridMain.Children.Clear();
-            MainViewDirect wpMainInterview = new MainViewDirect(new List<Applicant.Applicant>());
-            gridMain.Children.Add(wpMainInterview);
+            MainViewDirect wpMainDirect = new MainViewDirect(new List<Applicant.Applicant>());
+            gridMain.Children.Add(wpMainDirect);
         }
 
         private void btnViewElite_Click(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
             gridMain.Children.Clear();
             // A null list makes MainViewElite open without a preselected elite list.
-            MainViewElite wpMainInterview = new MainViewElite(null);
-            gridMain.Children.Add(wpMainInterview);
+            MainViewElite wpMainElite = new MainViewElite(null);
+            gridMain.Children.Add(wpMainElite);
         }
 
         private void btnCreateElite_Click(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
@@ -254,8 +254,8 @@ namespace ValreVio
 
         private void btnEditElite_Click(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
-            ModifyElite addElite = new ModifyElite();
-            addElite.ShowDialog();
+            ModifyElite modifyElite = new ModifyElite();
+            modifyElite.ShowDialog();
         }
 
         private void btnHomepage_Click(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
@@ -289,8 +289,8 @@ namespace ValreVio
             var eliteList = wpAlarm._eliteList;
 
             gridMain.Children.Clear();
-            MainViewElite wpInterview = new MainViewElite(eliteList);
-            gridMain.Children.Add(wpInterview);
+            MainViewElite wpMainElite = new MainViewElite(eliteList);
+            gridMain.Children.Add(wpMainElite);
             alarm.Glyph = new BitmapImage(new Uri(@"Images/Icon/bell_deactivate.png",
                 UriKind.Relative));
         }
@@ -382,8 +382,8 @@ namespace ValreVio
             // content of the main area.
             ribbonMain.SelectedPage = ribbonCategory.Pages[0];
 
-            MainViewElite wpMainInterview = new MainViewElite(null);
-            gridMain.Children.Add(wpMainInterview);
+            MainViewElite wpMainElite = new MainViewElite(null);
+            gridMain.Children.Add(wpMainElite);
             SetWindowSize();
         }
 

@@ -14,10 +14,10 @@ namespace ValreVio
     {
         public void CreateDirectory(string originalPath)
         {
-            System.IO.DirectoryInfo tableDir = new System.IO.DirectoryInfo(@originalPath);
-            if (!tableDir.Exists)
+            System.IO.DirectoryInfo directory = new System.IO.DirectoryInfo(@originalPath);
+            if (!directory.Exists)
             {
-                tableDir.Create();
+                directory.Create();
             }
         }
 
@@ -170,17 +170,17 @@ namespace ValreVio
 
             string dataFileMain = directory + @"\" + "Log_" + DateTime.Today.ToString("yyyyMMdd") + ".log";
 
-            System.IO.DirectoryInfo Table_DIR = new System.IO.DirectoryInfo(@directory);
+            System.IO.DirectoryInfo logDir = new System.IO.DirectoryInfo(@directory);
 
-            System.IO.FileInfo Table_file = new System.IO.FileInfo(@dataFileMain);
+            System.IO.FileInfo logFile = new System.IO.FileInfo(@dataFileMain);
             try
             {
-                if (!Table_DIR.Exists)
+                if (!logDir.Exists)
                 {
                     System.IO.Directory.CreateDirectory(@directory);
                 }
 
-                if (!Table_file.Exists)
+                if (!logFile.Exists)
                 {
                     using (System.IO.StreamWriter swMain = new System.IO.StreamWriter(@dataFileMain))
                     {
@@ -283,15 +283,15 @@ namespace ValreVio
 
             string strMain = string.Empty;
 
-            System.IO.DirectoryInfo Table_DIR = new System.IO.DirectoryInfo(@directory);
+            System.IO.DirectoryInfo logDir = new System.IO.DirectoryInfo(@directory);
             try
             {
-                if (!Table_DIR.Exists)
+                if (!logDir.Exists)
                 {
                     System.IO.Directory.CreateDirectory(@directory);
                 }
 
-                System.IO.FileInfo Table_file = new System.IO.FileInfo(@dataFileMain);
+                System.IO.FileInfo logFile = new System.IO.FileInfo(@dataFileMain);
 
                 string type = "";
                 if (isStart)
@@ -303,7 +303,7 @@ namespace ValreVio
                     type = "End";
                 }
 
-                if (!Table_file.Exists)
+                if (!logFile.Exists)
                 {
                     using (System.IO.StreamWriter swMain = new System.IO.StreamWriter(@dataFileMain))
                     {
