@@ -251,18 +251,17 @@ namespace ValreVio.Login
         /// <param name="pwd"></param>
         private bool IsValidPwd(string pwd)
         {
-            var userPwd = pwd;
             Regex hasLowerChar = new Regex(@"[a-z]"); //소문자
             Regex hasUpperChar = new Regex("[A-Z]"); //대문자
             Regex hasNumber = new Regex("[0-9]");
             Regex symbol = new Regex(@"[~!@\#$%^&*\()\=+|\\/:;?""<>']");
 
             // 비밀번호에는 영문, 숫자, 특수문자가 각각 1개 이상 포함되고 5자 이상이어야 합니다.
-            if ((!hasLowerChar.IsMatch(userPwd)) && (!hasUpperChar.IsMatch(userPwd)))
+            if ((!hasLowerChar.IsMatch(pwd)) && (!hasUpperChar.IsMatch(pwd)))
             {
                 return false;
             }
-            else if (!hasNumber.IsMatch(userPwd) || !symbol.IsMatch(userPwd) || userPwd.Length < 5)
+            else if (!hasNumber.IsMatch(pwd) || !symbol.IsMatch(pwd) || pwd.Length < 5)
             {
                 return false;
             }

@@ -488,13 +488,11 @@ namespace ValreVio.Login
         // 비밀번호 영문&숫자&특문 혼합 8자 이상
         private bool IsValidPwd(string pwd)
         {
-            string InputText = pwd;
-
             Regex regexLower = new Regex(@"[a-z]");
             Regex regexUpper = new Regex(@"[A-Z]");
             Regex regexNumber = new Regex(@"[0-9]");
             Regex regexSpecial = new Regex(@"[~!@\#$%^&*\()\=+|\\/:;?""<>']");
-            if ((regexLower.IsMatch(InputText) || regexUpper.IsMatch(InputText)) && regexNumber.IsMatch(InputText) && regexSpecial.IsMatch(InputText) && InputText.Length >= 8)
+            if ((regexLower.IsMatch(pwd) || regexUpper.IsMatch(pwd)) && regexNumber.IsMatch(pwd) && regexSpecial.IsMatch(pwd) && pwd.Length >= 8)
             {
                 return true;
             }

@@ -356,9 +356,6 @@ namespace ValreVio.Login
 
         private bool IsValidPwd(string pwd)
         {
-            string strPasswordText = pwd;
-
-            
             Regex LowerRegex = new Regex("[a-z]");
             Regex UpperRegex = new Regex("[A-Z]");
             Regex IntRegex = new Regex("[0-9]");
@@ -366,9 +363,9 @@ namespace ValreVio.Login
 
             // The password needs at least one ASCII letter of either case, at least one digit, at
             // least one listed special character, and a length of 8 or more.
-            if (LowerRegex.IsMatch(strPasswordText) || UpperRegex.IsMatch(strPasswordText))
+            if (LowerRegex.IsMatch(pwd) || UpperRegex.IsMatch(pwd))
             {
-                if (IntRegex.IsMatch(strPasswordText) && specialRegex.IsMatch(strPasswordText) && (strPasswordText.Length >= 8))
+                if (IntRegex.IsMatch(pwd) && specialRegex.IsMatch(pwd) && (pwd.Length >= 8))
                 {
                     // succes case
                     return true;
@@ -536,15 +533,13 @@ namespace ValreVio.Login
                         //level에 9를 넣어 계정을 삭제한다
                         sql.ExecuteNonQuery(commandText);
 
-                        string etiDt, subStr;
+                        string etiDt;
 
                         // Each interview's end date is set to one day in the past so that it is
                         // already over and links made with this ID stop working.
                         etiDt = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss");
 
-                        subStr = etiDt;
-
-                        commandText = @"update final_interview set f_end_date = '" + subStr + "' where f_writer ='" + EscapeSql(id) + "'";
+                        commandText = @"update final_interview set f_end_date = '" + etiDt + "' where f_writer ='" + EscapeSql(id) + "'";
 
                         sql.ExecuteNonQuery(commandText);
                     }
