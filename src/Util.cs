@@ -255,7 +255,7 @@ namespace ValreVio
             var randomNo = GenerateRandomNo();
 
             SHA256 mySHA256 = SHA256Managed.Create();
-            var salt = GenerateRandomString(2) + GenerateRandomNo().ToString() + GenerateRandomString(2);
+            var salt = GenerateRandomString(2) + GenerateRandomNo() + GenerateRandomString(2);
 
             var host = "<HOST_ID>";
 
@@ -345,7 +345,7 @@ namespace ValreVio
                             if (!isStart && Beforeline != "")
                             {
                                 DateTime beforedatetime;
-                                if (DateTime.TryParse(Beforeline.ToString(), out beforedatetime))
+                                if (DateTime.TryParse(Beforeline, out beforedatetime))
                                 {
                                     TimeSpan span = now - beforedatetime;
 
@@ -380,7 +380,7 @@ namespace ValreVio
             var randomNo = GenerateRandomNo();
 
             SHA256 mySHA256 = SHA256Managed.Create();
-            var salt = GenerateRandomString(2) + GenerateRandomNo().ToString() + GenerateRandomString(2);
+            var salt = GenerateRandomString(2) + GenerateRandomNo() + GenerateRandomString(2);
 
             var host = "<HOST_ID>";
 

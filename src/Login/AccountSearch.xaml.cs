@@ -147,7 +147,7 @@ namespace ValreVio.Login
             byte[] iv = null;
             certificationNum = util.GenerateRandomNo();
             SHA256 sha256 = SHA256.Create();
-            string key = util.GenerateRandomString(2) + util.GenerateRandomNo().ToString() + util.GenerateRandomString(2);
+            string key = util.GenerateRandomString(2) + util.GenerateRandomNo() + util.GenerateRandomString(2);
             string str = phone + "||#" + this.certificationNum;
             iv = new byte[16];
             var encryption = new Encryption();

@@ -150,9 +150,9 @@ namespace ValreVio.Login
             string txtPhone = this.txtPhone.Text.Trim().Replace("-", "");
             string txtEmail = this.txtEmail.Text.Trim();
             string txtName = this.txtName.Text.Trim();
-            string txtCompanyAddress = this.txtCompanyAddress.Text.Trim().ToString();
-            string txtBusinessNum = this.txtBusinessNum.Text.Trim().ToString();
-            string txtCompanyName = this.txtCompanyName.Text.Trim().ToString();
+            string txtCompanyAddress = this.txtCompanyAddress.Text.Trim();
+            string txtBusinessNum = this.txtBusinessNum.Text.Trim();
+            string txtCompanyName = this.txtCompanyName.Text.Trim();
             string txtSerialNumber = this.txtSerialNumber.Text.Trim().ToString();
             int isServiceAgree = Convert.ToInt32(cb1.IsChecked);
             int isSMSAgree = Convert.ToInt32(cb2.IsChecked);
@@ -572,7 +572,7 @@ namespace ValreVio.Login
             _certificationNum = util.GenerateRandomNo();
 
             SHA256 sha256 = SHA256.Create();
-            string prefix = util.GenerateRandomString(2) + util.GenerateRandomNo().ToString() + util.GenerateRandomString(2);
+            string prefix = util.GenerateRandomString(2) + util.GenerateRandomNo() + util.GenerateRandomString(2);
 
             string message = phone + "||#" + _certificationNum;
 
@@ -822,7 +822,7 @@ namespace ValreVio.Login
             }
             else if (c.Name == "txtPwd")
             {
-                this.CheckPwd(this.txtPwd.EditText.ToString().Trim(), e);
+                this.CheckPwd(this.txtPwd.EditText.Trim(), e);
             }
             else if (c.Name == "txtEmail")
             {

@@ -495,7 +495,7 @@ namespace ValreVio.Login
             }
             else if (control.Name == "txtPwd")
             {
-                CheckPwd(txtPwd.EditText.ToString().Trim(), e);
+                CheckPwd(txtPwd.EditText.Trim(), e);
             }
             else if (control.Name == "txtEmail")
             {
