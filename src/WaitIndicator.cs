@@ -13,8 +13,7 @@ namespace ValreVio
             WaitIndicatorText = "로딩중";
         }
 
-        public bool
-            IsWaitIndicatorVisible
+        public bool IsWaitIndicatorVisible
         {
             get { return _isWaitIndicatorVisible; }
             set
