@@ -24,7 +24,7 @@ namespace ValreVio.Applicant
         public PreferenceInfo preferenceInfo { get; set; }  //희망근무조건 추가
         public HodingtechInfo hodingtechInfo { get; set; }  //호당테크 추가
         public CoverLetterInfo coverLetterInfo { get; set; }
-        public AIReoprtInfo aIReoprtInfo { get; set; }
+        public AIReportInfo aIReportInfo { get; set; }
         public ScoreInfo scoreInfo { get; set; }
         public SummaryInfo summaryInfo { get; set; }
 

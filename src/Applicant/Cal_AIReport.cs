@@ -18,7 +18,7 @@ namespace ValreVio.Applicant
         public List<Applicant> AnalysisAIGrade(string keyword)
         {            
             // Applicants without a report are left out here and again in the returned list.
-            List<AIReoprtInfo> reportlist = _list.Select(ap => ap.aIReoprtInfo).Where(ap => ap != null).Cast<AIReoprtInfo>().ToList();
+            List<AIReportInfo> reportlist = _list.Select(ap => ap.aIReportInfo).Where(ap => ap != null).Cast<AIReportInfo>().ToList();
 
             //활동력
             if (keyword == "activity")
@@ -87,7 +87,7 @@ namespace ValreVio.Applicant
 
             int count = reportlist.Count;
 
-            foreach (AIReoprtInfo item in reportlist)
+            foreach (AIReportInfo item in reportlist)
             {
                 if (item.hasInfo)
                 {
@@ -103,7 +103,7 @@ namespace ValreVio.Applicant
 
             // Returns only applicants with a report, highest rank score first; an unknown keyword
             // keeps whatever score the reports already had as the ranking key.
-            return _list.Where(r => r.aIReoprtInfo != null).OrderByDescending(r => r.aIReoprtInfo.score).ToList();
+            return _list.Where(r => r.aIReportInfo != null).OrderByDescending(r => r.aIReportInfo.score).ToList();
         }
     }
 }

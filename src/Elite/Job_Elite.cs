@@ -83,7 +83,7 @@ namespace ValreVio.Elite
             {
                 Applicant.Applicant applicant = new Applicant.Applicant();
                 PersonalInfo personalInfo = new PersonalInfo();
-                AIReoprtInfo aIReoprtInfo = new AIReoprtInfo();
+                AIReportInfo aIReportInfo = new AIReportInfo();
 
                 // An empty age is skipped and the default stays. Any other value that is not a
                 // number throws an exception.
@@ -156,7 +156,7 @@ namespace ValreVio.Elite
                     // than one key name in it goes to the first branch that matches.
                     if (detail.Contains("sum"))
                     {
-                        aIReoprtInfo.score = GetScore(detail, "sum");
+                        aIReportInfo.score = GetScore(detail, "sum");
                     }
                     else if (detail.Contains("grade")) {
                         if (detail.Split(':').Length == 2)
@@ -164,47 +164,47 @@ namespace ValreVio.Elite
                             // For "grade":"A", the part after the colon is "A" with quotes and
                             // usually a leading space. Substring(2,1) takes the character after
                             // that space and the quote. A shorter value throws an exception.
-                            aIReoprtInfo.grade = detail.Split(':')[1].ToString().Substring(2, 1);
+                            aIReportInfo.grade = detail.Split(':')[1].ToString().Substring(2, 1);
                         }
                     }
                     else if (detail.Contains("activity"))
                     {
-                        aIReoprtInfo.activity = GetScore(detail, "activity");
+                        aIReportInfo.activity = GetScore(detail, "activity");
                     }
                     else if (detail.Contains("alacrity"))
                     {
-                        aIReoprtInfo.alacrity = GetScore(detail, "alacrity");
+                        aIReportInfo.alacrity = GetScore(detail, "alacrity");
                     }
                     else if (detail.Contains("stability"))
                     {
-                        aIReoprtInfo.stability = GetScore(detail, "stability");
+                        aIReportInfo.stability = GetScore(detail, "stability");
                     }
                     else if (detail.Contains("willpower"))
                     {
-                        aIReoprtInfo.willpower = GetScore(detail, "willpower");
+                        aIReportInfo.willpower = GetScore(detail, "willpower");
                     }
                     else if (detail.Contains("attraction"))
                     {
-                        aIReoprtInfo.attraction = GetScore(detail, "attraction");
+                        aIReportInfo.attraction = GetScore(detail, "attraction");
                     }
                     else if (detail.Contains("affirmative"))
                     {
-                        aIReoprtInfo.affirmative = GetScore(detail, "affirmative");
+                        aIReportInfo.affirmative = GetScore(detail, "affirmative");
 
                     }
                     else if (detail.Contains("reliability"))
                     {
-                        aIReoprtInfo.reliability = GetScore(detail, "reliability");
+                        aIReportInfo.reliability = GetScore(detail, "reliability");
                     }
                     else if (detail.Contains("aggressiveness"))
                     {
-                        aIReoprtInfo.aggressiveness = GetScore(detail, "aggressiveness");
+                        aIReportInfo.aggressiveness = GetScore(detail, "aggressiveness");
                     }
                 }
                 // Marked as loaded even if no key matched, in which case every score stays 0.
-                aIReoprtInfo.hasInfo = true;
+                aIReportInfo.hasInfo = true;
 
-                applicant.aIReoprtInfo = aIReoprtInfo;
+                applicant.aIReportInfo = aIReportInfo;
                 //공통찌꺼기
                 applicant.schoolInfo = new SchoolInfo();
                 applicant.careerInfo = new CareerInfo();

@@ -54,11 +54,11 @@ namespace ValreVio.Tests
             Applicant.Applicant a = list[0];
             Assert.Equal("92.5", a.personalInfo.finalresult);
             Assert.Equal(1, a.personalInfo.intGender);
-            Assert.True(a.aIReoprtInfo.hasInfo);
-            Assert.Equal("A", a.aIReoprtInfo.grade);
-            Assert.Equal(18.5, a.aIReoprtInfo.score);
-            Assert.Equal(16, a.aIReoprtInfo.activity);
-            Assert.Equal(2, a.aIReoprtInfo.aggressiveness);
+            Assert.True(a.aIReportInfo.hasInfo);
+            Assert.Equal("A", a.aIReportInfo.grade);
+            Assert.Equal(18.5, a.aIReportInfo.score);
+            Assert.Equal(16, a.aIReportInfo.activity);
+            Assert.Equal(2, a.aIReportInfo.aggressiveness);
             // the résumé and its analysis
             Assert.Equal(1995, a.personalInfo.birthYear);
             Assert.Equal("한국대학교", a.personalInfo.schoolName);
@@ -94,8 +94,8 @@ namespace ValreVio.Tests
 
             // B's activity (90) beats A's (80): B first with the top rank score
             Assert.Equal(new[] { b, a }, new Cal_AIReport(list).AnalysisAIGrade("activity"));
-            Assert.Equal(2, b.aIReoprtInfo.score);
-            Assert.Equal(1, a.aIReoprtInfo.score);
+            Assert.Equal(2, b.aIReportInfo.score);
+            Assert.Equal(1, a.aIReportInfo.score);
         }
 
         [Fact]

@@ -236,7 +236,7 @@ namespace ValreVio.Elite.Form
       Job_Elite jobElite = new Job_Elite(this._apList);
       // The ranking results are deep-copied because the same Applicant objects are reused by the
       // next ranking call. Keeping only references would let a later call overwrite rankingScore
-      // or aIReoprtInfo.score before the scores are read.
+      // or aIReportInfo.score before the scores are read.
       List<Applicant.Applicant> presortEduSchoolList = CloneList((from r in jobElite.GetResumeRanking("edu", "schoolRank") orderby r.personalInfo.recApplyIdx select r).ToList());
       List<Applicant.Applicant> presortEduGradeList = CloneList((from r in jobElite.GetResumeRanking("edu", "gradeSore") orderby r.personalInfo.recApplyIdx select r).ToList());
       List<Applicant.Applicant> presortCareerList = CloneList((from r in jobElite.GetResumeRanking("career", "year") orderby r.personalInfo.recApplyIdx select r).ToList());
@@ -298,14 +298,14 @@ namespace ValreVio.Elite.Form
         gradePoint = presortEduGradeList[i].personalInfo.rankingScore;
         carrerPoint = presortCareerList[i].personalInfo.rankingScore;
         licensePoint = presortLicenseList[i].personalInfo.rankingScore;
-        activityPoint = presortActivityList[i].aIReoprtInfo.score;
-        alacrityPoint = presortAlacrityList[i].aIReoprtInfo.score;
-        stabilityPoint = presortStabilityList[i].aIReoprtInfo.score;
-        willpowerPoint = presortWillpowerList[i].aIReoprtInfo.score;
-        attractionPoint = presortAttractionList[i].aIReoprtInfo.score;
-        affirmativePoint = presortAffirmativeList[i].aIReoprtInfo.score;
-        reliabilityPoint = presortReliabilityList[i].aIReoprtInfo.score;
-        agressivenessPoint = presortAggressivenessList[i].aIReoprtInfo.score;
+        activityPoint = presortActivityList[i].aIReportInfo.score;
+        alacrityPoint = presortAlacrityList[i].aIReportInfo.score;
+        stabilityPoint = presortStabilityList[i].aIReportInfo.score;
+        willpowerPoint = presortWillpowerList[i].aIReportInfo.score;
+        attractionPoint = presortAttractionList[i].aIReportInfo.score;
+        affirmativePoint = presortAffirmativeList[i].aIReportInfo.score;
+        reliabilityPoint = presortReliabilityList[i].aIReportInfo.score;
+        agressivenessPoint = presortAggressivenessList[i].aIReportInfo.score;
 
         // Each weight is squared, so a 5-star keyword counts 25 times a criterion's score and a
         // 1-star keyword counts once. Criteria not chosen in the profile keep a weight of 0 and
@@ -427,37 +427,37 @@ namespace ValreVio.Elite.Form
         data.scoreInfo.photo = data.personalInfo.photo;
         data.scoreInfo.phone = data.personalInfo.phone;
         // A negative AI value means the item has no result, so its cell is left blank.
-        if (data.aIReoprtInfo.activity >= 0)
+        if (data.aIReportInfo.activity >= 0)
         {
-          data.scoreInfo.activityScore = data.aIReoprtInfo.activity.ToString();
+          data.scoreInfo.activityScore = data.aIReportInfo.activity.ToString();
         }
-        if (data.aIReoprtInfo.affirmative >= 0)
+        if (data.aIReportInfo.affirmative >= 0)
         {
-          data.scoreInfo.affirmativeScore = data.aIReoprtInfo.affirmative.ToString();
+          data.scoreInfo.affirmativeScore = data.aIReportInfo.affirmative.ToString();
         }
-        if (data.aIReoprtInfo.aggressiveness >= 0)
+        if (data.aIReportInfo.aggressiveness >= 0)
         {
-          data.scoreInfo.aggressivenessScore = data.aIReoprtInfo.aggressiveness.ToString();
+          data.scoreInfo.aggressivenessScore = data.aIReportInfo.aggressiveness.ToString();
         }
-        if (data.aIReoprtInfo.alacrity >= 0)
+        if (data.aIReportInfo.alacrity >= 0)
         {
-          data.scoreInfo.alacrityScore = data.aIReoprtInfo.alacrity.ToString();
+          data.scoreInfo.alacrityScore = data.aIReportInfo.alacrity.ToString();
         }
-        if (data.aIReoprtInfo.attraction >= 0)
+        if (data.aIReportInfo.attraction >= 0)
         {
-          data.scoreInfo.attractionScore = data.aIReoprtInfo.attraction.ToString();
+          data.scoreInfo.attractionScore = data.aIReportInfo.attraction.ToString();
         }
-        if (data.aIReoprtInfo.reliability >= 0)
+        if (data.aIReportInfo.reliability >= 0)
         {
-          data.scoreInfo.reliabilityScore = data.aIReoprtInfo.reliability.ToString();
+          data.scoreInfo.reliabilityScore = data.aIReportInfo.reliability.ToString();
         }
-        if (data.aIReoprtInfo.stability >= 0)
+        if (data.aIReportInfo.stability >= 0)
         {
-          data.scoreInfo.stabilityScore = data.aIReoprtInfo.stability.ToString();
+          data.scoreInfo.stabilityScore = data.aIReportInfo.stability.ToString();
         }
-        if (data.aIReoprtInfo.willpower >= 0)
+        if (data.aIReportInfo.willpower >= 0)
         {
-          data.scoreInfo.willpowerScore = data.aIReoprtInfo.willpower.ToString();
+          data.scoreInfo.willpowerScore = data.aIReportInfo.willpower.ToString();
         }
       }
 

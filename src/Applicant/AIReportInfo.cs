@@ -6,7 +6,7 @@ namespace ValreVio.Applicant
 	/// AI interview result: an overall score and grade plus per-trait values.
 	/// </summary>
 	[Serializable]
-    public class AIReoprtInfo
+    public class AIReportInfo
     {
         public bool hasInfo { get; set; }           //AI분석 정보가 있는지
         public int order { get; set; }
