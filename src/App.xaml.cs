@@ -10,9 +10,9 @@ namespace ValreVio
         private void Application_Startup(object sender, StartupEventArgs e)
         {
             Applicant.Common common = new Applicant.Common();
-            Data.Conn = common.GetAppConigValue("Conn");
-            Data.ConnNewApp = common.GetAppConigValue("ConnNewApp");
-            Data.ServiceUrl = common.GetAppConigValue("ServiceUrl");
+            Data.Conn = common.GetAppConfigValue("Conn");
+            Data.ConnNewApp = common.GetAppConfigValue("ConnNewApp");
+            Data.ServiceUrl = common.GetAppConfigValue("ServiceUrl");
         }
 
         private void Application_Exit(object sender, ExitEventArgs e)

@@ -16,7 +16,7 @@ namespace ValreVio.Applicant
             ConfigurationManager.RefreshSection("appSettings");
         }
 
-        public string GetAppConigValue(string key) {
+        public string GetAppConfigValue(string key) {
             if (ConfigurationManager.AppSettings[key] == null)
                 return "";
 
