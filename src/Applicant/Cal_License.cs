@@ -39,7 +39,7 @@ namespace ValreVio.Applicant
             }
         }
 
-        public List<Applicant> AnalysisGeneralLisence() {
+        public List<Applicant> AnalysisGeneralLicense() {
             var i = 0;
             List<LicenseInfo> list = _list.Select(ap => ap.licenseInfo).Where(ap => ap != null).Cast<LicenseInfo>().ToList();
 
@@ -83,7 +83,7 @@ namespace ValreVio.Applicant
             return _list.Where(r => r.licenseInfo != null).OrderByDescending(r => r.licenseInfo.score).ToList();
         }
 
-        public List<Applicant> AnalysisLanguageLisence() {
+        public List<Applicant> AnalysisLanguageLicense() {
             var i = 0;
             List<LicenseInfo> list = _list.Select(ap => ap.licenseInfo).Where(ap => ap != null).Cast<LicenseInfo>().ToList();
             // The three columns are read as parallel lists, so index j in a1, a2 and a3 must come
@@ -204,7 +204,7 @@ namespace ValreVio.Applicant
             return _list.Where(r => r.licenseInfo != null).OrderByDescending(r => r.licenseInfo.score).ToList();
         }
 
-       public List<Applicant> AnalysisPriorityLisence() {
+       public List<Applicant> AnalysisPriorityLicense() {
             // 우대자격증 리스트
             var pname = GetValues("a2", "report_priority_license");
             string name;
@@ -216,7 +216,7 @@ namespace ValreVio.Applicant
                 ol.score = 0;
                 List<string> secondlist = new List<string>();
                 
-                // licenseCount is set only by AnalysisGeneralLisence; if that has not run, every
+                // licenseCount is set only by AnalysisGeneralLicense; if that has not run, every
                 // applicant takes this branch and scores 0.
                 if (ol.licenseCount == 0) {
                     ol.score = 0;
@@ -273,7 +273,7 @@ namespace ValreVio.Applicant
             return _list.Where(r => r.licenseInfo != null).OrderByDescending(r => r.licenseInfo.score).ToList();
         }
 
-        public List<Applicant> AnalysissuitabilityLisence(string selectedResult) {
+        public List<Applicant> AnalysisSuitabilityLicense(string selectedResult) {
             //a1 희망 자격증 종류, a2 희망 자격증
             var hname = GetValues("a1", "report_suitability_license");
             var hcer = GetValues("a2", "report_suitability_license");

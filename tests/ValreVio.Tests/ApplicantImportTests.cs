@@ -100,7 +100,7 @@ namespace ValreVio.Tests
             // a result with "점" but no score reads as 0
             f.licenseInfo = new LicenseInfo { licenseList = { new License { kind = "어학시험", name = "JPT", result = "점수 미기재" } } };
 
-            Assert.Equal("B,C,A,E,F", Names(new Cal_License(new List<Ap> { a, b, c, d, e, f }).AnalysisLanguageLisence()));
+            Assert.Equal("B,C,A,E,F", Names(new Cal_License(new List<Ap> { a, b, c, d, e, f }).AnalysisLanguageLicense()));
             Assert.Equal(new[] { 30, 20, 10, 5, 0 }, new[] { b, c, a, e, f }.Select(ap => ap.licenseInfo.lanScore));
             Assert.Equal(new[] { 5, 4, 3, 2, 1 }, new[] { b, c, a, e, f }.Select(ap => ap.licenseInfo.score));
             Assert.Null(d.licenseInfo);

@@ -71,7 +71,7 @@ namespace ValreVio.Applicant.Form
 
             var cal = new Cal_License(list);
 
-            var licenseList = cal.AnalysisGeneralLisence().Select(ap => ap.licenseInfo).ToList();
+            var licenseList = cal.AnalysisGeneralLicense().Select(ap => ap.licenseInfo).ToList();
 
             var dataList = new List<ViewData>();
 
@@ -144,7 +144,7 @@ namespace ValreVio.Applicant.Form
 
             var cal = new Cal_License(list);
 
-            var licenseList = cal.AnalysisLanguageLisence().Select(ap => ap.licenseInfo).ToList();
+            var licenseList = cal.AnalysisLanguageLicense().Select(ap => ap.licenseInfo).ToList();
 
             var dataList = new List<ViewData>();
 
@@ -207,7 +207,7 @@ namespace ValreVio.Applicant.Form
 
             var cal = new Cal_License(list);
 
-            var licenseList = cal.AnalysisPriorityLisence().Select(ap => ap.licenseInfo).ToList();
+            var licenseList = cal.AnalysisPriorityLicense().Select(ap => ap.licenseInfo).ToList();
 
             var dataList = new List<ViewData>();
 
@@ -262,7 +262,7 @@ namespace ValreVio.Applicant.Form
             var cal = new Cal_License(list);
 
             // The selected field is passed as its text, such as "IT".
-            var licenseList = cal.AnalysissuitabilityLisence(sValue).Select(ap => ap.licenseInfo).ToList();
+            var licenseList = cal.AnalysisSuitabilityLicense(sValue).Select(ap => ap.licenseInfo).ToList();
 
             var dataList = new List<ViewData>();
 

@@ -255,10 +255,10 @@ namespace ValreVio.Applicant.Form
          var formerCompanyInfoAp = CloneList<Applicant>(calCareer.AnalysisFormerCompany().OrderBy(r => r.personalInfo.recApplyIdx).ToList());
 
          Cal_License calLicense = new Cal_License(_apList);
-         var licenseAp = CloneList<Applicant>(calLicense.AnalysisGeneralLisence().OrderBy(r => r.personalInfo.recApplyIdx).ToList());
-         var languageAp = CloneList<Applicant>(calLicense.AnalysisLanguageLisence().OrderBy(r => r.personalInfo.recApplyIdx).ToList());
-         var rankLicenseAp = CloneList<Applicant>(calLicense.AnalysisPriorityLisence().OrderBy(r => r.personalInfo.recApplyIdx).ToList());
-         var jobLicenseAq = CloneList<Applicant>(calLicense.AnalysissuitabilityLisence(_category).OrderBy(r => r.personalInfo.recApplyIdx).ToList());
+         var licenseAp = CloneList<Applicant>(calLicense.AnalysisGeneralLicense().OrderBy(r => r.personalInfo.recApplyIdx).ToList());
+         var languageAp = CloneList<Applicant>(calLicense.AnalysisLanguageLicense().OrderBy(r => r.personalInfo.recApplyIdx).ToList());
+         var rankLicenseAp = CloneList<Applicant>(calLicense.AnalysisPriorityLicense().OrderBy(r => r.personalInfo.recApplyIdx).ToList());
+         var jobLicenseAq = CloneList<Applicant>(calLicense.AnalysisSuitabilityLicense(_category).OrderBy(r => r.personalInfo.recApplyIdx).ToList());
 
          double schoolScore = 0, schoolGradeScore = 0, careerScore = 0, moveCntScore = 0, careerGapScore = 0, formerCompanyScore = 0, licenseScore = 0, languageScore = 0, rankLicenseScore = 0, jobLicenseScore = 0;
          // Sorted by the same key as every copied list, so index i refers to the same applicant in
