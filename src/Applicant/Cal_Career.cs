@@ -153,7 +153,7 @@ namespace ValreVio.Applicant
                                 // treated as ending now.
                                 string joindate = date.Substring(0, 7);
                                 item.joinDate = Convert.ToDateTime(joindate);
-                                item.resignDatae = Convert.ToDateTime(DateTime.Now);
+                                item.resignDate = Convert.ToDateTime(DateTime.Now);
                             }
                             else
                             {
@@ -162,12 +162,12 @@ namespace ValreVio.Applicant
                                 string[] dates = date.Substring(0, 17).Split('~');
 
                                 item.joinDate = Convert.ToDateTime(dates[0].Trim());
-                                item.resignDatae = Convert.ToDateTime(dates[1].Trim());
+                                item.resignDate = Convert.ToDateTime(dates[1].Trim());
                             }
                         }
                     }
                     joinDate = report.careerList.Min(t => t.joinDate);
-                    resignDate = report.careerList.Max(t => t.resignDatae);
+                    resignDate = report.careerList.Max(t => t.resignDate);
 
                     // Only calendar years are compared, so a span of 0 or 1 year always counts as
                     // not changing jobs too often.
@@ -294,7 +294,7 @@ namespace ValreVio.Applicant
                 {
                     // More than 9 months since the latest resignation marks a long gap straight
                     // away and skips the check between jobs.
-                    computeEmptyMonth = GetMonthsBetween(DateTime.Now.Date, report.careerList.Max(t => t.resignDatae));
+                    computeEmptyMonth = GetMonthsBetween(DateTime.Now.Date, report.careerList.Max(t => t.resignDate));
                     if (computeEmptyMonth > 9)
                     {
                         overTakeOff = 1;
@@ -324,7 +324,7 @@ namespace ValreVio.Applicant
                     {
                         if (report.careerList.Count() == 1)
                         {
-                            OldDate = report.careerList[i].resignDatae;
+                            OldDate = report.careerList[i].resignDate;
                             NowDate = DateTime.Now;
                         }
                         else
@@ -335,7 +335,7 @@ namespace ValreVio.Applicant
                                 break;
 
                             NowDate = report.careerList[i].joinDate;
-                            OldDate = report.careerList[i + 1].resignDatae;
+                            OldDate = report.careerList[i + 1].resignDate;
                         }
 
                         if (NowDate > OldDate)

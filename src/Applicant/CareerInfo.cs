@@ -51,7 +51,7 @@ namespace ValreVio.Applicant
         public string position { get; set; }
         public string date { get; set; }
         public DateTime joinDate { get; set; }
-        public DateTime resignDatae { get; set; }
+        public DateTime resignDate { get; set; }
         public string area { get; set; }
         public string detail { get; set; }
     }
