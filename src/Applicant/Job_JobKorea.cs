@@ -1018,11 +1018,11 @@ namespace ValreVio.Applicant
                 // date.
                 if (tmpArry.Length == 2)
                 {
-                    school.edmissionDate = tmpArry[0].Trim();
+                    school.admissionDate = tmpArry[0].Trim();
                     school.graduationDate = tmpArry[1].Trim();
                 }else
                 {
-                    school.edmissionDate = tmpArry[0].Trim();
+                    school.admissionDate = tmpArry[0].Trim();
                 }
 
                 school.status = nodes.SelectSingleNode(".//div[@class='state']").InnerText.Trim();

@@ -905,12 +905,12 @@ namespace ValreVio.Applicant
                             // date.
                             if(strValue.Split("~").Length == 2)
                             {
-                                school.edmissionDate = strValue.Split("~")[0].Trim();
+                                school.admissionDate = strValue.Split("~")[0].Trim();
                                 school.graduationDate = strValue.Split("~")[1].Trim();
                             }
                             else
                             {
-                                school.edmissionDate = strValue.Split("~")[0].Trim();
+                                school.admissionDate = strValue.Split("~")[0].Trim();
                             }
                             break;
                         case 1:

@@ -37,7 +37,7 @@ namespace ValreVio.Applicant
         public string grade { get; set; }     //학점
         public string status { get; set; }   //학력사항
         public string schooldate { get; set; }     //학교 입력일
-        public string edmissionDate { get; set; }   //학교 입학일
+        public string admissionDate { get; set; }   //학교 입학일
         public string graduationDate { get; set; }      //졸업일
     }
 }

@@ -445,9 +445,9 @@ namespace ValreVio.Elite
                     foreach (DataRow row in table.Rows)
                     {                        
                         ValreVio.Applicant.School school = new ValreVio.Applicant.School();
-                        school.edmissionDate = row["admission"].ToString();
+                        school.admissionDate = row["admission"].ToString();
                         school.graduationDate = row["graduate"].ToString();
-                        school.schooldate = string.Format("{0}~{1}", school.edmissionDate, school.graduationDate) ;
+                        school.schooldate = string.Format("{0}~{1}", school.admissionDate, school.graduationDate) ;
                         school.status = row["status"].ToString();
                         school.name = row["name"].ToString();                        
                         school.major= row["department"].ToString();

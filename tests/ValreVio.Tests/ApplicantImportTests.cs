@@ -140,7 +140,7 @@ namespace ValreVio.Tests
             Assert.Equal(("02-123-4567", "서울시 강남구"), (ap.personalInfo.tell, ap.personalInfo.address));
             School school = Assert.Single(ap.schoolInfo.schoolList);
             Assert.Equal(("2010.03", "2014.02", "졸업", "서울대학교", "경영학", "3.8/4.5"),
-                (school.edmissionDate, school.graduationDate, school.status, school.name, school.major, school.grade));
+                (school.admissionDate, school.graduationDate, school.status, school.name, school.major, school.grade));
             Assert.Equal("서울대학교", ap.schoolInfo.name);
             Career career = Assert.Single(ap.careerInfo.careerList);
             Assert.Equal(("2015.01 ~ 2018.12", "가나전자", "영업팀", "서울", "4,000만원", "해외 영업 담당"),
@@ -184,7 +184,7 @@ namespace ValreVio.Tests
             Assert.Equal(2, ap.schoolInfo.schoolList.Count);
             School first = ap.schoolInfo.schoolList[0], second = ap.schoolInfo.schoolList[1];
             Assert.Equal(("2014.03", "2018.02", "졸업", "연세대학교", "컴퓨터공학", "3.9/4.5"),
-                (first.edmissionDate, first.graduationDate, first.status, first.name, first.major, first.grade));
+                (first.admissionDate, first.graduationDate, first.status, first.name, first.major, first.grade));
             Assert.Equal(("한국고등학교", (string)null), (second.name, second.grade));
 
             // a résumé with no education section leaves schoolInfo unset (Cal_School then skips it)
