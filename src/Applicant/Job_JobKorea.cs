@@ -378,7 +378,7 @@ namespace ValreVio.Applicant
                 {                   
                     if (n.InnerText.Contains("모집분야"))
                     {
-                        personalInfo.applayDept = n.InnerText.Replace("모집분야 : ", "").Trim();
+                        personalInfo.applyDept = n.InnerText.Replace("모집분야 : ", "").Trim();
                         personalInfo.jobTitle = n.InnerText.Replace("모집분야 : ", "").Trim();
                     }
                 }

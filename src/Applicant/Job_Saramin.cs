@@ -332,7 +332,7 @@ namespace ValreVio.Applicant
                 // read afterwards.
                 applicant.personalInfo = new PersonalInfo() { age = Convert.ToInt32(info["age"]), strAge = (rec_idx = Convert.ToInt32(info["age"])) + "세" };
                 applicant.personalInfo.area = ((JValue)info["area_code"]).ToString();
-                applicant.personalInfo.applayDept = ((JValue)info["apply_dept"]).ToString();
+                applicant.personalInfo.applyDept = ((JValue)info["apply_dept"]).ToString();
                 applicant.personalInfo.applyDate = ((JValue)info["applyDate"]).ToString();
                 applicant.personalInfo.jobTitle = rec.title.ToString();
                 applicant.personalInfo.birthYear = Convert.ToInt32(info["birth_year"]);

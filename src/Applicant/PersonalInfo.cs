@@ -33,7 +33,7 @@ namespace ValreVio.Applicant
         public int age { get; set; }
         public string strAge { get; set; }
         public string area { get; set; }
-        public string applayDept { get; set; }
+        public string applyDept { get; set; }
         public string address { get; set; }
         public string applyDate { get; set; }       //지원일자
         public string jobTitle { get; set; }        //'2021년 신입사원 모집' 신입사원 등록

@@ -90,7 +90,7 @@ namespace ValreVio.Elite
                 if (row["age"].ToString() != "") { personalInfo.age = Convert.ToInt32(row["age"]); }
 
                 personalInfo.area = row["address"].ToString();
-                personalInfo.applayDept = null;
+                personalInfo.applyDept = null;
                 personalInfo.applyDate = row["date"].ToString();
                 personalInfo.jobTitle = null;
                 personalInfo.site = "인재풀";
