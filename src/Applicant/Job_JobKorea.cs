@@ -612,17 +612,17 @@ namespace ValreVio.Applicant
                     applyDate = applyDate.Substring(7, 12).Replace("년", ".").Replace("월", ".");
                     personalInfo.applyDate = applyDate;
                 }
-                // liceseList is always created, even when empty, because GetSummaryInfo reads its
+                // licenseList is always created, even when empty, because GetSummaryInfo reads its
                 // Count.
-                personalInfo.liceseList = new List<string>();
+                personalInfo.licenseList = new List<string>();
                 basenode = doc.DocumentNode.SelectSingleNode(".//div[@class='list list-certificate']");
                 if (basenode != null)
                 {
                     baseNodes = basenode.SelectNodes(".//div[@class='name']");
                     foreach (HtmlNode n in baseNodes)
                     {
-                        string liceseStr = n.InnerText.Trim();              
-                        personalInfo.liceseList.Add(liceseStr);
+                        string licenseStr = n.InnerText.Trim();              
+                        personalInfo.licenseList.Add(licenseStr);
                     }
                 }
                
@@ -654,7 +654,7 @@ namespace ValreVio.Applicant
             summary.age = summary.GetAgeValue(applicant.personalInfo.age);
             summary.career = summary.GetCareerValue(applicant.personalInfo.intCareer);
             summary.gender = summary.GetGenderValue(applicant.personalInfo.intGender);
-            summary.license = summary.GetLicenseValue(applicant.personalInfo.liceseList.Count);
+            summary.license = summary.GetLicenseValue(applicant.personalInfo.licenseList.Count);
             int salary = 0;
 
             // A résumé without the hope-work table has no hopeSalary; it counts as not given.

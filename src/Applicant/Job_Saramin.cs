@@ -387,14 +387,14 @@ namespace ValreVio.Applicant
                 applicant.personalInfo.schoolMajor = Regex.Replace(applicant.personalInfo.schoolMajor, @"\d", " ").Trim();
                 str_value = ((JValue)info["license_info"]).ToString(); // 자격증
                 str_subValue = str_value.Split(',');
-                applicant.personalInfo.liceseList = new List<string>();
+                applicant.personalInfo.licenseList = new List<string>();
                 foreach (string item in str_subValue)
                 {
                     // "[]" is how an empty licence list arrives. Any other text, including an
                     // empty string, is kept as one entry.
                     if (item == "[]")
                         continue;
-                    applicant.personalInfo.liceseList.Add(item);
+                    applicant.personalInfo.licenseList.Add(item);
                 }
 
                 str_value = ((JValue)info["majorAvg"]).ToString(); // 성적
@@ -433,7 +433,7 @@ namespace ValreVio.Applicant
         }
 
         /// <summary>
-        /// Turns raw personal fields into SummaryInfo ratings. It needs liceseList to be non-null,
+        /// Turns raw personal fields into SummaryInfo ratings. It needs licenseList to be non-null,
         /// so it must run after the licence list is built.
         /// </summary>
         public void GetSummaryInfo(Applicant applicant)
@@ -443,7 +443,7 @@ namespace ValreVio.Applicant
             summaryInfo.age = summaryInfo.GetAgeValue(applicant.personalInfo.age);
             summaryInfo.career = summaryInfo.GetCareerValue(applicant.personalInfo.intCareer);
             summaryInfo.gender = summaryInfo.GetGenderValue(applicant.personalInfo.intGender);
-            summaryInfo.license = summaryInfo.GetLicenseValue(applicant.personalInfo.liceseList.Count);
+            summaryInfo.license = summaryInfo.GetLicenseValue(applicant.personalInfo.licenseList.Count);
 
             int intValue = 0;
             string strValue = applicant.personalInfo.hopeSalary;

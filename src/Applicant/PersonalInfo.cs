@@ -62,7 +62,7 @@ namespace ValreVio.Applicant
         public string resumeUrl { get; set; }               //AI 분석 이력서 Url
 
         public int licenseCnt { get; set; }
-        public List<string> liceseList { get; set; } //자격증 이름
+        public List<string> licenseList { get; set; } //자격증 이름
 
         public double score { get; set; }               //지원자 score
         public double totalScore { get; set; }          //NICE Score

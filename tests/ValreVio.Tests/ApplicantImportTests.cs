@@ -26,7 +26,7 @@ namespace ValreVio.Tests
         }
 
         static Ap Person(string name, int recApplyIdx) =>
-            new Ap { personalInfo = new PersonalInfo { name = name, recApplyIdx = recApplyIdx, liceseList = new List<string>() } };
+            new Ap { personalInfo = new PersonalInfo { name = name, recApplyIdx = recApplyIdx, licenseList = new List<string>() } };
 
         static string Names(IEnumerable<Ap> list) => string.Join(",", list.Select(ap => ap.personalInfo.name));
 
@@ -203,7 +203,7 @@ namespace ValreVio.Tests
             ap.personalInfo.age = 33;
             ap.personalInfo.intCareer = 30;
             ap.personalInfo.intGender = 2;
-            ap.personalInfo.liceseList = new List<string> { "정보처리기사", "TOEIC" };
+            ap.personalInfo.licenseList = new List<string> { "정보처리기사", "TOEIC" };
             ap.personalInfo.hopeSalary = "3,000~3,500만원";
             ap.personalInfo.lastSalary = "2,800만원";
             Job_Saramin saramin = new Job_Saramin();

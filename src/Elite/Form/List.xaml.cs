@@ -405,9 +405,9 @@ namespace ValreVio.Elite.Form
         }
         else
         {
-          if (data.personalInfo.liceseList != null && data.personalInfo.liceseList.Count > 0)
+          if (data.personalInfo.licenseList != null && data.personalInfo.licenseList.Count > 0)
           {
-            data.scoreInfo.licenseScore = "자격증 총 " + data.personalInfo.liceseList.Count + "개";
+            data.scoreInfo.licenseScore = "자격증 총 " + data.personalInfo.licenseList.Count + "개";
           }
           else
           {
