@@ -13,7 +13,7 @@ namespace ValreVio.Applicant
         /// <summary>
         /// The list starts empty rather than null, but the setter accepts null.
         /// </summary>
-        public List<School> schoolList { get { return _schoolListist; } set { _schoolListist = value; } }
+        public List<School> schoolList { get { return _schoolList; } set { _schoolList = value; } }
 
         public string name { get; set; }
         public double grade { get; set; }
@@ -24,7 +24,7 @@ namespace ValreVio.Applicant
         public int order { get; set; }
         public int kind { get; set; }
 
-        private List<School> _schoolListist = new List<School>();
+        private List<School> _schoolList = new List<School>();
     }
 
     [Serializable]
