@@ -634,7 +634,7 @@ namespace ValreVio.Applicant
                 GetSchoolInfo(doc, applicant);
                 GetCareerInfo(doc, applicant);
                 GetLicenseInfo(doc, applicant);
-                GetActivitytInfo(doc, applicant);
+                GetActivityInfo(doc, applicant);
                 GetPreferenceInfo(doc, applicant);
                 GetHoldingtechInfo(doc, applicant);
                 GetCoverLetterInfo(doc, applicant);              
@@ -695,7 +695,7 @@ namespace ValreVio.Applicant
             GetSchoolInfo(doc, applicant);
             GetCareerInfo(doc, applicant);
             GetLicenseInfo(doc, applicant);
-            GetActivitytInfo(doc, applicant);
+            GetActivityInfo(doc, applicant);
             GetPreferenceInfo(doc, applicant);
             GetHoldingtechInfo(doc, applicant);
             GetCoverLetterInfo(doc, applicant);
@@ -777,7 +777,7 @@ namespace ValreVio.Applicant
             applicant.preferenceInfo = preferenceInfo;
         }
 
-        private void GetActivitytInfo(HtmlDocument doc, Applicant applicant)
+        private void GetActivityInfo(HtmlDocument doc, Applicant applicant)
         {
             if (applicant.activityInfo != null)
                 return;

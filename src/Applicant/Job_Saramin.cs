@@ -518,7 +518,7 @@ namespace ValreVio.Applicant
             GetSchoolInfo(hDoc, applicant);
             GetCareerInfo(hDoc, applicant);
             GetLicenseInfo(hDoc, applicant);
-            GetActivitytInfo(hDoc, applicant);
+            GetActivityInfo(hDoc, applicant);
             GetPreferenceInfo(hDoc, applicant);
             GetHoldingtechInfo(hDoc, applicant);
             GetCoverLetterInfo(hDoc, applicant);
@@ -554,7 +554,7 @@ namespace ValreVio.Applicant
                     GetHoldingtechInfo(hDoc, applicant);
                     break;
                 case "ActivityInfo":
-                    GetActivitytInfo(hDoc, applicant);
+                    GetActivityInfo(hDoc, applicant);
                     break;
                 case "PreferenceInfo":
                     GetPreferenceInfo(hDoc, applicant);
@@ -934,7 +934,7 @@ namespace ValreVio.Applicant
             applicant.schoolInfo = schoolInfo;
         }
 
-        public void GetActivitytInfo(HtmlDocument doc, Applicant applicant)
+        public void GetActivityInfo(HtmlDocument doc, Applicant applicant)
         {
             if (applicant.activityInfo != null)
                 return;
