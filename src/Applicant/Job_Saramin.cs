@@ -30,7 +30,7 @@ namespace ValreVio.Applicant
 
 
  
-        public ChromeDriver GetRecruit(ref int errorNumber, ref List<Recruit> recuritList)
+        public ChromeDriver GetRecruit(ref int errorNumber, ref List<Recruit> recruitList)
         {
             errorNumber = 0;
             Crawling crawling = new Crawling();
@@ -135,7 +135,7 @@ namespace ValreVio.Applicant
                             Cookie.SaraminCookie.Add(c);
                         }
                     }
-                    recuritList = new List<Recruit>();
+                    recruitList = new List<Recruit>();
                     // pageCount=1000 asks for every posting in one response, so no paging loop
                     // follows. Postings past that count are not listed.
                     request = System.Net.WebRequest.Create("https://www.saramin.co.kr/zf_user/company/recruit-manage?pageCount=1000&search_key=&search_value=&orderTarget=&list_type=all&rec_category=all&status=reset&is_simple=&mode=entire") as System.Net.HttpWebRequest;
@@ -175,7 +175,7 @@ namespace ValreVio.Applicant
                                 rec.site = siteK;
                                 rec.recIdx = Convert.ToInt32(recIdx);
                                 rec.title = title.InnerText.Trim();
-                                recuritList.Add(rec);
+                                recruitList.Add(rec);
                             }
                         }
                         int i = 0;
@@ -183,7 +183,7 @@ namespace ValreVio.Applicant
                         nodeCollections = doc.DocumentNode.SelectNodes("//div[@class='date']");
                         // Dates are matched to postings by position, so they are filled only when
                         // the counts agree. Otherwise every posting keeps empty dates.
-                        if (nodeCollections != null && nodeCollections.Count == recuritList.Count)
+                        if (nodeCollections != null && nodeCollections.Count == recruitList.Count)
                         {
                             foreach (HtmlNode node in nodeCollections)
                             {
@@ -191,8 +191,8 @@ namespace ValreVio.Applicant
                                 // The text is split on "~". For example "22.04.01 ~ 22.04.30"
                                 // gives start "22.04.01" and end "22.04.30". Text with no "~"
                                 // throws on index 1.
-                                recuritList[i].startDate = value.Split("~")[0].Trim();
-                                recuritList[i].endDate = value.Split("~")[1].Trim();
+                                recruitList[i].startDate = value.Split("~")[0].Trim();
+                                recruitList[i].endDate = value.Split("~")[1].Trim();
                                 i++;
                             }
                         }
@@ -202,21 +202,21 @@ namespace ValreVio.Applicant
                         nodeCollections = doc.DocumentNode.SelectNodes("//div[@class='area_status']");
                         // Status and applicant count are also matched to postings by position, and
                         // are skipped as a whole block if the counts differ.
-                        if (nodeCollections != null && nodeCollections.Count == recuritList.Count)
+                        if (nodeCollections != null && nodeCollections.Count == recruitList.Count)
                         {
                             foreach (HtmlNode node in nodeCollections)
                             {
-                                recuritList[i].status = node.SelectSingleNode(".//strong").InnerText.Trim();
+                                recruitList[i].status = node.SelectSingleNode(".//strong").InnerText.Trim();
                                 if (node.InnerHtml.Contains("지원자"))
                                 {
                                     string value = node.SelectSingleNode(".//a[@class='division']").InnerText;
                                     // For example "지원자 12" becomes 12. Any other text left over
                                     // makes Convert.ToInt32 throw.
-                                    recuritList[i].applyCnt = Convert.ToInt32(value.Replace("지원자","").Trim());
+                                    recruitList[i].applyCnt = Convert.ToInt32(value.Replace("지원자","").Trim());
                                 }
                                 else
                                 {
-                                    recuritList[i].applyCnt = 0;
+                                    recruitList[i].applyCnt = 0;
                                 }
                                 i++;
                             }
