@@ -551,9 +551,9 @@ namespace ValreVio.Applicant
                         {
                             // For example, "학점 3.8/4.5" gives score 3.8 and totalScore 4.5. Text
                             // without a '/' or with a non-numeric part throws.
-                            string[] tmpSplip = tmpStr.Replace("학점", "").Trim().Split("/");
-                            personalInfo.score = Convert.ToDouble(tmpSplip[0]);
-                            personalInfo.totalScore = Convert.ToDouble(tmpSplip[1]);
+                            string[] tmpSplit = tmpStr.Replace("학점", "").Trim().Split("/");
+                            personalInfo.score = Convert.ToDouble(tmpSplit[0]);
+                            personalInfo.totalScore = Convert.ToDouble(tmpSplit[1]);
                         }
                     }
                     else

@@ -322,7 +322,7 @@ namespace ValreVio.Applicant
             string str_value = "";
             int int_value = 0;
             int int_value2 = 0;
-            double dbl_vale = 0;
+            double dbl_value = 0;
             string[] str_subValue = null;
             int rec_idx = rec.recIdx;
             foreach (JObject info in aplist_list)
@@ -401,15 +401,15 @@ namespace ValreVio.Applicant
                 // Grades come as "score/total". For example "3.8/4.5" gives score 3.8 and
                 // totalScore 4.5. Unparseable parts stay 0.
                 str_subValue = str_value.Split('/');
-                dbl_vale = 0;
-                double.TryParse(str_subValue[0].Trim(), out dbl_vale);
-                applicant.personalInfo.score = dbl_vale;
+                dbl_value = 0;
+                double.TryParse(str_subValue[0].Trim(), out dbl_value);
+                applicant.personalInfo.score = dbl_value;
 
                 if (str_subValue.Length == 2)
                 {
-                    dbl_vale = 0;
-                    double.TryParse(str_subValue[1].Trim(), out dbl_vale);
-                    applicant.personalInfo.totalScore = dbl_vale;
+                    dbl_value = 0;
+                    double.TryParse(str_subValue[1].Trim(), out dbl_value);
+                    applicant.personalInfo.totalScore = dbl_value;
                 }
 
                 str_value = ((JValue)info["sex"]).ToString(); // 성별
