@@ -18,7 +18,7 @@ namespace ValreVio.Applicant
         public List<Applicant> AnalysisAIGrade(string keyword)
         {            
             // Applicants without a report are left out here and again in the returned list.
-            List<AIReportInfo> reportlist = _list.Select(ap => ap.aIReportInfo).Where(ap => ap != null).Cast<AIReportInfo>().ToList();
+            List<AIReportInfo> reportlist = _list.Select(ap => ap.aIReportInfo).Where(ap => ap != null).ToList();
 
             //활동력
             if (keyword == "activity")

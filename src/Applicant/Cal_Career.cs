@@ -66,7 +66,6 @@ namespace ValreVio.Applicant
             List<CareerInfo> reportlist =
                                 _list.Select(ap => ap.careerInfo)
                                 .Where(ap => ap != null)
-                                .Cast<CareerInfo>()
                                 .ToList();
 
             // Sorting on raw months first is required because the dense ranking below assumes
@@ -121,7 +120,6 @@ namespace ValreVio.Applicant
             // careerInfo; running AnalysisTotalYears first ensures that.
             List<CareerInfo> reportlist =
                                 _list.Select(ap => ap.careerInfo)
-                                .Cast<CareerInfo>()
                                 .ToList();
 
             foreach (CareerInfo report in reportlist)
@@ -153,7 +151,7 @@ namespace ValreVio.Applicant
                                 // treated as ending now.
                                 string joindate = date.Substring(0, 7);
                                 item.joinDate = Convert.ToDateTime(joindate);
-                                item.resignDate = Convert.ToDateTime(DateTime.Now);
+                                item.resignDate = DateTime.Now;
                             }
                             else
                             {
@@ -278,7 +276,6 @@ namespace ValreVio.Applicant
             List<CareerInfo> reportlist =
                                 _list.Select(ap => ap.careerInfo)
                                 .Where(ap => ap != null)
-                                .Cast<CareerInfo>()
                                 .ToList();
 
             foreach (CareerInfo report in reportlist)
@@ -418,7 +415,7 @@ namespace ValreVio.Applicant
             List<string> bigcompany = GetValues("a2");
             List<string> sportscompany = GetValues("a3");
 
-            List<CareerInfo> reportlist = _list.Select(ap => ap.careerInfo).Where(ap => ap != null).Cast<CareerInfo>().ToList();
+            List<CareerInfo> reportlist = _list.Select(ap => ap.careerInfo).Where(ap => ap != null).ToList();
 
             foreach (CareerInfo report in reportlist)
             {

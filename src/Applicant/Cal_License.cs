@@ -16,7 +16,7 @@ namespace ValreVio.Applicant
             // Only applicants with a non-null licenseInfo are split; the methods below read
             // generalLicenseList and languageLicenseList, so an applicant skipped here would fail
             // in them.
-            foreach (var ce in _list.Select(ap => ap.licenseInfo).Where(ap => ap != null).Cast<LicenseInfo>().ToList()) {
+            foreach (var ce in _list.Select(ap => ap.licenseInfo).Where(ap => ap != null).ToList()) {
 
                 var generalLicenseList = new List<License>();
                 var languageLicenseList = new List<License>();
@@ -41,10 +41,10 @@ namespace ValreVio.Applicant
 
         public List<Applicant> AnalysisGeneralLicense() {
             var i = 0;
-            List<LicenseInfo> list = _list.Select(ap => ap.licenseInfo).Where(ap => ap != null).Cast<LicenseInfo>().ToList();
+            List<LicenseInfo> list = _list.Select(ap => ap.licenseInfo).Where(ap => ap != null).ToList();
 
             foreach (var ol in list) {
-                ol.licenseCount = Convert.ToInt32(ol.generalLicenseList.Count);
+                ol.licenseCount = ol.generalLicenseList.Count;
                 i++;
                 ol.hasLicenseInfo = true;
                 ol.score = ol.licenseCount;
@@ -85,7 +85,7 @@ namespace ValreVio.Applicant
 
         public List<Applicant> AnalysisLanguageLicense() {
             var i = 0;
-            List<LicenseInfo> list = _list.Select(ap => ap.licenseInfo).Where(ap => ap != null).Cast<LicenseInfo>().ToList();
+            List<LicenseInfo> list = _list.Select(ap => ap.licenseInfo).Where(ap => ap != null).ToList();
             // The three columns are read as parallel lists, so index j in a1, a2 and a3 must come
             // from the same row. This relies on each SELECT returning rows in the same order.
             var lname = GetValues("a1", "report_language_license");
@@ -209,7 +209,7 @@ namespace ValreVio.Applicant
             var pname = GetValues("a2", "report_priority_license");
             string name;
             var i = 0;
-            List<LicenseInfo> list = _list.Select(ap => ap.licenseInfo).Where(ap => ap != null).Cast<LicenseInfo>().ToList();
+            List<LicenseInfo> list = _list.Select(ap => ap.licenseInfo).Where(ap => ap != null).ToList();
             foreach (var ol in list) {
                 i++;
                 ol.order = i;
@@ -277,7 +277,7 @@ namespace ValreVio.Applicant
             //a1 희망 자격증 종류, a2 희망 자격증
             var hname = GetValues("a1", "report_suitability_license");
             var hcer = GetValues("a2", "report_suitability_license");
-            List<LicenseInfo> list = _list.Select(ap => ap.licenseInfo).Where(ap => ap != null).Cast<LicenseInfo>().ToList();
+            List<LicenseInfo> list = _list.Select(ap => ap.licenseInfo).Where(ap => ap != null).ToList();
 
             
 

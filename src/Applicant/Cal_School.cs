@@ -22,7 +22,7 @@ namespace ValreVio.Applicant
 
             //계산을 위한 schoolInfo list 생성
             
-            List<SchoolInfo> list = _list.Select(ap => ap.schoolInfo).Where(ap => ap != null).Cast<SchoolInfo>().ToList();
+            List<SchoolInfo> list = _list.Select(ap => ap.schoolInfo).Where(ap => ap != null).ToList();
 
             var grade = GetValues("a1", "report_grade");
             var score4 = GetValues("a2", "report_grade");
@@ -32,7 +32,7 @@ namespace ValreVio.Applicant
             //계산
             foreach (var temp in list) {
                 // A 0 grade or 0 scale means no data; that applicant gets 0 points after ranking.
-                gradescore = (double)temp.grade;
+                gradescore = temp.grade;
                 totalscore = temp.totalScore;
 
                 //값 없을 경우
@@ -74,12 +74,12 @@ namespace ValreVio.Applicant
             double presentScore = 0, compareScore=0;
             // 순차적으로 order 순서를 부여함
             for (var i1 = 0; i1 < list.Count; i1++) {
-                compareScore = (double)list[i1].score;
+                compareScore = list[i1].score;
                 if (i1 != 0)
                     if (presentScore != compareScore) {
                         temporder++;
                     }
-                presentScore = (double)list[i1].score;
+                presentScore = list[i1].score;
                 list[i1].order = temporder;
             }
             var max = list.Count;
@@ -99,7 +99,7 @@ namespace ValreVio.Applicant
         }
 
         public List<Applicant> AnalysisSchool() {//학위에 따른 분석!
-            List<SchoolInfo> list = _list.Select(ap => ap.schoolInfo).Where(ap => ap != null).Cast<SchoolInfo>().ToList();
+            List<SchoolInfo> list = _list.Select(ap => ap.schoolInfo).Where(ap => ap != null).ToList();
 
             var local = GetValues("a2", "report_school");
             var world = GetValues("a3", "report_school");
