@@ -24,9 +24,9 @@ namespace ValreVio.Applicant
             
             List<SchoolInfo> list = _list.Select(ap => ap.schoolInfo).Where(ap => ap != null).ToList();
 
-            var grade = GetValues("a1", "report_grade");
-            var score4 = GetValues("a2", "report_grade");
-            var score43 = GetValues("a3", "report_grade");
+            var grade40 = GetValues("a1", "report_grade");
+            var grade43 = GetValues("a2", "report_grade");
+            var grade45 = GetValues("a3", "report_grade");
             var result = GetValues("a4", "report_grade");
 
             //계산
@@ -48,13 +48,13 @@ namespace ValreVio.Applicant
                         // The grade is matched as text from double.ToString against table values,
                         // so 3.50 in the table does not match 3.5. The text also depends on the
                         // current culture.
-                        foundIndex = grade.IndexOf(gradescore.ToString());
+                        foundIndex = grade40.IndexOf(gradescore.ToString());
                     }
                     else if (totalscore == 4.3) {
-                        foundIndex = score4.IndexOf(gradescore.ToString());
+                        foundIndex = grade43.IndexOf(gradescore.ToString());
                     }
                     else if (totalscore == 4.5) {
-                        foundIndex = score43.IndexOf(gradescore.ToString());
+                        foundIndex = grade45.IndexOf(gradescore.ToString());
                     }
 
                     if (foundIndex >= 0 && foundIndex < result.Count) {
