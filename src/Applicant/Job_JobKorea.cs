@@ -1041,10 +1041,10 @@ namespace ValreVio.Applicant
         /// Returns the inner text of the first match, or null when nothing matches. Callers that
         /// call Trim, Replace or Contains on the result throw on a missing node.
         /// </summary>
-        public string findNode(HtmlNode baseNode, string findNode)
+        public string findNode(HtmlNode baseNode, string xpath)
         {
-            if(baseNode.SelectSingleNode(findNode) != null)
-                return baseNode.SelectSingleNode(findNode).InnerText;
+            if(baseNode.SelectSingleNode(xpath) != null)
+                return baseNode.SelectSingleNode(xpath).InnerText;
             return null;
         }
     }

@@ -312,12 +312,12 @@ namespace ValreVio.Applicant
                                 "&page_count=100"+
                                  "&page="+ page.ToString();
 
-            JObject str = crawling.GetWebDataByPost(request, Cookie.SaraminCookie, url, parameters);
+            JObject json = crawling.GetWebDataByPost(request, Cookie.SaraminCookie, url, parameters);
 
-            str = (JObject)str?["data"];
-            if (str == null)
+            json = (JObject)json?["data"];
+            if (json == null)
                 return null;
-            JArray aplist_list = (JArray)str["list"];
+            JArray aplist_list = (JArray)json["list"];
 
             string str_value = "";
             int int_value = 0;
@@ -486,20 +486,20 @@ namespace ValreVio.Applicant
                             "&ts=1649836671313";
 
             Crawling crawling = new Crawling();
-            JObject str = crawling.GetWebDataByPost(request, Cookie.SaraminCookie, url, parameters);
+            JObject json = crawling.GetWebDataByPost(request, Cookie.SaraminCookie, url, parameters);
 
-            if (str == null)
+            if (json == null)
                 return null;
 
-            str = (JObject)str["data"];
+            json = (JObject)json["data"];
 
-            if (str == null)
+            if (json == null)
                 return null;
 
             
             // The résumé arrives as an HTML fragment inside the JSON "html" field and is parsed
             // here. A missing field throws on the cast.
-            string html = ((JValue)str["html"]).ToString();
+            string html = ((JValue)json["html"]).ToString();
 
     HtmlDocument htmlDoc = new HtmlDocument();
             htmlDoc.LoadHtml(html);
