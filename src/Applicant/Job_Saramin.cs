@@ -324,13 +324,10 @@ namespace ValreVio.Applicant
             int int_value2 = 0;
             double dbl_value = 0;
             string[] str_subValue = null;
-            int rec_idx = rec.recIdx;
             foreach (JObject info in aplist_list)
             {
                 Applicant applicant = new Applicant();
-                // The age assignment inside strAge overwrites the local rec_idx. That local is not
-                // read afterwards.
-                applicant.personalInfo = new PersonalInfo() { age = Convert.ToInt32(info["age"]), strAge = (rec_idx = Convert.ToInt32(info["age"])) + "세" };
+                applicant.personalInfo = new PersonalInfo() { age = Convert.ToInt32(info["age"]), strAge = Convert.ToInt32(info["age"]) + "세" };
                 applicant.personalInfo.area = ((JValue)info["area_code"]).ToString();
                 applicant.personalInfo.applyDept = ((JValue)info["apply_dept"]).ToString();
                 applicant.personalInfo.applyDate = ((JValue)info["applyDate"]).ToString();
