@@ -1013,16 +1013,16 @@ namespace ValreVio.Applicant
                 School school = new School();
                 var tmpDate = nodes.SelectSingleNode(".//div[@class='term']").InnerText;
                 school.schooldate = tmpDate.Replace("&nbsp;&nbsp;", "  ");
-                var tmpArry = tmpDate.Split("~");
+                var tmpArray = tmpDate.Split("~");
                 // An entry without '~', such as one still in progress, gets only an admission
                 // date.
-                if (tmpArry.Length == 2)
+                if (tmpArray.Length == 2)
                 {
-                    school.admissionDate = tmpArry[0].Trim();
-                    school.graduationDate = tmpArry[1].Trim();
+                    school.admissionDate = tmpArray[0].Trim();
+                    school.graduationDate = tmpArray[1].Trim();
                 }else
                 {
-                    school.admissionDate = tmpArry[0].Trim();
+                    school.admissionDate = tmpArray[0].Trim();
                 }
 
                 school.status = nodes.SelectSingleNode(".//div[@class='state']").InnerText.Trim();
