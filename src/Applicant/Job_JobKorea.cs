@@ -378,7 +378,7 @@ namespace ValreVio.Applicant
                 {                   
                     if (n.InnerText.Contains("모집분야"))
                     {
-                        personalInfo.applayDept = n.InnerText.Replace("모집분야 : ", "").Trim();
+                        personalInfo.applyDept = n.InnerText.Replace("모집분야 : ", "").Trim();
                         personalInfo.jobTitle = n.InnerText.Replace("모집분야 : ", "").Trim();
                     }
                 }
@@ -551,9 +551,9 @@ namespace ValreVio.Applicant
                         {
                             // For example, "학점 3.8/4.5" gives score 3.8 and totalScore 4.5. Text
                             // without a '/' or with a non-numeric part throws.
-                            string[] tmpSplip = tmpStr.Replace("학점", "").Trim().Split("/");
-                            personalInfo.score = Convert.ToDouble(tmpSplip[0]);
-                            personalInfo.totalScore = Convert.ToDouble(tmpSplip[1]);
+                            string[] tmpSplit = tmpStr.Replace("학점", "").Trim().Split("/");
+                            personalInfo.score = Convert.ToDouble(tmpSplit[0]);
+                            personalInfo.totalScore = Convert.ToDouble(tmpSplit[1]);
                         }
                     }
                     else
@@ -612,17 +612,17 @@ namespace ValreVio.Applicant
                     applyDate = applyDate.Substring(7, 12).Replace("년", ".").Replace("월", ".");
                     personalInfo.applyDate = applyDate;
                 }
-                // liceseList is always created, even when empty, because GetSummaryInfo reads its
+                // licenseList is always created, even when empty, because GetSummaryInfo reads its
                 // Count.
-                personalInfo.liceseList = new List<string>();
+                personalInfo.licenseList = new List<string>();
                 basenode = doc.DocumentNode.SelectSingleNode(".//div[@class='list list-certificate']");
                 if (basenode != null)
                 {
                     baseNodes = basenode.SelectNodes(".//div[@class='name']");
                     foreach (HtmlNode n in baseNodes)
                     {
-                        string liceseStr = n.InnerText.Trim();              
-                        personalInfo.liceseList.Add(liceseStr);
+                        string licenseStr = n.InnerText.Trim();              
+                        personalInfo.licenseList.Add(licenseStr);
                     }
                 }
                
@@ -634,7 +634,7 @@ namespace ValreVio.Applicant
                 GetSchoolInfo(doc, applicant);
                 GetCareerInfo(doc, applicant);
                 GetLicenseInfo(doc, applicant);
-                GetActivitytInfo(doc, applicant);
+                GetActivityInfo(doc, applicant);
                 GetPreferenceInfo(doc, applicant);
                 GetHoldingtechInfo(doc, applicant);
                 GetCoverLetterInfo(doc, applicant);              
@@ -654,7 +654,7 @@ namespace ValreVio.Applicant
             summary.age = summary.GetAgeValue(applicant.personalInfo.age);
             summary.career = summary.GetCareerValue(applicant.personalInfo.intCareer);
             summary.gender = summary.GetGenderValue(applicant.personalInfo.intGender);
-            summary.license = summary.GetLicenseValue(applicant.personalInfo.liceseList.Count);
+            summary.license = summary.GetLicenseValue(applicant.personalInfo.licenseList.Count);
             int salary = 0;
 
             // A résumé without the hope-work table has no hopeSalary; it counts as not given.
@@ -695,7 +695,7 @@ namespace ValreVio.Applicant
             GetSchoolInfo(doc, applicant);
             GetCareerInfo(doc, applicant);
             GetLicenseInfo(doc, applicant);
-            GetActivitytInfo(doc, applicant);
+            GetActivityInfo(doc, applicant);
             GetPreferenceInfo(doc, applicant);
             GetHoldingtechInfo(doc, applicant);
             GetCoverLetterInfo(doc, applicant);
@@ -777,7 +777,7 @@ namespace ValreVio.Applicant
             applicant.preferenceInfo = preferenceInfo;
         }
 
-        private void GetActivitytInfo(HtmlDocument doc, Applicant applicant)
+        private void GetActivityInfo(HtmlDocument doc, Applicant applicant)
         {
             if (applicant.activityInfo != null)
                 return;
@@ -1013,16 +1013,16 @@ namespace ValreVio.Applicant
                 School school = new School();
                 var tmpDate = nodes.SelectSingleNode(".//div[@class='term']").InnerText;
                 school.schooldate = tmpDate.Replace("&nbsp;&nbsp;", "  ");
-                var tmpArry = tmpDate.Split("~");
+                var tmpArray = tmpDate.Split("~");
                 // An entry without '~', such as one still in progress, gets only an admission
                 // date.
-                if (tmpArry.Length == 2)
+                if (tmpArray.Length == 2)
                 {
-                    school.edmissionDate = tmpArry[0].Trim();
-                    school.graduationDate = tmpArry[1].Trim();
+                    school.admissionDate = tmpArray[0].Trim();
+                    school.graduationDate = tmpArray[1].Trim();
                 }else
                 {
-                    school.edmissionDate = tmpArry[0].Trim();
+                    school.admissionDate = tmpArray[0].Trim();
                 }
 
                 school.status = nodes.SelectSingleNode(".//div[@class='state']").InnerText.Trim();
@@ -1041,10 +1041,10 @@ namespace ValreVio.Applicant
         /// Returns the inner text of the first match, or null when nothing matches. Callers that
         /// call Trim, Replace or Contains on the result throw on a missing node.
         /// </summary>
-        public string findNode(HtmlNode baseNode, string findNode)
+        public string findNode(HtmlNode baseNode, string xpath)
         {
-            if(baseNode.SelectSingleNode(findNode) != null)
-                return baseNode.SelectSingleNode(findNode).InnerText;
+            if(baseNode.SelectSingleNode(xpath) != null)
+                return baseNode.SelectSingleNode(xpath).InnerText;
             return null;
         }
     }

@@ -30,7 +30,7 @@ namespace ValreVio.Applicant
 
 
  
-        public ChromeDriver GetRecruit(ref int errorNumber, ref List<Recruit> recuritList)
+        public ChromeDriver GetRecruit(ref int errorNumber, ref List<Recruit> recruitList)
         {
             errorNumber = 0;
             Crawling crawling = new Crawling();
@@ -135,7 +135,7 @@ namespace ValreVio.Applicant
                             Cookie.SaraminCookie.Add(c);
                         }
                     }
-                    recuritList = new List<Recruit>();
+                    recruitList = new List<Recruit>();
                     // pageCount=1000 asks for every posting in one response, so no paging loop
                     // follows. Postings past that count are not listed.
                     request = System.Net.WebRequest.Create("https://www.saramin.co.kr/zf_user/company/recruit-manage?pageCount=1000&search_key=&search_value=&orderTarget=&list_type=all&rec_category=all&status=reset&is_simple=&mode=entire") as System.Net.HttpWebRequest;
@@ -175,7 +175,7 @@ namespace ValreVio.Applicant
                                 rec.site = siteK;
                                 rec.recIdx = Convert.ToInt32(recIdx);
                                 rec.title = title.InnerText.Trim();
-                                recuritList.Add(rec);
+                                recruitList.Add(rec);
                             }
                         }
                         int i = 0;
@@ -183,7 +183,7 @@ namespace ValreVio.Applicant
                         nodeCollections = doc.DocumentNode.SelectNodes("//div[@class='date']");
                         // Dates are matched to postings by position, so they are filled only when
                         // the counts agree. Otherwise every posting keeps empty dates.
-                        if (nodeCollections != null && nodeCollections.Count == recuritList.Count)
+                        if (nodeCollections != null && nodeCollections.Count == recruitList.Count)
                         {
                             foreach (HtmlNode node in nodeCollections)
                             {
@@ -191,8 +191,8 @@ namespace ValreVio.Applicant
                                 // The text is split on "~". For example "22.04.01 ~ 22.04.30"
                                 // gives start "22.04.01" and end "22.04.30". Text with no "~"
                                 // throws on index 1.
-                                recuritList[i].startDate = value.Split("~")[0].Trim();
-                                recuritList[i].endDate = value.Split("~")[1].Trim();
+                                recruitList[i].startDate = value.Split("~")[0].Trim();
+                                recruitList[i].endDate = value.Split("~")[1].Trim();
                                 i++;
                             }
                         }
@@ -202,21 +202,21 @@ namespace ValreVio.Applicant
                         nodeCollections = doc.DocumentNode.SelectNodes("//div[@class='area_status']");
                         // Status and applicant count are also matched to postings by position, and
                         // are skipped as a whole block if the counts differ.
-                        if (nodeCollections != null && nodeCollections.Count == recuritList.Count)
+                        if (nodeCollections != null && nodeCollections.Count == recruitList.Count)
                         {
                             foreach (HtmlNode node in nodeCollections)
                             {
-                                recuritList[i].status = node.SelectSingleNode(".//strong").InnerText.Trim();
+                                recruitList[i].status = node.SelectSingleNode(".//strong").InnerText.Trim();
                                 if (node.InnerHtml.Contains("지원자"))
                                 {
                                     string value = node.SelectSingleNode(".//a[@class='division']").InnerText;
                                     // For example "지원자 12" becomes 12. Any other text left over
                                     // makes Convert.ToInt32 throw.
-                                    recuritList[i].applyCnt = Convert.ToInt32(value.Replace("지원자","").Trim());
+                                    recruitList[i].applyCnt = Convert.ToInt32(value.Replace("지원자","").Trim());
                                 }
                                 else
                                 {
-                                    recuritList[i].applyCnt = 0;
+                                    recruitList[i].applyCnt = 0;
                                 }
                                 i++;
                             }
@@ -312,27 +312,24 @@ namespace ValreVio.Applicant
                                 "&page_count=100"+
                                  "&page="+ page.ToString();
 
-            JObject str = crawling.GetWebDataByPost(request, Cookie.SaraminCookie, url, parameters);
+            JObject json = crawling.GetWebDataByPost(request, Cookie.SaraminCookie, url, parameters);
 
-            str = (JObject)str?["data"];
-            if (str == null)
+            json = (JObject)json?["data"];
+            if (json == null)
                 return null;
-            JArray aplist_list = (JArray)str["list"];
+            JArray aplist_list = (JArray)json["list"];
 
             string str_value = "";
             int int_value = 0;
             int int_value2 = 0;
-            double dbl_vale = 0;
+            double dbl_value = 0;
             string[] str_subValue = null;
-            int rec_idx = rec.recIdx;
             foreach (JObject info in aplist_list)
             {
                 Applicant applicant = new Applicant();
-                // The age assignment inside strAge overwrites the local rec_idx. That local is not
-                // read afterwards.
-                applicant.personalInfo = new PersonalInfo() { age = Convert.ToInt32(info["age"]), strAge = (rec_idx = Convert.ToInt32(info["age"])) + "세" };
+                applicant.personalInfo = new PersonalInfo() { age = Convert.ToInt32(info["age"]), strAge = Convert.ToInt32(info["age"]) + "세" };
                 applicant.personalInfo.area = ((JValue)info["area_code"]).ToString();
-                applicant.personalInfo.applayDept = ((JValue)info["apply_dept"]).ToString();
+                applicant.personalInfo.applyDept = ((JValue)info["apply_dept"]).ToString();
                 applicant.personalInfo.applyDate = ((JValue)info["applyDate"]).ToString();
                 applicant.personalInfo.jobTitle = rec.title.ToString();
                 applicant.personalInfo.birthYear = Convert.ToInt32(info["birth_year"]);
@@ -387,29 +384,29 @@ namespace ValreVio.Applicant
                 applicant.personalInfo.schoolMajor = Regex.Replace(applicant.personalInfo.schoolMajor, @"\d", " ").Trim();
                 str_value = ((JValue)info["license_info"]).ToString(); // 자격증
                 str_subValue = str_value.Split(',');
-                applicant.personalInfo.liceseList = new List<string>();
+                applicant.personalInfo.licenseList = new List<string>();
                 foreach (string item in str_subValue)
                 {
                     // "[]" is how an empty licence list arrives. Any other text, including an
                     // empty string, is kept as one entry.
                     if (item == "[]")
                         continue;
-                    applicant.personalInfo.liceseList.Add(item);
+                    applicant.personalInfo.licenseList.Add(item);
                 }
 
                 str_value = ((JValue)info["majorAvg"]).ToString(); // 성적
                 // Grades come as "score/total". For example "3.8/4.5" gives score 3.8 and
                 // totalScore 4.5. Unparseable parts stay 0.
                 str_subValue = str_value.Split('/');
-                dbl_vale = 0;
-                double.TryParse(str_subValue[0].Trim(), out dbl_vale);
-                applicant.personalInfo.score = dbl_vale;
+                dbl_value = 0;
+                double.TryParse(str_subValue[0].Trim(), out dbl_value);
+                applicant.personalInfo.score = dbl_value;
 
                 if (str_subValue.Length == 2)
                 {
-                    dbl_vale = 0;
-                    double.TryParse(str_subValue[1].Trim(), out dbl_vale);
-                    applicant.personalInfo.totalScore = dbl_vale;
+                    dbl_value = 0;
+                    double.TryParse(str_subValue[1].Trim(), out dbl_value);
+                    applicant.personalInfo.totalScore = dbl_value;
                 }
 
                 str_value = ((JValue)info["sex"]).ToString(); // 성별
@@ -433,7 +430,7 @@ namespace ValreVio.Applicant
         }
 
         /// <summary>
-        /// Turns raw personal fields into SummaryInfo ratings. It needs liceseList to be non-null,
+        /// Turns raw personal fields into SummaryInfo ratings. It needs licenseList to be non-null,
         /// so it must run after the licence list is built.
         /// </summary>
         public void GetSummaryInfo(Applicant applicant)
@@ -443,7 +440,7 @@ namespace ValreVio.Applicant
             summaryInfo.age = summaryInfo.GetAgeValue(applicant.personalInfo.age);
             summaryInfo.career = summaryInfo.GetCareerValue(applicant.personalInfo.intCareer);
             summaryInfo.gender = summaryInfo.GetGenderValue(applicant.personalInfo.intGender);
-            summaryInfo.license = summaryInfo.GetLicenseValue(applicant.personalInfo.liceseList.Count);
+            summaryInfo.license = summaryInfo.GetLicenseValue(applicant.personalInfo.licenseList.Count);
 
             int intValue = 0;
             string strValue = applicant.personalInfo.hopeSalary;
@@ -486,20 +483,20 @@ namespace ValreVio.Applicant
                             "&ts=1649836671313";
 
             Crawling crawling = new Crawling();
-            JObject str = crawling.GetWebDataByPost(request, Cookie.SaraminCookie, url, parameters);
+            JObject json = crawling.GetWebDataByPost(request, Cookie.SaraminCookie, url, parameters);
 
-            if (str == null)
+            if (json == null)
                 return null;
 
-            str = (JObject)str["data"];
+            json = (JObject)json["data"];
 
-            if (str == null)
+            if (json == null)
                 return null;
 
             
             // The résumé arrives as an HTML fragment inside the JSON "html" field and is parsed
             // here. A missing field throws on the cast.
-            string html = ((JValue)str["html"]).ToString();
+            string html = ((JValue)json["html"]).ToString();
 
     HtmlDocument htmlDoc = new HtmlDocument();
             htmlDoc.LoadHtml(html);
@@ -518,7 +515,7 @@ namespace ValreVio.Applicant
             GetSchoolInfo(hDoc, applicant);
             GetCareerInfo(hDoc, applicant);
             GetLicenseInfo(hDoc, applicant);
-            GetActivitytInfo(hDoc, applicant);
+            GetActivityInfo(hDoc, applicant);
             GetPreferenceInfo(hDoc, applicant);
             GetHoldingtechInfo(hDoc, applicant);
             GetCoverLetterInfo(hDoc, applicant);
@@ -554,7 +551,7 @@ namespace ValreVio.Applicant
                     GetHoldingtechInfo(hDoc, applicant);
                     break;
                 case "ActivityInfo":
-                    GetActivitytInfo(hDoc, applicant);
+                    GetActivityInfo(hDoc, applicant);
                     break;
                 case "PreferenceInfo":
                     GetPreferenceInfo(hDoc, applicant);
@@ -905,12 +902,12 @@ namespace ValreVio.Applicant
                             // date.
                             if(strValue.Split("~").Length == 2)
                             {
-                                school.edmissionDate = strValue.Split("~")[0].Trim();
+                                school.admissionDate = strValue.Split("~")[0].Trim();
                                 school.graduationDate = strValue.Split("~")[1].Trim();
                             }
                             else
                             {
-                                school.edmissionDate = strValue.Split("~")[0].Trim();
+                                school.admissionDate = strValue.Split("~")[0].Trim();
                             }
                             break;
                         case 1:
@@ -934,7 +931,7 @@ namespace ValreVio.Applicant
             applicant.schoolInfo = schoolInfo;
         }
 
-        public void GetActivitytInfo(HtmlDocument doc, Applicant applicant)
+        public void GetActivityInfo(HtmlDocument doc, Applicant applicant)
         {
             if (applicant.activityInfo != null)
                 return;

@@ -33,7 +33,7 @@ namespace ValreVio.Applicant
         public int age { get; set; }
         public string strAge { get; set; }
         public string area { get; set; }
-        public string applayDept { get; set; }
+        public string applyDept { get; set; }
         public string address { get; set; }
         public string applyDate { get; set; }       //지원일자
         public string jobTitle { get; set; }        //'2021년 신입사원 모집' 신입사원 등록
@@ -62,7 +62,7 @@ namespace ValreVio.Applicant
         public string resumeUrl { get; set; }               //AI 분석 이력서 Url
 
         public int licenseCnt { get; set; }
-        public List<string> liceseList { get; set; } //자격증 이름
+        public List<string> licenseList { get; set; } //자격증 이름
 
         public double score { get; set; }               //지원자 score
         public double totalScore { get; set; }          //NICE Score

@@ -26,7 +26,7 @@ namespace ValreVio.Tests
         }
 
         static Ap Person(string name, int recApplyIdx) =>
-            new Ap { personalInfo = new PersonalInfo { name = name, recApplyIdx = recApplyIdx, liceseList = new List<string>() } };
+            new Ap { personalInfo = new PersonalInfo { name = name, recApplyIdx = recApplyIdx, licenseList = new List<string>() } };
 
         static string Names(IEnumerable<Ap> list) => string.Join(",", list.Select(ap => ap.personalInfo.name));
 
@@ -100,7 +100,7 @@ namespace ValreVio.Tests
             // a result with "점" but no score reads as 0
             f.licenseInfo = new LicenseInfo { licenseList = { new License { kind = "어학시험", name = "JPT", result = "점수 미기재" } } };
 
-            Assert.Equal("B,C,A,E,F", Names(new Cal_License(new List<Ap> { a, b, c, d, e, f }).AnalysisLanguageLisence()));
+            Assert.Equal("B,C,A,E,F", Names(new Cal_License(new List<Ap> { a, b, c, d, e, f }).AnalysisLanguageLicense()));
             Assert.Equal(new[] { 30, 20, 10, 5, 0 }, new[] { b, c, a, e, f }.Select(ap => ap.licenseInfo.lanScore));
             Assert.Equal(new[] { 5, 4, 3, 2, 1 }, new[] { b, c, a, e, f }.Select(ap => ap.licenseInfo.score));
             Assert.Null(d.licenseInfo);
@@ -140,7 +140,7 @@ namespace ValreVio.Tests
             Assert.Equal(("02-123-4567", "서울시 강남구"), (ap.personalInfo.tell, ap.personalInfo.address));
             School school = Assert.Single(ap.schoolInfo.schoolList);
             Assert.Equal(("2010.03", "2014.02", "졸업", "서울대학교", "경영학", "3.8/4.5"),
-                (school.edmissionDate, school.graduationDate, school.status, school.name, school.major, school.grade));
+                (school.admissionDate, school.graduationDate, school.status, school.name, school.major, school.grade));
             Assert.Equal("서울대학교", ap.schoolInfo.name);
             Career career = Assert.Single(ap.careerInfo.careerList);
             Assert.Equal(("2015.01 ~ 2018.12", "가나전자", "영업팀", "서울", "4,000만원", "해외 영업 담당"),
@@ -184,7 +184,7 @@ namespace ValreVio.Tests
             Assert.Equal(2, ap.schoolInfo.schoolList.Count);
             School first = ap.schoolInfo.schoolList[0], second = ap.schoolInfo.schoolList[1];
             Assert.Equal(("2014.03", "2018.02", "졸업", "연세대학교", "컴퓨터공학", "3.9/4.5"),
-                (first.edmissionDate, first.graduationDate, first.status, first.name, first.major, first.grade));
+                (first.admissionDate, first.graduationDate, first.status, first.name, first.major, first.grade));
             Assert.Equal(("한국고등학교", (string)null), (second.name, second.grade));
 
             // a résumé with no education section leaves schoolInfo unset (Cal_School then skips it)
@@ -203,7 +203,7 @@ namespace ValreVio.Tests
             ap.personalInfo.age = 33;
             ap.personalInfo.intCareer = 30;
             ap.personalInfo.intGender = 2;
-            ap.personalInfo.liceseList = new List<string> { "정보처리기사", "TOEIC" };
+            ap.personalInfo.licenseList = new List<string> { "정보처리기사", "TOEIC" };
             ap.personalInfo.hopeSalary = "3,000~3,500만원";
             ap.personalInfo.lastSalary = "2,800만원";
             Job_Saramin saramin = new Job_Saramin();
