@@ -64,8 +64,8 @@ namespace ValreVio.Tests
 
             // 적극성 45 / 5 * 10 * 2 = 180; career and licence shares of the round's totals (96 months, 4 licences)
             Interview i1 = all[0], i2 = all[1], i3 = all[2], i4 = all[3];
-            Assert.Equal(new double[] { 180, 25, 25, 230 }, new[] { i1.aggressivenessScore, i1.careerScore, i1.liecenseScore, i1.totalScore });
-            Assert.Equal(new double[] { 0, 75, 75, 150 }, new[] { i2.aggressivenessScore, i2.careerScore, i2.liecenseScore, i2.totalScore });
+            Assert.Equal(new double[] { 180, 25, 25, 230 }, new[] { i1.aggressivenessScore, i1.careerScore, i1.licenseScore, i1.totalScore });
+            Assert.Equal(new double[] { 0, 75, 75, 150 }, new[] { i2.aggressivenessScore, i2.careerScore, i2.licenseScore, i2.totalScore });
             // a round's first ranked applicant gets rank 1 even with a total of 0
             Assert.Equal(new[] { "1", "2", "", "1", "1" }, new[] { i1.rank, i2.rank, i3.rank, i4.rank, all[5].rank });
             Assert.Equal(new[] { "보기", "미열람", "발송전" }, new[] { i1.ai_resultMessage, i2.ai_resultMessage, i3.ai_resultMessage });

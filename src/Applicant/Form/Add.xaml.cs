@@ -123,11 +123,11 @@ namespace ValreVio.Applicant.Form
                 hopeSalary = cbSalary.EditText;
                 _pInfo.hopeSalary = hopeSalary;
             }
-            string shcool = "";
+            string school = "";
             if (!String.IsNullOrEmpty(txtSchool.Text))
             {
-                shcool = txtSchool.Text.Trim();
-                _pInfo.schoolName = shcool;
+                school = txtSchool.Text.Trim();
+                _pInfo.schoolName = school;
             }
             string address = "";
             if (!String.IsNullOrEmpty(txtAddress.Text))

@@ -53,7 +53,7 @@ namespace ValreVio.Applicant.Form
 
         }
 
-        private void btnPhonCertify_Click(object sender, RoutedEventArgs e)
+        private void btnPhoneCertify_Click(object sender, RoutedEventArgs e)
         {
             string name = txtName.Text;
             string phone = txtPhone.Text;
@@ -145,7 +145,7 @@ namespace ValreVio.Applicant.Form
             }
             return num;
         }
-        private void timer_tick(object sendser, EventArgs e)
+        private void timer_tick(object sender, EventArgs e)
         {
             // At zero the countdown stops, but the confirm button still works.
             if (_totalTime == 0)

@@ -138,7 +138,7 @@ namespace ValreVio.Applicant.Form
             List<Interview> interviewList = new List<Interview>();
 
             int totalCareer = 0;
-            int totalLiecense = 0;
+            int totalLicense = 0;
 
             // The "경력많음" and "자격증" shares below divide by the whole round's totals, so both
             // are summed over every applicant of the round before any of them is scored. A blank
@@ -152,7 +152,7 @@ namespace ValreVio.Applicant.Form
                 {
                     if (info.Contains("자격증") && Int32.TryParse(info.Replace("자격증:", "").Trim(), out int num))
                     {
-                        totalLiecense += num;
+                        totalLicense += num;
                     }
                 }
             }
@@ -312,11 +312,11 @@ namespace ValreVio.Applicant.Form
                             int num = 0;
                             if (Int32.TryParse(info.Replace("자격증:", "").Trim(), out num))
                             {
-                                interviewDto.liecenseScore = num;
+                                interviewDto.licenseScore = num;
                             }
                             else
                             {
-                                interviewDto.liecenseScore = -1;
+                                interviewDto.licenseScore = -1;
                             }
 
                             continue;
@@ -584,11 +584,11 @@ namespace ValreVio.Applicant.Form
                                 else if (valueKeyword == "자격증")
                                 {
                                     
-                                    // Same rule as career: totalLiecense is the licence count of
+                                    // Same rule as career: totalLicense is the licence count of
                                     // the whole round.
-                                    if(totalLiecense != 0)
+                                    if(totalLicense != 0)
                                     {
-                                        schoolScore = interviewDto.liecenseScore * 100 / totalLiecense;
+                                        schoolScore = interviewDto.licenseScore * 100 / totalLicense;
                                     }
                                     else
                                     {
@@ -596,8 +596,8 @@ namespace ValreVio.Applicant.Form
                                     }
 
                                     
-                                    interviewDto.liecenseScore = schoolScore * score;
-                                    interviewDto.totalScore += interviewDto.liecenseScore;
+                                    interviewDto.licenseScore = schoolScore * score;
+                                    interviewDto.totalScore += interviewDto.licenseScore;
 
                                     continue;
                                 }
@@ -773,7 +773,7 @@ namespace ValreVio.Applicant.Form
         public double gradeScore { get; set; }    //고학점
         public double totalgradeScore { get; set; }
         public double careerScore { get; set; }    //경력많음
-        public double liecenseScore { get; set; }    //자격증
+        public double licenseScore { get; set; }    //자격증
         public double activityScore { get; set; }  //능동성
         public double alacrityScore { get; set; }  //대응성
         public double stabilityScore { get; set; }  //안정성

@@ -134,7 +134,7 @@ namespace ValreVio.Applicant.Form
             }
         }
 
-        private void btnConfrim_Click(object sender, RoutedEventArgs e)
+        private void btnConfirm_Click(object sender, RoutedEventArgs e)
         {
 
 

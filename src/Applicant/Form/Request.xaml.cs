@@ -35,7 +35,7 @@ namespace ValreVio.Applicant.Form
 
             InitForm();
             GetCategoryData();
-            GetInterveiwData("");
+            GetInterviewData("");
             GetJobCategoryData();
 
 
@@ -54,7 +54,7 @@ namespace ValreVio.Applicant.Form
             txtMemo.Content = "질문 랜덤 발송";
             txtAI.Content = "A.I.면접";
             txtOpportunity.Content = "재응시 가능";
-            lvQeustion.Items.Clear();
+            lvQuestion.Items.Clear();
             lvInterview.SelectedItem = null;
         }
         private string GetSelectQuestionList(List<string> selectQuestionList)
@@ -653,7 +653,7 @@ namespace ValreVio.Applicant.Form
             }
 
         }
-        private void CreateResumeFile(Applicant app, int ap_key, string orgin_personal_idx)
+        private void CreateResumeFile(Applicant app, int ap_key, string origin_personal_idx)
         {
 
             Util util = new Util();
@@ -661,7 +661,7 @@ namespace ValreVio.Applicant.Form
 
             // File name example: "Saramin_Dev_Kim_01012345678_42.pdf", which is personalQIdx plus
             // the applicant key. Only the file name is checked, never the folder part of the path.
-            string fileName = util.CheckFileName(orgin_personal_idx + "_" + ap_key.ToString() + ".pdf");
+            string fileName = util.CheckFileName(origin_personal_idx + "_" + ap_key.ToString() + ".pdf");
 
 
             bool isOk = false;
@@ -763,10 +763,10 @@ namespace ValreVio.Applicant.Form
 
                 Util util = new Util();
                 string directory = util.GetFilePath("직접입력");
-                FileInfo fileInfoeuc = new FileInfo(directory + util.CheckFileName(personal_q_idx + "_" + ap_key.ToString() + ".pdf"));
-                if (fileInfoeuc.Exists)
+                FileInfo fileInfo = new FileInfo(directory + util.CheckFileName(personal_q_idx + "_" + ap_key.ToString() + ".pdf"));
+                if (fileInfo.Exists)
                 {
-                    fileInfoeuc.Delete();
+                    fileInfo.Delete();
                 }
 
 
@@ -829,10 +829,10 @@ namespace ValreVio.Applicant.Form
             txtOpportunity.Content = (idata.isOpportunity) ? "재응시 가능" : "재응시 불가";
             List<string> questionList = GetQuestionList(idata.questionList);
 
-            lvQeustion.Items.Clear();
+            lvQuestion.Items.Clear();
             foreach (string question in questionList)
             {
-                lvQeustion.Items.Add(question);
+                lvQuestion.Items.Add(question);
             }
         }
 
@@ -943,7 +943,7 @@ namespace ValreVio.Applicant.Form
             // c_idx 1 appears to hold categories shared by all companies, and they are listed with
             // this company's own.
             DataTable dataTable = SqlHelper.GetInstance().ExecuteDataTable("select ic_category as category, c_idx   from interview_category where ( c_idx = 1 or  c_idx = " + Data.CompanyID + ")");
-            // "전체" is item 0 and means no category filter in GetInterveiwData.
+            // "전체" is item 0 and means no category filter in GetInterviewData.
             cbCategory.Items.Add("전체");
             foreach (DataRow dataRow in dataTable.Rows)
             {
@@ -951,7 +951,7 @@ namespace ValreVio.Applicant.Form
             }
             cbCategory.SelectedIndex = 0;
         }
-        private void GetInterveiwData(string category = "")
+        private void GetInterviewData(string category = "")
         {
 
             string searchKeyword = "";
@@ -1030,14 +1030,14 @@ namespace ValreVio.Applicant.Form
                 return;
 
             string category = cbCategory.SelectedItem.ToString();
-            GetInterveiwData(category);
+            GetInterviewData(category);
         }
 
         private void btnRefresh_Click(object sender, RoutedEventArgs e)
         {
             InitForm();
             GetCategoryData();
-            GetInterveiwData();
+            GetInterviewData();
         }
 
         public static List<T> CloneList<T>(List<T> oldList)

@@ -133,7 +133,7 @@ namespace ValreVio.Applicant.Form
             txtName1.Text = viewList[0].applicant.personalInfo.name;
             txtCareer1.Text = viewList[0].applicant.personalInfo.career;
             // A photo that is not an absolute URI (none, or a relative path) leaves the header image empty.
-            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgReuslt1.Source = new BitmapImage(photoUri);
+            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgResult1.Source = new BitmapImage(photoUri);
 
             // The resume preview starts on the top applicant of the total-experience ranking.
             GetResumeReport(viewList[0]);
@@ -192,7 +192,7 @@ namespace ValreVio.Applicant.Form
             // default.
             if (viewList[0].status != null)
                 txtCareer2.Text = viewList[0].status;
-            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgReuslt2.Source = new BitmapImage(photoUri);
+            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgResult2.Source = new BitmapImage(photoUri);
         }
 
         private void GetTakeOffData(List<Applicant> list)
@@ -259,7 +259,7 @@ namespace ValreVio.Applicant.Form
                 txtCareer3.Text = month;
             else
                 txtCareer3.Text = viewList[0].status;
-            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgReuslt3.Source = new BitmapImage(photoUri);
+            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgResult3.Source = new BitmapImage(photoUri);
         }
 
         private void GetFormerCompanyData(List<Applicant> list)
@@ -307,7 +307,7 @@ namespace ValreVio.Applicant.Form
             txtName4.Text = viewList[0].applicant.personalInfo.name;
             // The header may be set to null here, which leaves the text block empty.
             txtCareer4.Text = viewList[0].status;
-            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgReuslt4.Source = new BitmapImage(photoUri);
+            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgResult4.Source = new BitmapImage(photoUri);
         }
 
         /// <summary>

@@ -45,15 +45,15 @@ namespace ValreVio.Applicant.Form
             // that lack it and every ranking reads licenseInfo.
             SetLicenseInfo(_apList);
 
-            GetGeneralLisenceData(_apList);
+            GetGeneralLicenseData(_apList);
 
-            GetLanguageLisenceData(_apList);
+            GetLanguageLicenseData(_apList);
 
-            GetPriorityLisenceData(_apList);
+            GetPriorityLicenseData(_apList);
 
             // The combo box has SelectedIndex 0 in XAML, so EditValue already holds the first
             // field here and the suitability tab is ranked at load.
-            GetSuitabilityLisenceData(_apList, selectOption.EditValue.ToString());
+            GetSuitabilityLicenseData(_apList, selectOption.EditValue.ToString());
 
             Mouse.OverrideCursor = null;
         }
@@ -62,7 +62,7 @@ namespace ValreVio.Applicant.Form
         /// Builds the general certificate ranking grid, fills the top applicant's header and shows
         /// that applicant's résumé.
         /// </summary>
-        private void GetGeneralLisenceData(List<Applicant> list)
+        private void GetGeneralLicenseData(List<Applicant> list)
         {
             if (list == null || list.Count <= 0)
             {
@@ -128,14 +128,14 @@ namespace ValreVio.Applicant.Form
             this.txtLicense1.Text = dataList[0].value;
             // A photo that is not an absolute URI (none, or a relative path) leaves the header image
             // empty.
-            if (Uri.TryCreate(dataList[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) this.imgReuslt1.Source = new BitmapImage(photoUri);
+            if (Uri.TryCreate(dataList[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) this.imgResult1.Source = new BitmapImage(photoUri);
 
             // Only the general ranking sets the initial résumé preview; the other rankings fill
             // their own header only.
             GetResumeReport(dataList[0]);
         }
 
-        private void GetLanguageLisenceData(List<Applicant> list)
+        private void GetLanguageLicenseData(List<Applicant> list)
         {
             if (list == null || list.Count <= 0)
             {
@@ -195,10 +195,10 @@ namespace ValreVio.Applicant.Form
             this.txtName2.Text = dataList[0].applicant.personalInfo.name;
             this.txtScore2.Text = dataList[0].value;
             this.txtLicense2.Text = dataList[0].status;
-            if (Uri.TryCreate(dataList[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) this.imgReuslt2.Source = new BitmapImage(photoUri);
+            if (Uri.TryCreate(dataList[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) this.imgResult2.Source = new BitmapImage(photoUri);
         }
 
-        private void GetPriorityLisenceData(List<Applicant> list)
+        private void GetPriorityLicenseData(List<Applicant> list)
         {
             if (list == null || list.Count <= 0)
             {
@@ -248,10 +248,10 @@ namespace ValreVio.Applicant.Form
             this.txtName3.Text = dataList[0].applicant.personalInfo.name;
             this.txtScore3.Text = dataList[0].value;
             this.txtLicense3.Text = dataList[0].status;
-            if (Uri.TryCreate(dataList[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) this.imgReuslt3.Source = new BitmapImage(photoUri);
+            if (Uri.TryCreate(dataList[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) this.imgResult3.Source = new BitmapImage(photoUri);
         }
 
-        private void GetSuitabilityLisenceData(List<Applicant> list, string selectedValue)
+        private void GetSuitabilityLicenseData(List<Applicant> list, string selectedValue)
         {
             var sValue = selectedValue;
             if (list == null || list.Count <= 0)
@@ -303,7 +303,7 @@ namespace ValreVio.Applicant.Form
             this.txtName4.Text = dataList[0].applicant.personalInfo.name;
             this.txtScore4.Text = dataList[0].value;
             this.txtLicense4.Text = dataList[0].status;
-            if (Uri.TryCreate(dataList[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) this.imgReuslt4.Source = new BitmapImage(photoUri);
+            if (Uri.TryCreate(dataList[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) this.imgResult4.Source = new BitmapImage(photoUri);
         }
 
         private void SetLicenseInfo(List<Applicant> apList)
@@ -331,7 +331,7 @@ namespace ValreVio.Applicant.Form
             {
                 // Only the suitability grid and header are rebuilt on a field change; the other
                 // three rankings stay as they are.
-                GetSuitabilityLisenceData(_apList, sValue.ToString());
+                GetSuitabilityLicenseData(_apList, sValue.ToString());
             }
         }
 

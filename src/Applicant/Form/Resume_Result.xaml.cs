@@ -258,7 +258,7 @@ namespace ValreVio.Applicant.Form
          var licenseAp = CloneList<Applicant>(calLicense.AnalysisGeneralLisence().OrderBy(r => r.personalInfo.recApplyIdx).ToList());
          var languageAp = CloneList<Applicant>(calLicense.AnalysisLanguageLisence().OrderBy(r => r.personalInfo.recApplyIdx).ToList());
          var rankLicenseAp = CloneList<Applicant>(calLicense.AnalysisPriorityLisence().OrderBy(r => r.personalInfo.recApplyIdx).ToList());
-         var jobLicenseAq = CloneList<Applicant>(calLicense.AnalysissuitabilityLisence(_category).OrderBy(r => r.personalInfo.recApplyIdx).ToList());
+         var jobLicenseAp = CloneList<Applicant>(calLicense.AnalysissuitabilityLisence(_category).OrderBy(r => r.personalInfo.recApplyIdx).ToList());
 
          double schoolScore = 0, schoolGradeScore = 0, careerScore = 0, moveCntScore = 0, careerGapScore = 0, formerCompanyScore = 0, licenseScore = 0, languageScore = 0, rankLicenseScore = 0, jobLicenseScore = 0;
          // Sorted by the same key as every copied list, so index i refers to the same applicant in
@@ -275,7 +275,7 @@ namespace ValreVio.Applicant.Form
             licenseScore = licenseAp[i].licenseInfo.score;
             languageScore = languageAp[i].licenseInfo.lanScore;
             rankLicenseScore = rankLicenseAp[i].licenseInfo.score;
-            jobLicenseScore = jobLicenseAq[i].licenseInfo.score;
+            jobLicenseScore = jobLicenseAp[i].licenseInfo.score;
 
             // Each rating weight is squared, so a weight counts quadratically. A rating of 3
             // becomes 30 and multiplies its sub-score by 900, while a rating of 6 multiplies it by

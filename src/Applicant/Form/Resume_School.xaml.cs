@@ -100,7 +100,7 @@ public partial class Resume_School : UserControl
         txtName2.Text = list3[0].applicant.personalInfo.name;
         txtSchool2.Text = $"{list3[0].applicant.personalInfo.schoolName} {list3[0].applicant.personalInfo.schoolMajor}";
         txtScore2.Text = $"{list3[0].applicant.personalInfo.score}/{list3[0].applicant.personalInfo.totalScore}";
-        if (Uri.TryCreate(list3[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) imgReuslt2.Source = new BitmapImage(photoUri);
+        if (Uri.TryCreate(list3[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) imgResult2.Source = new BitmapImage(photoUri);
     }
 
     private void GetSchoolData(List<SchoolInfo> list)
@@ -152,7 +152,7 @@ public partial class Resume_School : UserControl
         txtName1.Text = list3[0].applicant.personalInfo.name;
         txtSchool1.Text = $"{list3[0].applicant.personalInfo.schoolName} {list3[0].applicant.personalInfo.schoolMajor}";
         txtScore1.Text = $"{list3[0].applicant.personalInfo.score}/{list3[0].applicant.personalInfo.totalScore}";
-        if (Uri.TryCreate(list3[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) imgReuslt1.Source = new BitmapImage(photoUri);
+        if (Uri.TryCreate(list3[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) imgResult1.Source = new BitmapImage(photoUri);
         // Only the school grid previews its top applicant at load time.
         GetResumeReport(list3[0]);
     }

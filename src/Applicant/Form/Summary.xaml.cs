@@ -137,7 +137,7 @@ namespace ValreVio.Applicant.Form
 
             this.txtCareer.Text = careertext;
             this.txtSchool.Text = universityText;
-            this.txtSalaray.Text = salaryText;
+            this.txtSalary.Text = salaryText;
             this.txtSchoolNCareer.Text = $"{universityText} / {careertext}";
             this.txtAgeNGender.Text = $"{ageText}세 {genderText}";
 
