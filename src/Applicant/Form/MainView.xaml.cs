@@ -44,11 +44,11 @@ namespace ValreVio.Applicant.Form
                 return;
 
             MenuModel.MenuItem selectedItem = (MenuModel.MenuItem)e.NewItem;
-            int flag = 0;
+            int selectedCount = 0;
 
             // Number of applicants currently flagged selected; Request is shown only when it is
             // above zero.
-            flag = _applicantList.AsEnumerable().Where(ap => ap.personalInfo.isSelected == true).Count();
+            selectedCount = _applicantList.AsEnumerable().Where(ap => ap.personalInfo.isSelected == true).Count();
 
             if (selectedItem.Type == "List")
             {
@@ -88,7 +88,7 @@ namespace ValreVio.Applicant.Form
             // With nothing selected, NoRequest explains why no request form appears.
             if (selectedItem.Type == "Request")
             {
-                if (flag == 0)
+                if (selectedCount == 0)
                     navMain.Navigate(new Form.NoRequest());
                 else
                     navMain.Navigate(new Form.Request(_applicantList));
@@ -98,7 +98,7 @@ namespace ValreVio.Applicant.Form
         /// Navigates on mouse-down instead of selection change, so clicking an already-selected
         /// item still reloads its view.
         /// </summary>
-        private void acMenu_SelectedItemChanged(object sender, MouseButtonEventArgs e)
+        private void acMenu_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
             // Walks up from the clicked element to find the accordion item; clicks outside any
             // item are ignored.
@@ -106,9 +106,9 @@ namespace ValreVio.Applicant.Form
             if (item == null || _applicantList == null) return;
             MenuModel.MenuItem selectedItem = (MenuModel.MenuItem)item.DataContext;
 
-            int flag = 0;
+            int selectedCount = 0;
 
-            flag = _applicantList.AsEnumerable().Where(ap => ap.personalInfo.isSelected == true).Count();
+            selectedCount = _applicantList.AsEnumerable().Where(ap => ap.personalInfo.isSelected == true).Count();
 
             if (selectedItem.Type == "List")
             {
@@ -148,7 +148,7 @@ namespace ValreVio.Applicant.Form
 
             if (selectedItem.Type == "Request")
             {
-                if (flag == 0)
+                if (selectedCount == 0)
                     navMain.Navigate(new Form.NoRequest());
                 else
                     navMain.Navigate(new Form.Request(_applicantList));

@@ -21,7 +21,7 @@ namespace ValreVio.Applicant.Form
         {
             InitializeComponent();
             _recruitList = recruitList;
-            // Setting this in the constructor raises Checked, which runs applicant_Having and
+            // Setting this in the constructor raises Checked, which runs cbAll_Checked and
             // fills the grid with all postings before the control is shown.
             cbAll.IsChecked = true;
             wait = new WaitIndicator();
@@ -210,7 +210,7 @@ namespace ValreVio.Applicant.Form
             e.CanSelectRow = (bool)gridList.GetCellValue(e.RowHandle, "isIn90days"); ;
         }
 
-        private void applicant_NotHaving(object sender, RoutedEventArgs e)
+        private void cbApply_Checked(object sender, RoutedEventArgs e)
         {
             Util util = new Util();
             try
@@ -226,7 +226,7 @@ namespace ValreVio.Applicant.Form
             }
         }
 
-        private void applicant_Having(object sender, RoutedEventArgs e)
+        private void cbAll_Checked(object sender, RoutedEventArgs e)
         {
             Util util = new Util();
             try

@@ -155,7 +155,7 @@ namespace ValreVio.Applicant.Form
          return JsonConvert.DeserializeObject<List<T>>(json);
       }
 
-      private void SimpleButton_Click(object sender, RoutedEventArgs e)
+      private void btnConfirm_Click(object sender, RoutedEventArgs e)
       {
          // A new analysis clears every earlier interview selection.
          foreach (Applicant pi in _apList)
