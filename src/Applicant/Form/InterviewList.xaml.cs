@@ -401,15 +401,15 @@ namespace ValreVio.Applicant.Form
                     if (data != null && data.Rows.Count == 1)
                     {
                         string f_idx = data.Rows[0]["f_idx"].ToString();
-                        if (DateTime.TryParse(data.Rows[0]["f_end_date"].ToString(), out DateTime today))
+                        if (DateTime.TryParse(data.Rows[0]["f_end_date"].ToString(), out DateTime endDate))
                         {
                             //현재시간보다 이전이면, f_end_date 를 추가해주고 다시 jd 로 보내자 프로세스      
-                            today = Convert.ToDateTime(data.Rows[0]["f_end_date"]);
+                            endDate = Convert.ToDateTime(data.Rows[0]["f_end_date"]);
 
                             string newDate;
-                            if (DateTime.Compare(DateTime.Now, today) == -1)
+                            if (DateTime.Compare(DateTime.Now, endDate) == -1)
                             {
-                                newDate = today.ToString("yyyy-MM-dd HH:mm:ss");
+                                newDate = endDate.ToString("yyyy-MM-dd HH:mm:ss");
                             }
                             else
                             {

@@ -255,14 +255,14 @@ namespace ValreVio.Applicant.Form
                 if (!String.IsNullOrEmpty(row["resumeInfo"].ToString()))
                 {
                     string[] strSplit = row["resumeInfo"].ToString().Split("/");
-                    double test = 0;
+                    double parsed = 0;
                     foreach (string info in strSplit)
                     {
                         if (info.Contains("학교"))
                         {       
-                            if(double.TryParse(info.Replace("학교:", "").Trim(), out test))
+                            if(double.TryParse(info.Replace("학교:", "").Trim(), out parsed))
                             {
-                                interviewDto.schoolScore = test;
+                                interviewDto.schoolScore = parsed;
                             }    
                             else
                             {
@@ -274,9 +274,9 @@ namespace ValreVio.Applicant.Form
                         }
                         if (info.Contains("학점"))
                         {
-                            if (double.TryParse(info.Replace("학점:", "").Trim(), out test))
+                            if (double.TryParse(info.Replace("학점:", "").Trim(), out parsed))
                             {
-                                interviewDto.gradeScore = test;
+                                interviewDto.gradeScore = parsed;
                             }
                             else
                             {
@@ -287,9 +287,9 @@ namespace ValreVio.Applicant.Form
                         }
                         if (info.Contains("만점"))
                         {
-                            if (double.TryParse(info.Replace("만점:", "").Trim(), out test))
+                            if (double.TryParse(info.Replace("만점:", "").Trim(), out parsed))
                             {
-                                interviewDto.totalgradeScore = test;
+                                interviewDto.totalgradeScore = parsed;
                             }
                             else
                             {
@@ -453,65 +453,65 @@ namespace ValreVio.Applicant.Form
                     {
                         foreach (string value in interviewDto.eliteValues.Split("/"))
                         {
-                            string[] test2 = value.Split(":");
-                            if (test2.Length == 2)
+                            string[] pair = value.Split(":");
+                            if (pair.Length == 2)
                             {
-                                string valueKeyword = test2[0];
+                                string valueKeyword = pair[0];
                                 // Each keyword item must be "name:integer"; Convert.ToInt32 throws
                                 // on a non-numeric weight and ends the whole listing. Items that
                                 // do not split into exactly two parts are ignored.
-                                int score = Convert.ToInt32(test2[1]);
+                                int weight = Convert.ToInt32(pair[1]);
 
 
-                                double schoolScore = 0;
-                                if (test2[0] == "적극성")
+                                double baseScore = 0;
+                                if (pair[0] == "적극성")
                                 {
                                     // AI traits come in from GetScore already divided by 5, so
                                     // multiplying by 10 doubles the raw value. Example: a raw 45
                                     // becomes 9, then 90, then 90 times the weight.
-                                    schoolScore = interviewDto.aggressiveness * 10;
-                                    interviewDto.aggressivenessScore = schoolScore * score;
+                                    baseScore = interviewDto.aggressiveness * 10;
+                                    interviewDto.aggressivenessScore = baseScore * weight;
                                     interviewDto.totalScore += interviewDto.aggressivenessScore;
 
                                     continue;
                                 }
-                                else if (test2[0] == "대응성")
+                                else if (pair[0] == "대응성")
                                 {
-                                    schoolScore = interviewDto.alacrity * 10;
-                                    interviewDto.alacrityScore = schoolScore * score;
+                                    baseScore = interviewDto.alacrity * 10;
+                                    interviewDto.alacrityScore = baseScore * weight;
                                     interviewDto.totalScore += interviewDto.alacrityScore;
 
                                     continue;
                                 }
-                                else if (test2[0] == "고학력")
+                                else if (pair[0] == "고학력")
                                 {
                                     // The school value from resumeInfo is scaled against the fixed
                                     // constant 1355; a value of -1 from a failed parse gives a
                                     // small negative score instead of being skipped.
-                                    schoolScore = interviewDto.schoolScore * 100 / 1355;
-                                    interviewDto.schoolScore = schoolScore * score;
+                                    baseScore = interviewDto.schoolScore * 100 / 1355;
+                                    interviewDto.schoolScore = baseScore * weight;
                                     interviewDto.totalScore += interviewDto.schoolScore;
 
                                     continue;
                                 }
 
-                                else if (test2[0] == "안정성")
+                                else if (pair[0] == "안정성")
                                 {
-                                    schoolScore = interviewDto.stability * 10;
-                                    interviewDto.stabilityScore = schoolScore * score;
+                                    baseScore = interviewDto.stability * 10;
+                                    interviewDto.stabilityScore = baseScore * weight;
                                     interviewDto.totalScore += interviewDto.stabilityScore;
 
                                     continue;
                                 }
-                                else if (test2[0] == "의지력")
+                                else if (pair[0] == "의지력")
                                 {
-                                    schoolScore = interviewDto.willpower * 10;
-                                    interviewDto.willpowerScore = schoolScore * score;
+                                    baseScore = interviewDto.willpower * 10;
+                                    interviewDto.willpowerScore = baseScore * weight;
                                     interviewDto.totalScore += interviewDto.willpowerScore;
 
                                     continue;
                                 }
-                                else if (test2[0] == "경력많음")
+                                else if (pair[0] == "경력많음")
                                 {
                                     // totalCareer is the career months of the whole round, so the
                                     // share does not depend on the row order.
@@ -521,35 +521,35 @@ namespace ValreVio.Applicant.Form
                                         // "경력" item; otherwise it is still 0 here. Example: 24
                                         // months with a round total of 48 gives 50, then times the
                                         // weight.
-                                        schoolScore = interviewDto.careerScore * 100 / totalCareer;
+                                        baseScore = interviewDto.careerScore * 100 / totalCareer;
                                     }
                                     else
                                     {
-                                        schoolScore = 0;
+                                        baseScore = 0;
                                     }
 
-                                    interviewDto.careerScore = schoolScore * score;
+                                    interviewDto.careerScore = baseScore * weight;
                                     interviewDto.totalScore += interviewDto.careerScore;
 
                                     continue;
                                 }
-                                else if (test2[0] == "신뢰성")
+                                else if (pair[0] == "신뢰성")
                                 {
-                                    schoolScore = interviewDto.reliability * 10;
-                                    interviewDto.reliabilityScore = schoolScore * score;
+                                    baseScore = interviewDto.reliability * 10;
+                                    interviewDto.reliabilityScore = baseScore * weight;
                                     interviewDto.totalScore += interviewDto.reliabilityScore;
 
                                     continue;
                                 }
-                                else if (test2[0] == "능동성")
+                                else if (pair[0] == "능동성")
                                 {
-                                    schoolScore = interviewDto.activity * 10;
-                                    interviewDto.activityScore = schoolScore * score;
+                                    baseScore = interviewDto.activity * 10;
+                                    interviewDto.activityScore = baseScore * weight;
                                     interviewDto.totalScore += interviewDto.activityScore;
 
                                     continue;
                                 }
-                                else if (test2[0] == "고학점")
+                                else if (pair[0] == "고학점")
                                 {
                                     // A missing maximum grade (0) is treated as a 4.5 scale.
                                     // Example: a grade of 3.6 becomes 3.6 * 100 / 4.5 = 80, then
@@ -559,24 +559,24 @@ namespace ValreVio.Applicant.Form
                                         interviewDto.totalgradeScore = 4.5;
                                     }
 
-                                    schoolScore = interviewDto.gradeScore * 100 / interviewDto.totalgradeScore;
-                                    interviewDto.gradeScore = schoolScore * score;
+                                    baseScore = interviewDto.gradeScore * 100 / interviewDto.totalgradeScore;
+                                    interviewDto.gradeScore = baseScore * weight;
                                     interviewDto.totalScore += interviewDto.gradeScore;
 
                                     continue;
                                 }
-                                else if (test2[0] == "긍정성")
+                                else if (pair[0] == "긍정성")
                                 {
-                                    schoolScore = interviewDto.affirmative * 10;
-                                    interviewDto.affirmativeScore = schoolScore * score;
+                                    baseScore = interviewDto.affirmative * 10;
+                                    interviewDto.affirmativeScore = baseScore * weight;
                                     interviewDto.totalScore += interviewDto.affirmativeScore;
 
                                     continue;
                                 }
-                                else if (test2[0] == "이미지")
+                                else if (pair[0] == "이미지")
                                 {
-                                    schoolScore = interviewDto.attraction * 10;
-                                    interviewDto.attractionScore = schoolScore * score;
+                                    baseScore = interviewDto.attraction * 10;
+                                    interviewDto.attractionScore = baseScore * weight;
                                     interviewDto.totalScore += interviewDto.attractionScore;
 
                                     continue;
@@ -588,15 +588,15 @@ namespace ValreVio.Applicant.Form
                                     // the whole round.
                                     if(totalLicense != 0)
                                     {
-                                        schoolScore = interviewDto.licenseScore * 100 / totalLicense;
+                                        baseScore = interviewDto.licenseScore * 100 / totalLicense;
                                     }
                                     else
                                     {
-                                        schoolScore = 0;
+                                        baseScore = 0;
                                     }
 
                                     
-                                    interviewDto.licenseScore = schoolScore * score;
+                                    interviewDto.licenseScore = baseScore * weight;
                                     interviewDto.totalScore += interviewDto.licenseScore;
 
                                     continue;

@@ -200,8 +200,8 @@ namespace ValreVio.Applicant.Form
             if (list == null || list.Count <= 0) return;
 
             Cal_Career dt = new Cal_Career(list);
-            List<Applicant> AnalysisCareerChangeList = dt.AnalysisTakeOffPeriod();
-            List<CareerInfo> cInfoList = AnalysisCareerChangeList.Select(ap => ap.careerInfo).Cast<CareerInfo>().ToList();
+            List<Applicant> AnalysisTakeOffPeriodList = dt.AnalysisTakeOffPeriod();
+            List<CareerInfo> cInfoList = AnalysisTakeOffPeriodList.Select(ap => ap.careerInfo).Cast<CareerInfo>().ToList();
 
             List<ViewData> viewList = new List<ViewData>();
 

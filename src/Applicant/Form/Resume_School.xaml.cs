@@ -51,10 +51,10 @@ public partial class Resume_School : UserControl
             return;
         }
         Cal_School cal_School = new Cal_School(_apList);
-        List<SchoolInfo> list2 = cal_School.AnalysisSchoolGrade().Select((ValreVio.Applicant.Applicant ap) => ap.schoolInfo).Cast<SchoolInfo>()
+        List<SchoolInfo> rankedList = cal_School.AnalysisSchoolGrade().Select((ValreVio.Applicant.Applicant ap) => ap.schoolInfo).Cast<SchoolInfo>()
             .ToList();
-        List<ViewData> list3 = new List<ViewData>();
-        foreach (SchoolInfo schInfo in list2)
+        List<ViewData> viewList = new List<ViewData>();
+        foreach (SchoolInfo schInfo in rankedList)
         {
             ViewData item = new ViewData();
             if (schInfo.hasInfo)
@@ -88,19 +88,19 @@ public partial class Resume_School : UserControl
             item.name = applicant.personalInfo.name;
             item.age = applicant.personalInfo.age.ToString();
             item.photo = applicant.personalInfo.photo;
-            list3.Add(item);
+            viewList.Add(item);
         }
-        gridScore.ItemsSource = list3;
-        if (list3.Count == 0)
+        gridScore.ItemsSource = viewList;
+        if (viewList.Count == 0)
         {
             return;
         }
         // The first row of the ranked list is shown as the top applicant. A photo that is not an
         // absolute URI (none, or a relative path) leaves the header image empty.
-        txtName2.Text = list3[0].applicant.personalInfo.name;
-        txtSchool2.Text = $"{list3[0].applicant.personalInfo.schoolName} {list3[0].applicant.personalInfo.schoolMajor}";
-        txtScore2.Text = $"{list3[0].applicant.personalInfo.score}/{list3[0].applicant.personalInfo.totalScore}";
-        if (Uri.TryCreate(list3[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) imgResult2.Source = new BitmapImage(photoUri);
+        txtName2.Text = viewList[0].applicant.personalInfo.name;
+        txtSchool2.Text = $"{viewList[0].applicant.personalInfo.schoolName} {viewList[0].applicant.personalInfo.schoolMajor}";
+        txtScore2.Text = $"{viewList[0].applicant.personalInfo.score}/{viewList[0].applicant.personalInfo.totalScore}";
+        if (Uri.TryCreate(viewList[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) imgResult2.Source = new BitmapImage(photoUri);
     }
 
     private void GetSchoolData(List<SchoolInfo> list)
@@ -113,10 +113,10 @@ public partial class Resume_School : UserControl
         // row lookup below see only the filtered list.
         _apList = _apList.Where((ValreVio.Applicant.Applicant ap) => ap.personalInfo.site != "직접입력").ToList();
         Cal_School cal_School = new Cal_School(_apList);
-        List<SchoolInfo> list2 = cal_School.AnalysisSchool().Select((ValreVio.Applicant.Applicant ap) => ap.schoolInfo).Cast<SchoolInfo>()
+        List<SchoolInfo> rankedList = cal_School.AnalysisSchool().Select((ValreVio.Applicant.Applicant ap) => ap.schoolInfo).Cast<SchoolInfo>()
             .ToList();
-        List<ViewData> list3 = new List<ViewData>();
-        foreach (SchoolInfo schInfo in list2)
+        List<ViewData> viewList = new List<ViewData>();
+        foreach (SchoolInfo schInfo in rankedList)
         {
             ViewData item = new ViewData();
             if (schInfo.hasInfo)
@@ -142,19 +142,19 @@ public partial class Resume_School : UserControl
             item.name = applicant.personalInfo.name;
             item.age = applicant.personalInfo.age.ToString();
             item.photo = applicant.personalInfo.photo;
-            list3.Add(item);
+            viewList.Add(item);
         }
-        gridSchool.ItemsSource = list3;
-        if (list3.Count == 0)
+        gridSchool.ItemsSource = viewList;
+        if (viewList.Count == 0)
         {
             return;
         }
-        txtName1.Text = list3[0].applicant.personalInfo.name;
-        txtSchool1.Text = $"{list3[0].applicant.personalInfo.schoolName} {list3[0].applicant.personalInfo.schoolMajor}";
-        txtScore1.Text = $"{list3[0].applicant.personalInfo.score}/{list3[0].applicant.personalInfo.totalScore}";
-        if (Uri.TryCreate(list3[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) imgResult1.Source = new BitmapImage(photoUri);
+        txtName1.Text = viewList[0].applicant.personalInfo.name;
+        txtSchool1.Text = $"{viewList[0].applicant.personalInfo.schoolName} {viewList[0].applicant.personalInfo.schoolMajor}";
+        txtScore1.Text = $"{viewList[0].applicant.personalInfo.score}/{viewList[0].applicant.personalInfo.totalScore}";
+        if (Uri.TryCreate(viewList[0].applicant.personalInfo.photo, UriKind.Absolute, out Uri photoUri)) imgResult1.Source = new BitmapImage(photoUri);
         // Only the school grid previews its top applicant at load time.
-        GetResumeReport(list3[0]);
+        GetResumeReport(viewList[0]);
     }
 
     private void SetSchoolInfo(List<ValreVio.Applicant.Applicant> apList)
