@@ -58,10 +58,10 @@ namespace ValreVio.Applicant.Form
 
             // The grid binds to PersonalInfo objects, not Applicants; rows are mapped back to
             // applicants by reference equality on personalInfo.
-            gridList.ItemsSource = _apList.Select(ap => ap.personalInfo).Cast<PersonalInfo>().ToList();
+            gridList.ItemsSource = _apList.Select(ap => ap.personalInfo).ToList();
             // Restores the previous selection from the isSelected flags so returning to this view
             // keeps the checked rows.
-            gridList.SelectedItems = _apList.Where(ap => ap.personalInfo.isSelected == true).Select(ap => ap.personalInfo).Cast<PersonalInfo>().ToList();
+            gridList.SelectedItems = _apList.Where(ap => ap.personalInfo.isSelected == true).Select(ap => ap.personalInfo).ToList();
 
             // An empty list (every applicant deleted) shows no résumé.
             if (_apList.FirstOrDefault()?.personalInfo.site == "Saramin")
@@ -239,7 +239,7 @@ namespace ValreVio.Applicant.Form
 
                 // A fresh list is assigned so the grid sees the insertion; selecting row 0 picks
                 // the new applicant.
-                gridList.ItemsSource = _apList.Select(ap => ap.personalInfo).Cast<PersonalInfo>().ToList();
+                gridList.ItemsSource = _apList.Select(ap => ap.personalInfo).ToList();
                 gridList.SelectItem(0);
 
                 ShowMessage("면접 도우미", ap.personalInfo.name + " 지원자를 추가하였습니다. ");
@@ -265,7 +265,7 @@ namespace ValreVio.Applicant.Form
             if(ThemedMessageBox.Show(owner: null, "면접 도우미", "선택하신 지원자를 삭제 하시겠습니까?",MessageBoxButton.YesNo, icon: MessageBoxImage.Question, messageBoxStartupLocation: WindowStartupLocation.CenterOwner) == MessageBoxResult.Yes)
             {
                 int removedCount = _apList.RemoveAll(x => x.personalInfo.isSelected);
-                gridList.ItemsSource = _apList.Select(ap => ap.personalInfo).Cast<PersonalInfo>().ToList();
+                gridList.ItemsSource = _apList.Select(ap => ap.personalInfo).ToList();
                 // Selecting row 0 may fire SelectionChanged, but the interview button is then
                 // forced off regardless.
                 gridList.SelectItem(0);

@@ -563,7 +563,7 @@ namespace ValreVio.Applicant.Form
             ObservableCollection<string> rcList = new ObservableCollection<string>();
             foreach (DataRow dataRow in resultTable.Rows)
             {
-                rcList.Add((string)dataRow["job_depth_text"].ToString());
+                rcList.Add(dataRow["job_depth_text"].ToString());
 
                 var job_depth_1_id = dataRow["job_depth_1"].ToString();
                 var job_depth_2 = dataRow["job_depth_2"].ToString();
@@ -608,7 +608,7 @@ namespace ValreVio.Applicant.Form
             ObservableCollection<string> rcList = new ObservableCollection<string>();
             foreach (DataRow dataRow in resultTable.Rows)
             {
-                rcList.Add((string)dataRow["job_depth_text"].ToString());
+                rcList.Add(dataRow["job_depth_text"].ToString());
 
                 var job_depth_1_id = dataRow["job_depth_1"].ToString();
                 var job_depth_2_id = dataRow["job_depth_2"].ToString();

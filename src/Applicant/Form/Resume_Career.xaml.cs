@@ -31,7 +31,7 @@ namespace ValreVio.Applicant.Form
 
             // Applicants whose site is "직접입력" are dropped before any ranking, and _apList is
             // replaced, so the grid rows and later Find calls only see the filtered set.
-            List<Applicant> appList = _apList.Where(ap => ap.personalInfo.site != "직접입력").Cast<Applicant>().ToList();
+            List<Applicant> appList = _apList.Where(ap => ap.personalInfo.site != "직접입력").ToList();
             _apList = appList;
 
             // 경력정보
@@ -71,7 +71,7 @@ namespace ValreVio.Applicant.Form
 
             Cal_Career dt = new Cal_Career(list);
             List<Applicant> totalYearsList = dt.AnalysisTotalYears();
-            List<CareerInfo> cInfoList = totalYearsList.Select(ap => ap.careerInfo).Cast<CareerInfo>().ToList();
+            List<CareerInfo> cInfoList = totalYearsList.Select(ap => ap.careerInfo).ToList();
 
             List<ViewData> viewList = new List<ViewData>();
             foreach (var item in cInfoList)
@@ -145,7 +145,7 @@ namespace ValreVio.Applicant.Form
 
             Cal_Career dt = new Cal_Career(list);
             List<Applicant> AnalysisCareerChangeList = dt.AnalysisCareerChange();
-            List<CareerInfo> cInfoList = AnalysisCareerChangeList.Select(ap => ap.careerInfo).Cast<CareerInfo>().ToList();
+            List<CareerInfo> cInfoList = AnalysisCareerChangeList.Select(ap => ap.careerInfo).ToList();
 
             List<ViewData> viewList = new List<ViewData>();
             foreach (var item in cInfoList)
@@ -201,7 +201,7 @@ namespace ValreVio.Applicant.Form
 
             Cal_Career dt = new Cal_Career(list);
             List<Applicant> AnalysisTakeOffPeriodList = dt.AnalysisTakeOffPeriod();
-            List<CareerInfo> cInfoList = AnalysisTakeOffPeriodList.Select(ap => ap.careerInfo).Cast<CareerInfo>().ToList();
+            List<CareerInfo> cInfoList = AnalysisTakeOffPeriodList.Select(ap => ap.careerInfo).ToList();
 
             List<ViewData> viewList = new List<ViewData>();
 
@@ -268,7 +268,7 @@ namespace ValreVio.Applicant.Form
 
             Cal_Career dt = new Cal_Career(list);
             List<Applicant> AnalysisFormerCompany = dt.AnalysisFormerCompany();
-            List<CareerInfo> cInfoList = AnalysisFormerCompany.Select(ap => ap.careerInfo).Cast<CareerInfo>().ToList();
+            List<CareerInfo> cInfoList = AnalysisFormerCompany.Select(ap => ap.careerInfo).ToList();
 
             List<ViewData> viewList = new List<ViewData>();
             foreach (var item in cInfoList)

@@ -39,7 +39,7 @@ namespace ValreVio.Applicant.Form
 
             // Applicants whose site is "직접입력" are removed before any ranking, and every later
             // step, including the combo box handler, works on this filtered list.
-            _apList = _apList.Where(ap => ap.personalInfo.site != "직접입력").Cast<Applicant>().ToList();
+            _apList = _apList.Where(ap => ap.personalInfo.site != "직접입력").ToList();
 
             // This must run before the four rankings, because it fills licenseInfo for applicants
             // that lack it and every ranking reads licenseInfo.

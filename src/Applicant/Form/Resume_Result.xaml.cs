@@ -40,7 +40,7 @@ namespace ValreVio.Applicant.Form
          _apList = applicantList;
          // Applicants whose site is "직접입력" are left out of ranking and of the list passed on to
          // interview requests.
-         _apList = _apList.Where(ap => ap.personalInfo.site != "직접입력").Cast<Applicant>().ToList();
+         _apList = _apList.Where(ap => ap.personalInfo.site != "직접입력").ToList();
          if (_apList == null)
             return;
 
@@ -225,7 +225,7 @@ namespace ValreVio.Applicant.Form
             return;
          }
 
-         gridList.ItemsSource = _sortedList.Select(ap => ap.scoreInfo).Cast<ScoreInfo>().ToList();
+         gridList.ItemsSource = _sortedList.Select(ap => ap.scoreInfo).ToList();
 
          // Previews the top-ranked résumé. On an empty list FirstOrDefault gives null, which
          // GetResumeReport ignores.

@@ -35,8 +35,7 @@ public partial class Resume_School : UserControl
         // Runs first so applicants with no schoolInfo get a résumé fetched before the school infos
         // are collected.
         SetSchoolInfo(_apList);
-        // The Cast throws if any schoolInfo is not a SchoolInfo.
-        List<SchoolInfo> list = _apList.Select((ValreVio.Applicant.Applicant ap) => ap.schoolInfo).Cast<SchoolInfo>().ToList();
+        List<SchoolInfo> list = _apList.Select((ValreVio.Applicant.Applicant ap) => ap.schoolInfo).ToList();
         GetSchoolData(list);
         // Runs after GetSchoolData, which has already narrowed _apList, so this grid only ranks
         // the applicants left after that filter.
@@ -51,7 +50,7 @@ public partial class Resume_School : UserControl
             return;
         }
         Cal_School cal_School = new Cal_School(_apList);
-        List<SchoolInfo> rankedList = cal_School.AnalysisSchoolGrade().Select((ValreVio.Applicant.Applicant ap) => ap.schoolInfo).Cast<SchoolInfo>()
+        List<SchoolInfo> rankedList = cal_School.AnalysisSchoolGrade().Select((ValreVio.Applicant.Applicant ap) => ap.schoolInfo)
             .ToList();
         List<ViewData> viewList = new List<ViewData>();
         foreach (SchoolInfo schInfo in rankedList)
@@ -83,7 +82,7 @@ public partial class Resume_School : UserControl
             item.status = ((schInfo.name != null && schInfo.name != "") ? schInfo.name : "N/A");
             // Matches by reference on schoolInfo, so the analysis must return the same SchoolInfo
             // objects held in _apList. If none matches, the personalInfo access below throws.
-            ValreVio.Applicant.Applicant applicant = _apList.Find((ValreVio.Applicant.Applicant x) => (object)x.schoolInfo == schInfo);
+            ValreVio.Applicant.Applicant applicant = _apList.Find((ValreVio.Applicant.Applicant x) => x.schoolInfo == schInfo);
             item.applicant = applicant;
             item.name = applicant.personalInfo.name;
             item.age = applicant.personalInfo.age.ToString();
@@ -113,7 +112,7 @@ public partial class Resume_School : UserControl
         // row lookup below see only the filtered list.
         _apList = _apList.Where((ValreVio.Applicant.Applicant ap) => ap.personalInfo.site != "직접입력").ToList();
         Cal_School cal_School = new Cal_School(_apList);
-        List<SchoolInfo> rankedList = cal_School.AnalysisSchool().Select((ValreVio.Applicant.Applicant ap) => ap.schoolInfo).Cast<SchoolInfo>()
+        List<SchoolInfo> rankedList = cal_School.AnalysisSchool().Select((ValreVio.Applicant.Applicant ap) => ap.schoolInfo)
             .ToList();
         List<ViewData> viewList = new List<ViewData>();
         foreach (SchoolInfo schInfo in rankedList)
@@ -137,7 +136,7 @@ public partial class Resume_School : UserControl
             {
                 item.status = $"{item.status} {schInfo.status}";
             }
-            ValreVio.Applicant.Applicant applicant = _apList.Find((ValreVio.Applicant.Applicant x) => (object)x.schoolInfo == schInfo);
+            ValreVio.Applicant.Applicant applicant = _apList.Find((ValreVio.Applicant.Applicant x) => x.schoolInfo == schInfo);
             item.applicant = applicant;
             item.name = applicant.personalInfo.name;
             item.age = applicant.personalInfo.age.ToString();

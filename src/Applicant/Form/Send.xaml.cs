@@ -57,12 +57,12 @@ public partial class Send : UserControl
     private void btnSend_Click(object sender, RoutedEventArgs e)
     {
         isSend = true;
-        ((Window)(object)base.Parent).Close();
+        ((Window)base.Parent).Close();
     }
 
     private void btnCancel_Click(object sender, RoutedEventArgs e)
     {
         isSend = false;
-        ((Window)(object)base.Parent).Close();
+        ((Window)base.Parent).Close();
     }
 }

@@ -32,9 +32,9 @@ namespace ValreVio.Applicant.Form
             _applicantList = applicantList;
 
             //직접입력 지원자 제거
-            _applicantList = _applicantList.Where(ap => ap.personalInfo.site != "직접입력").Cast<Applicant>().ToList();
+            _applicantList = _applicantList.Where(ap => ap.personalInfo.site != "직접입력").ToList();
 
-            List<SummaryInfo> summaryInfoList = _applicantList.Select(ap => ap.summaryInfo).Cast<SummaryInfo>().ToList();
+            List<SummaryInfo> summaryInfoList = _applicantList.Select(ap => ap.summaryInfo).ToList();
 
             // The chart data becomes the DataContext, which the chart series bind to by property
             // name, such as GederData. Renaming those properties breaks the bindings without any
@@ -48,7 +48,7 @@ namespace ValreVio.Applicant.Form
 
         private void GetRandomApplicantData(List<Applicant> applicantList)
         {
-            List<PersonalInfo> personalInfoList = applicantList.Select(ap => ap.personalInfo).Cast<PersonalInfo>().ToList();
+            List<PersonalInfo> personalInfoList = applicantList.Select(ap => ap.personalInfo).ToList();
 
             List<ApplicantPhoto> applicantPhotoList = new List<ApplicantPhoto>();
 
@@ -133,7 +133,7 @@ namespace ValreVio.Applicant.Form
             }
             
             SummaryInfo sInfo = new SummaryInfo();
-            string salaryText = sInfo.GetSalaryConvertValue(Convert.ToInt32(selectSalary));
+            string salaryText = sInfo.GetSalaryConvertValue(selectSalary);
 
             this.txtCareer.Text = careertext;
             this.txtSchool.Text = universityText;
