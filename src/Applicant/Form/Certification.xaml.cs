@@ -38,10 +38,8 @@ namespace ValreVio.Applicant.Form
         /// Opens the verification page and fills in name and phone. If the expected text does not
         /// appear within the wait, nothing is sent and no message is shown.
         /// </summary>
-        public void GetCertNumber(string cerName, string cerphone, ChromeDriver _driver)
+        public void GetCertNumber(string name, string phone, ChromeDriver _driver)
         {
-            string name = cerName;
-            string phone = cerphone;
             _driver.Navigate().GoToUrl("https://www.saramin.co.kr/zf_user/applicant/manage/api");
             Crawling crawl = new Crawling();
             if(crawl.WaitToLoadPageSource(_driver,"2단계 인증 요청",3))
@@ -125,9 +123,8 @@ namespace ValreVio.Applicant.Form
         public int PassCert(string certCode)
         {
             int num = 0;
-            string code = certCode;
             _driver.FindElement(By.XPath("//*[@id='cert_code']")).Clear();
-            _driver.FindElement(By.XPath("//*[@id='cert_code']")).SendKeys(code);
+            _driver.FindElement(By.XPath("//*[@id='cert_code']")).SendKeys(certCode);
             _driver.FindElement(By.XPath("//*[@id='validate_cert_code']")).Click();
             Crawling crawl = new Crawling();
             // Success is detected by this fragment of the response text appearing in the page

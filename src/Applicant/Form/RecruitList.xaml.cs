@@ -113,8 +113,7 @@ namespace ValreVio.Applicant.Form
 
         private void OnRowDoubleClick(object sender, RowDoubleClickEventArgs e)
         {
-            var downHitInfo = e.HitInfo;
-            int rowHandle = downHitInfo.RowHandle;
+            int rowHandle = e.HitInfo.RowHandle;
             if (rowHandle == DataControlBase.InvalidRowHandle)
             {
                 return;

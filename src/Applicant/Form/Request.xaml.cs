@@ -691,10 +691,9 @@ namespace ValreVio.Applicant.Form
                 FileInfo fileInfo = new FileInfo(directory);
                 if (!string.IsNullOrEmpty(file) && fileInfo.Exists == true)
                 {
-                    string path = directory;
                     string url = "https://media.sample.example/app/resume.php";
 
-                    util.UploadFile(Util.ServiceUrl(url), path, ap_key.ToString());
+                    util.UploadFile(Util.ServiceUrl(url), directory, ap_key.ToString());
 
                 }
             }
@@ -715,19 +714,16 @@ namespace ValreVio.Applicant.Form
                 util.CreateDirectory(directory);
                 directory += fileName;
                 
-                var path = directory;
-                
                 util = new Util();
 
-                resume.ExportToPdf(path, opt);
+                resume.ExportToPdf(directory, opt);
 
 
                 //API 서버 전송
 
-                string path2 = directory;
                 string url = "https://media.sample.example/app/resume.php";
 
-                util.UploadFile(Util.ServiceUrl(url), path2, ap_key.ToString());
+                util.UploadFile(Util.ServiceUrl(url), directory, ap_key.ToString());
             }
 
 

@@ -89,12 +89,11 @@ namespace ValreVio.Applicant.Form
 
                     if (item.totalmonths != 0)
                     {
-                        int totalmonth = item.totalmonths;
                         // Years and leftover months come from integer division, e.g. 27 months
                         // gives "2년 3개월", 24 months gives "2년 " and 7 months "0년 7개월".
                         int year = item.totalmonths / 12;
 
-                        int eMonth = totalmonth % 12;
+                        int eMonth = item.totalmonths % 12;
 
                         if (eMonth != 0)
                         {

@@ -253,7 +253,6 @@ namespace ValreVio.Applicant.Form
 
         private void GetSuitabilityLicenseData(List<Applicant> list, string selectedValue)
         {
-            var sValue = selectedValue;
             if (list == null || list.Count <= 0)
             {
                 return;
@@ -262,7 +261,7 @@ namespace ValreVio.Applicant.Form
             var cal = new Cal_License(list);
 
             // The selected field is passed as its text, such as "IT".
-            var licenseList = cal.AnalysissuitabilityLisence(sValue).Select(ap => ap.licenseInfo).ToList();
+            var licenseList = cal.AnalysissuitabilityLisence(selectedValue).Select(ap => ap.licenseInfo).ToList();
 
             var dataList = new List<ViewData>();
 
