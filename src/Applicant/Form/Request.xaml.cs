@@ -122,7 +122,7 @@ namespace ValreVio.Applicant.Form
             if (cbHalf.IsChecked == true)
             {
                 answerTime = "30";
-            }else if (cbFourtyFive.IsChecked == true)
+            }else if (cbFortyFive.IsChecked == true)
             {
                 answerTime = "45";
             }else if (cbSixty.IsChecked == true)
