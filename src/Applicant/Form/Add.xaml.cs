@@ -113,7 +113,7 @@ namespace ValreVio.Applicant.Form
             if (cbCareer.EditValue != null)
             {
                 // The combo text is in years and is stored in months: "3년" becomes 3, then 36.
-                career = cbCareer.EditText.Replace("년", ""); ;
+                career = cbCareer.EditText.Replace("년", "");
                 _pInfo.intCareer = Convert.ToInt32(career) * 12;
                 _pInfo.career = _pInfo.GetCareerValue(_pInfo.intCareer);
             }

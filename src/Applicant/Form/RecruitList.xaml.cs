@@ -206,7 +206,7 @@ namespace ValreVio.Applicant.Form
 
             // Rows outside the 90-day window cannot be selected, either by click or by the
             // double-click toggle.
-            e.CanSelectRow = (bool)gridList.GetCellValue(e.RowHandle, "isIn90days"); ;
+            e.CanSelectRow = (bool)gridList.GetCellValue(e.RowHandle, "isIn90days");
         }
 
         private void cbApply_Checked(object sender, RoutedEventArgs e)
