@@ -142,10 +142,10 @@ namespace ValreVio.Applicant.Form
                 // The name is built from title, name and phone, so saving the same applicant again
                 // targets the same file. CheckFileName turns slashes, colons and the like into "-".
                 _filename = new Util().CheckFileName("직접입력_" + title + "_" + name + "_" + phone + ".pdf");
-                string file = AppDomain.CurrentDomain.BaseDirectory + @"Resume\Direct";
+                string folder = AppDomain.CurrentDomain.BaseDirectory + @"Resume\Direct";
 
                 Util util = new Util();
-                util.CreateDirectory(file);
+                util.CreateDirectory(folder);
                 _pInfo.resumeFileName = _filename;
 
                 try
@@ -155,11 +155,11 @@ namespace ValreVio.Applicant.Form
                     {
                         // The old copy is deleted first because File.Copy without the overwrite
                         // flag throws when the target exists.
-                        if (File.Exists(Path.Combine(file, _filename)))
-                            File.Delete(Path.Combine(file, _filename));
+                        if (File.Exists(Path.Combine(folder, _filename)))
+                            File.Delete(Path.Combine(folder, _filename));
 
                         if (File.Exists(Path.Combine(_fullPath)))
-                            File.Copy(Path.Combine(_fullPath), Path.Combine(file, _filename));
+                            File.Copy(Path.Combine(_fullPath), Path.Combine(folder, _filename));
                     }
                    
                 }
@@ -179,18 +179,18 @@ namespace ValreVio.Applicant.Form
         /// </summary>
         private void btnResumeDown_Click(object sender, RoutedEventArgs e)
         {
-            System.Windows.Forms.OpenFileDialog scanFilePath = new System.Windows.Forms.OpenFileDialog();
-            scanFilePath.Filter = "Pdf Files|*.pdf";
-            if (scanFilePath.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
+            openFileDialog.Filter = "Pdf Files|*.pdf";
+            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                if(!Path.GetExtension(scanFilePath.FileName).Equals(".pdf", StringComparison.OrdinalIgnoreCase))
+                if(!Path.GetExtension(openFileDialog.FileName).Equals(".pdf", StringComparison.OrdinalIgnoreCase))
                 {
                     MessageBox.Show("pdf 파일을 선택해 주세요");
                     return;
                 }
 
-                _fullPath = scanFilePath.FileName;
-                checkResume.Text = Path.GetFileName(scanFilePath.FileName);
+                _fullPath = openFileDialog.FileName;
+                checkResume.Text = Path.GetFileName(openFileDialog.FileName);
             }
         }
 

@@ -370,10 +370,10 @@ namespace ValreVio.Applicant.Form
         int WebReRequestInterview(string idx, string endTime)
         {
             HttpClient httpClient = new HttpClient();
-            var secondcontent = new StringContent("type=extend_suggest_end_time&app_idx=" + idx + "&f_end_date=" + endTime, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded");
+            var content = new StringContent("type=extend_suggest_end_time&app_idx=" + idx + "&f_end_date=" + endTime, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded");
 
-            var secondResp = httpClient.PostAsync(Util.ServiceUrl("https://api.tallerex.com/interview/20/link_applicant.php"), secondcontent);
-            return (int)secondResp.Result.StatusCode;
+            var response = httpClient.PostAsync(Util.ServiceUrl("https://api.tallerex.com/interview/20/link_applicant.php"), content);
+            return (int)response.Result.StatusCode;
         }
 
         private void ReRequestInterview(string idx, string name)

@@ -670,17 +670,17 @@ namespace ValreVio.Applicant.Form
             // and uploaded, and isOk is set only if the source file was there.
             if (app.personalInfo.site == "직접입력")
             {
-                string temp = directory + app.personalInfo.resumeFileName;
-                string temp2 = directory + fileName;
+                string sourcePath = directory + app.personalInfo.resumeFileName;
+                string targetPath = directory + fileName;
 
                 directory += fileName;
 
-                if ((new FileInfo(temp)).Exists)
+                if ((new FileInfo(sourcePath)).Exists)
                 {
                     // File.Copy throws if the destination already exists, for example when the
                     // same key is sent again.
-                    File.Copy(temp, temp2);
-                    File.Delete(temp);
+                    File.Copy(sourcePath, targetPath);
+                    File.Delete(sourcePath);
 
                     isOk = true;
                 }

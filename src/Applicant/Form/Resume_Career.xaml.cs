@@ -69,8 +69,8 @@ namespace ValreVio.Applicant.Form
         {
             if (list == null || list.Count <= 0) return;
 
-            Cal_Career dt = new Cal_Career(list);
-            List<Applicant> totalYearsList = dt.AnalysisTotalYears();
+            Cal_Career cal = new Cal_Career(list);
+            List<Applicant> totalYearsList = cal.AnalysisTotalYears();
             List<CareerInfo> cInfoList = totalYearsList.Select(ap => ap.careerInfo).ToList();
 
             List<ViewData> viewList = new List<ViewData>();
@@ -142,8 +142,8 @@ namespace ValreVio.Applicant.Form
         {
             if (list == null || list.Count <= 0) return;
 
-            Cal_Career dt = new Cal_Career(list);
-            List<Applicant> AnalysisCareerChangeList = dt.AnalysisCareerChange();
+            Cal_Career cal = new Cal_Career(list);
+            List<Applicant> AnalysisCareerChangeList = cal.AnalysisCareerChange();
             List<CareerInfo> cInfoList = AnalysisCareerChangeList.Select(ap => ap.careerInfo).ToList();
 
             List<ViewData> viewList = new List<ViewData>();
@@ -198,8 +198,8 @@ namespace ValreVio.Applicant.Form
         {
             if (list == null || list.Count <= 0) return;
 
-            Cal_Career dt = new Cal_Career(list);
-            List<Applicant> AnalysisTakeOffPeriodList = dt.AnalysisTakeOffPeriod();
+            Cal_Career cal = new Cal_Career(list);
+            List<Applicant> AnalysisTakeOffPeriodList = cal.AnalysisTakeOffPeriod();
             List<CareerInfo> cInfoList = AnalysisTakeOffPeriodList.Select(ap => ap.careerInfo).ToList();
 
             List<ViewData> viewList = new List<ViewData>();
@@ -265,8 +265,8 @@ namespace ValreVio.Applicant.Form
         {
             if (list == null || list.Count <= 0) return;
 
-            Cal_Career dt = new Cal_Career(list);
-            List<Applicant> AnalysisFormerCompany = dt.AnalysisFormerCompany();
+            Cal_Career cal = new Cal_Career(list);
+            List<Applicant> AnalysisFormerCompany = cal.AnalysisFormerCompany();
             List<CareerInfo> cInfoList = AnalysisFormerCompany.Select(ap => ap.careerInfo).ToList();
 
             List<ViewData> viewList = new List<ViewData>();

@@ -158,9 +158,9 @@ namespace ValreVio.Applicant.Form
       private void btnConfirm_Click(object sender, RoutedEventArgs e)
       {
          // A new analysis clears every earlier interview selection.
-         foreach (Applicant pi in _apList)
+         foreach (Applicant ap in _apList)
          {
-            pi.personalInfo.isSelected = false;
+            ap.personalInfo.isSelected = false;
          }
 
          schoolVal = ratingSchool == null ? 0 : ratingSchool.Value;
