@@ -370,10 +370,10 @@ namespace ValreVio.Applicant.Form
         int WebReRequestInterview(string idx, string endTime)
         {
             HttpClient httpClient = new HttpClient();
-            var secondcontent = new StringContent("type=extend_suggest_end_time&app_idx=" + idx + "&f_end_date=" + endTime, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded");
+            var content = new StringContent("type=extend_suggest_end_time&app_idx=" + idx + "&f_end_date=" + endTime, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded");
 
-            var secondResp = httpClient.PostAsync(Util.ServiceUrl("https://api.tallerex.com/interview/20/link_applicant.php"), secondcontent);
-            return (int)secondResp.Result.StatusCode;
+            var response = httpClient.PostAsync(Util.ServiceUrl("https://api.tallerex.com/interview/20/link_applicant.php"), content);
+            return (int)response.Result.StatusCode;
         }
 
         private void ReRequestInterview(string idx, string name)
@@ -401,15 +401,15 @@ namespace ValreVio.Applicant.Form
                     if (data != null && data.Rows.Count == 1)
                     {
                         string f_idx = data.Rows[0]["f_idx"].ToString();
-                        if (DateTime.TryParse(data.Rows[0]["f_end_date"].ToString(), out DateTime today))
+                        if (DateTime.TryParse(data.Rows[0]["f_end_date"].ToString(), out DateTime endDate))
                         {
                             //현재시간보다 이전이면, f_end_date 를 추가해주고 다시 jd 로 보내자 프로세스      
-                            today = Convert.ToDateTime(data.Rows[0]["f_end_date"]);
+                            endDate = Convert.ToDateTime(data.Rows[0]["f_end_date"]);
 
                             string newDate;
-                            if (DateTime.Compare(DateTime.Now, today) == -1)
+                            if (DateTime.Compare(DateTime.Now, endDate) == -1)
                             {
-                                newDate = today.ToString("yyyy-MM-dd HH:mm:ss");
+                                newDate = endDate.ToString("yyyy-MM-dd HH:mm:ss");
                             }
                             else
                             {

@@ -21,7 +21,7 @@ namespace ValreVio.Applicant.Form
         {
             InitializeComponent();
             _recruitList = recruitList;
-            // Setting this in the constructor raises Checked, which runs applicant_Having and
+            // Setting this in the constructor raises Checked, which runs cbAll_Checked and
             // fills the grid with all postings before the control is shown.
             cbAll.IsChecked = true;
             wait = new WaitIndicator();
@@ -113,8 +113,7 @@ namespace ValreVio.Applicant.Form
 
         private void OnRowDoubleClick(object sender, RowDoubleClickEventArgs e)
         {
-            var downHitInfo = e.HitInfo;
-            int rowHandle = downHitInfo.RowHandle;
+            int rowHandle = e.HitInfo.RowHandle;
             if (rowHandle == DataControlBase.InvalidRowHandle)
             {
                 return;
@@ -134,7 +133,7 @@ namespace ValreVio.Applicant.Form
             }
         }
 
-        private void btnConfrim_Click(object sender, RoutedEventArgs e)
+        private void btnConfirm_Click(object sender, RoutedEventArgs e)
         {
 
 
@@ -207,10 +206,10 @@ namespace ValreVio.Applicant.Form
 
             // Rows outside the 90-day window cannot be selected, either by click or by the
             // double-click toggle.
-            e.CanSelectRow = (bool)gridList.GetCellValue(e.RowHandle, "isIn90days"); ;
+            e.CanSelectRow = (bool)gridList.GetCellValue(e.RowHandle, "isIn90days");
         }
 
-        private void applicant_NotHaving(object sender, RoutedEventArgs e)
+        private void cbApply_Checked(object sender, RoutedEventArgs e)
         {
             Util util = new Util();
             try
@@ -226,7 +225,7 @@ namespace ValreVio.Applicant.Form
             }
         }
 
-        private void applicant_Having(object sender, RoutedEventArgs e)
+        private void cbAll_Checked(object sender, RoutedEventArgs e)
         {
             Util util = new Util();
             try

@@ -35,7 +35,7 @@ namespace ValreVio.Applicant.Form
 
             InitForm();
             GetCategoryData();
-            GetInterveiwData("");
+            GetInterviewData("");
             GetJobCategoryData();
 
 
@@ -54,7 +54,7 @@ namespace ValreVio.Applicant.Form
             txtMemo.Content = "질문 랜덤 발송";
             txtAI.Content = "A.I.면접";
             txtOpportunity.Content = "재응시 가능";
-            lvQeustion.Items.Clear();
+            lvQuestion.Items.Clear();
             lvInterview.SelectedItem = null;
         }
         private string GetSelectQuestionList(List<string> selectQuestionList)
@@ -122,7 +122,7 @@ namespace ValreVio.Applicant.Form
             if (cbHalf.IsChecked == true)
             {
                 answerTime = "30";
-            }else if (cbFourtyFive.IsChecked == true)
+            }else if (cbFortyFive.IsChecked == true)
             {
                 answerTime = "45";
             }else if (cbSixty.IsChecked == true)
@@ -563,7 +563,7 @@ namespace ValreVio.Applicant.Form
             ObservableCollection<string> rcList = new ObservableCollection<string>();
             foreach (DataRow dataRow in resultTable.Rows)
             {
-                rcList.Add((string)dataRow["job_depth_text"].ToString());
+                rcList.Add(dataRow["job_depth_text"].ToString());
 
                 var job_depth_1_id = dataRow["job_depth_1"].ToString();
                 var job_depth_2 = dataRow["job_depth_2"].ToString();
@@ -608,7 +608,7 @@ namespace ValreVio.Applicant.Form
             ObservableCollection<string> rcList = new ObservableCollection<string>();
             foreach (DataRow dataRow in resultTable.Rows)
             {
-                rcList.Add((string)dataRow["job_depth_text"].ToString());
+                rcList.Add(dataRow["job_depth_text"].ToString());
 
                 var job_depth_1_id = dataRow["job_depth_1"].ToString();
                 var job_depth_2_id = dataRow["job_depth_2"].ToString();
@@ -653,7 +653,7 @@ namespace ValreVio.Applicant.Form
             }
 
         }
-        private void CreateResumeFile(Applicant app, int ap_key, string orgin_personal_idx)
+        private void CreateResumeFile(Applicant app, int ap_key, string origin_personal_idx)
         {
 
             Util util = new Util();
@@ -661,7 +661,7 @@ namespace ValreVio.Applicant.Form
 
             // File name example: "Saramin_Dev_Kim_01012345678_42.pdf", which is personalQIdx plus
             // the applicant key. Only the file name is checked, never the folder part of the path.
-            string fileName = util.CheckFileName(orgin_personal_idx + "_" + ap_key.ToString() + ".pdf");
+            string fileName = util.CheckFileName(origin_personal_idx + "_" + ap_key.ToString() + ".pdf");
 
 
             bool isOk = false;
@@ -670,17 +670,17 @@ namespace ValreVio.Applicant.Form
             // and uploaded, and isOk is set only if the source file was there.
             if (app.personalInfo.site == "직접입력")
             {
-                string temp = directory + app.personalInfo.resumeFileName;
-                string temp2 = directory + fileName;
+                string sourcePath = directory + app.personalInfo.resumeFileName;
+                string targetPath = directory + fileName;
 
                 directory += fileName;
 
-                if ((new FileInfo(temp)).Exists)
+                if ((new FileInfo(sourcePath)).Exists)
                 {
                     // File.Copy throws if the destination already exists, for example when the
                     // same key is sent again.
-                    File.Copy(temp, temp2);
-                    File.Delete(temp);
+                    File.Copy(sourcePath, targetPath);
+                    File.Delete(sourcePath);
 
                     isOk = true;
                 }
@@ -691,10 +691,9 @@ namespace ValreVio.Applicant.Form
                 FileInfo fileInfo = new FileInfo(directory);
                 if (!string.IsNullOrEmpty(file) && fileInfo.Exists == true)
                 {
-                    string path = directory;
                     string url = "https://media.sample.example/app/resume.php";
 
-                    util.UploadFile(Util.ServiceUrl(url), path, ap_key.ToString());
+                    util.UploadFile(Util.ServiceUrl(url), directory, ap_key.ToString());
 
                 }
             }
@@ -715,19 +714,16 @@ namespace ValreVio.Applicant.Form
                 util.CreateDirectory(directory);
                 directory += fileName;
                 
-                var path = directory;
-                
                 util = new Util();
 
-                resume.ExportToPdf(path, opt);
+                resume.ExportToPdf(directory, opt);
 
 
                 //API 서버 전송
 
-                string path2 = directory;
                 string url = "https://media.sample.example/app/resume.php";
 
-                util.UploadFile(Util.ServiceUrl(url), path2, ap_key.ToString());
+                util.UploadFile(Util.ServiceUrl(url), directory, ap_key.ToString());
             }
 
 
@@ -763,10 +759,10 @@ namespace ValreVio.Applicant.Form
 
                 Util util = new Util();
                 string directory = util.GetFilePath("직접입력");
-                FileInfo fileInfoeuc = new FileInfo(directory + util.CheckFileName(personal_q_idx + "_" + ap_key.ToString() + ".pdf"));
-                if (fileInfoeuc.Exists)
+                FileInfo fileInfo = new FileInfo(directory + util.CheckFileName(personal_q_idx + "_" + ap_key.ToString() + ".pdf"));
+                if (fileInfo.Exists)
                 {
-                    fileInfoeuc.Delete();
+                    fileInfo.Delete();
                 }
 
 
@@ -829,10 +825,10 @@ namespace ValreVio.Applicant.Form
             txtOpportunity.Content = (idata.isOpportunity) ? "재응시 가능" : "재응시 불가";
             List<string> questionList = GetQuestionList(idata.questionList);
 
-            lvQeustion.Items.Clear();
+            lvQuestion.Items.Clear();
             foreach (string question in questionList)
             {
-                lvQeustion.Items.Add(question);
+                lvQuestion.Items.Add(question);
             }
         }
 
@@ -943,7 +939,7 @@ namespace ValreVio.Applicant.Form
             // c_idx 1 appears to hold categories shared by all companies, and they are listed with
             // this company's own.
             DataTable dataTable = SqlHelper.GetInstance().ExecuteDataTable("select ic_category as category, c_idx   from interview_category where ( c_idx = 1 or  c_idx = " + Data.CompanyID + ")");
-            // "전체" is item 0 and means no category filter in GetInterveiwData.
+            // "전체" is item 0 and means no category filter in GetInterviewData.
             cbCategory.Items.Add("전체");
             foreach (DataRow dataRow in dataTable.Rows)
             {
@@ -951,7 +947,7 @@ namespace ValreVio.Applicant.Form
             }
             cbCategory.SelectedIndex = 0;
         }
-        private void GetInterveiwData(string category = "")
+        private void GetInterviewData(string category = "")
         {
 
             string searchKeyword = "";
@@ -1030,14 +1026,14 @@ namespace ValreVio.Applicant.Form
                 return;
 
             string category = cbCategory.SelectedItem.ToString();
-            GetInterveiwData(category);
+            GetInterviewData(category);
         }
 
         private void btnRefresh_Click(object sender, RoutedEventArgs e)
         {
             InitForm();
             GetCategoryData();
-            GetInterveiwData();
+            GetInterviewData();
         }
 
         public static List<T> CloneList<T>(List<T> oldList)

@@ -31,7 +31,7 @@ namespace ValreVio.Applicant.Form
 
             // Applicants whose site is "직접입력" are dropped before any ranking, and _apList is
             // replaced, so the grid rows and later Find calls only see the filtered set.
-            List<Applicant> appList = _apList.Where(ap => ap.personalInfo.site != "직접입력").Cast<Applicant>().ToList();
+            List<Applicant> appList = _apList.Where(ap => ap.personalInfo.site != "직접입력").ToList();
             _apList = appList;
 
             // 경력정보
@@ -69,9 +69,9 @@ namespace ValreVio.Applicant.Form
         {
             if (list == null || list.Count <= 0) return;
 
-            Cal_Career dt = new Cal_Career(list);
-            List<Applicant> totalYearsList = dt.AnalysisTotalYears();
-            List<CareerInfo> cInfoList = totalYearsList.Select(ap => ap.careerInfo).Cast<CareerInfo>().ToList();
+            Cal_Career cal = new Cal_Career(list);
+            List<Applicant> totalYearsList = cal.AnalysisTotalYears();
+            List<CareerInfo> cInfoList = totalYearsList.Select(ap => ap.careerInfo).ToList();
 
             List<ViewData> viewList = new List<ViewData>();
             foreach (var item in cInfoList)
@@ -89,12 +89,11 @@ namespace ValreVio.Applicant.Form
 
                     if (item.totalmonths != 0)
                     {
-                        int totalmonth = item.totalmonths;
                         // Years and leftover months come from integer division, e.g. 27 months
                         // gives "2년 3개월", 24 months gives "2년 " and 7 months "0년 7개월".
                         int year = item.totalmonths / 12;
 
-                        int eMonth = totalmonth % 12;
+                        int eMonth = item.totalmonths % 12;
 
                         if (eMonth != 0)
                         {
@@ -133,7 +132,7 @@ namespace ValreVio.Applicant.Form
             txtName1.Text = viewList[0].applicant.personalInfo.name;
             txtCareer1.Text = viewList[0].applicant.personalInfo.career;
             // A photo that is not an absolute URI (none, or a relative path) leaves the header image empty.
-            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgReuslt1.Source = new BitmapImage(photoUri);
+            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgResult1.Source = new BitmapImage(photoUri);
 
             // The resume preview starts on the top applicant of the total-experience ranking.
             GetResumeReport(viewList[0]);
@@ -143,9 +142,9 @@ namespace ValreVio.Applicant.Form
         {
             if (list == null || list.Count <= 0) return;
 
-            Cal_Career dt = new Cal_Career(list);
-            List<Applicant> AnalysisCareerChangeList = dt.AnalysisCareerChange();
-            List<CareerInfo> cInfoList = AnalysisCareerChangeList.Select(ap => ap.careerInfo).Cast<CareerInfo>().ToList();
+            Cal_Career cal = new Cal_Career(list);
+            List<Applicant> AnalysisCareerChangeList = cal.AnalysisCareerChange();
+            List<CareerInfo> cInfoList = AnalysisCareerChangeList.Select(ap => ap.careerInfo).ToList();
 
             List<ViewData> viewList = new List<ViewData>();
             foreach (var item in cInfoList)
@@ -192,16 +191,16 @@ namespace ValreVio.Applicant.Form
             // default.
             if (viewList[0].status != null)
                 txtCareer2.Text = viewList[0].status;
-            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgReuslt2.Source = new BitmapImage(photoUri);
+            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgResult2.Source = new BitmapImage(photoUri);
         }
 
         private void GetTakeOffData(List<Applicant> list)
         {
             if (list == null || list.Count <= 0) return;
 
-            Cal_Career dt = new Cal_Career(list);
-            List<Applicant> AnalysisCareerChangeList = dt.AnalysisTakeOffPeriod();
-            List<CareerInfo> cInfoList = AnalysisCareerChangeList.Select(ap => ap.careerInfo).Cast<CareerInfo>().ToList();
+            Cal_Career cal = new Cal_Career(list);
+            List<Applicant> AnalysisTakeOffPeriodList = cal.AnalysisTakeOffPeriod();
+            List<CareerInfo> cInfoList = AnalysisTakeOffPeriodList.Select(ap => ap.careerInfo).ToList();
 
             List<ViewData> viewList = new List<ViewData>();
 
@@ -259,16 +258,16 @@ namespace ValreVio.Applicant.Form
                 txtCareer3.Text = month;
             else
                 txtCareer3.Text = viewList[0].status;
-            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgReuslt3.Source = new BitmapImage(photoUri);
+            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgResult3.Source = new BitmapImage(photoUri);
         }
 
         private void GetFormerCompanyData(List<Applicant> list)
         {
             if (list == null || list.Count <= 0) return;
 
-            Cal_Career dt = new Cal_Career(list);
-            List<Applicant> AnalysisFormerCompany = dt.AnalysisFormerCompany();
-            List<CareerInfo> cInfoList = AnalysisFormerCompany.Select(ap => ap.careerInfo).Cast<CareerInfo>().ToList();
+            Cal_Career cal = new Cal_Career(list);
+            List<Applicant> AnalysisFormerCompany = cal.AnalysisFormerCompany();
+            List<CareerInfo> cInfoList = AnalysisFormerCompany.Select(ap => ap.careerInfo).ToList();
 
             List<ViewData> viewList = new List<ViewData>();
             foreach (var item in cInfoList)
@@ -307,7 +306,7 @@ namespace ValreVio.Applicant.Form
             txtName4.Text = viewList[0].applicant.personalInfo.name;
             // The header may be set to null here, which leaves the text block empty.
             txtCareer4.Text = viewList[0].status;
-            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgReuslt4.Source = new BitmapImage(photoUri);
+            if (System.Uri.TryCreate(viewList[0].applicant.personalInfo.photo, System.UriKind.Absolute, out System.Uri photoUri)) imgResult4.Source = new BitmapImage(photoUri);
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace ValreVio.Applicant.Form
          _apList = applicantList;
          // Applicants whose site is "직접입력" are left out of ranking and of the list passed on to
          // interview requests.
-         _apList = _apList.Where(ap => ap.personalInfo.site != "직접입력").Cast<Applicant>().ToList();
+         _apList = _apList.Where(ap => ap.personalInfo.site != "직접입력").ToList();
          if (_apList == null)
             return;
 
@@ -155,12 +155,12 @@ namespace ValreVio.Applicant.Form
          return JsonConvert.DeserializeObject<List<T>>(json);
       }
 
-      private void SimpleButton_Click(object sender, RoutedEventArgs e)
+      private void btnConfirm_Click(object sender, RoutedEventArgs e)
       {
          // A new analysis clears every earlier interview selection.
-         foreach (Applicant pi in _apList)
+         foreach (Applicant ap in _apList)
          {
-            pi.personalInfo.isSelected = false;
+            ap.personalInfo.isSelected = false;
          }
 
          schoolVal = ratingSchool == null ? 0 : ratingSchool.Value;
@@ -225,7 +225,7 @@ namespace ValreVio.Applicant.Form
             return;
          }
 
-         gridList.ItemsSource = _sortedList.Select(ap => ap.scoreInfo).Cast<ScoreInfo>().ToList();
+         gridList.ItemsSource = _sortedList.Select(ap => ap.scoreInfo).ToList();
 
          // Previews the top-ranked résumé. On an empty list FirstOrDefault gives null, which
          // GetResumeReport ignores.
@@ -258,7 +258,7 @@ namespace ValreVio.Applicant.Form
          var licenseAp = CloneList<Applicant>(calLicense.AnalysisGeneralLicense().OrderBy(r => r.personalInfo.recApplyIdx).ToList());
          var languageAp = CloneList<Applicant>(calLicense.AnalysisLanguageLicense().OrderBy(r => r.personalInfo.recApplyIdx).ToList());
          var rankLicenseAp = CloneList<Applicant>(calLicense.AnalysisPriorityLicense().OrderBy(r => r.personalInfo.recApplyIdx).ToList());
-         var jobLicenseAq = CloneList<Applicant>(calLicense.AnalysisSuitabilityLicense(_category).OrderBy(r => r.personalInfo.recApplyIdx).ToList());
+         var jobLicenseAp = CloneList<Applicant>(calLicense.AnalysisSuitabilityLicense(_category).OrderBy(r => r.personalInfo.recApplyIdx).ToList());
 
          double schoolScore = 0, schoolGradeScore = 0, careerScore = 0, moveCntScore = 0, careerGapScore = 0, formerCompanyScore = 0, licenseScore = 0, languageScore = 0, rankLicenseScore = 0, jobLicenseScore = 0;
          // Sorted by the same key as every copied list, so index i refers to the same applicant in
@@ -275,7 +275,7 @@ namespace ValreVio.Applicant.Form
             licenseScore = licenseAp[i].licenseInfo.score;
             languageScore = languageAp[i].licenseInfo.lanScore;
             rankLicenseScore = rankLicenseAp[i].licenseInfo.score;
-            jobLicenseScore = jobLicenseAq[i].licenseInfo.score;
+            jobLicenseScore = jobLicenseAp[i].licenseInfo.score;
 
             // Each rating weight is squared, so a weight counts quadratically. A rating of 3
             // becomes 30 and multiplies its sub-score by 900, while a rating of 6 multiplies it by
