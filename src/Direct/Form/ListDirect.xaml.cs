@@ -309,8 +309,8 @@ namespace ValreVio.Direct.Form
                 {
                     // The selection is copied first because BindData later replaces the grid
                     // items.
-                    List<PersonalInfo> seletecItems = gridList.SelectedItems.Cast<PersonalInfo>().ToList();
-                    foreach (var item in seletecItems)
+                    List<PersonalInfo> selectedItems = gridList.SelectedItems.Cast<PersonalInfo>().ToList();
+                    foreach (var item in selectedItems)
                     {
                         SqlHelper lh = SqlHelper.GetInstance();
                         string idx = item.idx.ToString();
@@ -353,7 +353,7 @@ namespace ValreVio.Direct.Form
                     }
 					// The grid is rebound once, after all selected rows have been deleted.
 					BindData();
-                    ShowMessage("cylerio 인터뷰", seletecItems.Count.ToString() + "명의 지원자 정보가 삭제되었습니다.");
+                    ShowMessage("cylerio 인터뷰", selectedItems.Count.ToString() + "명의 지원자 정보가 삭제되었습니다.");
                     btnInterview.IsEnabled = false;
                     btnInterview.Background = new SolidColorBrush(Color.FromRgb(194, 194, 194));
                 }
@@ -524,7 +524,7 @@ namespace ValreVio.Direct.Form
 				if (sh.ExecuteNonQuery(query) > 0)
 				{
 					if (row["이력서"].ToString() != "")
-						Saveresume(resume, os);
+						SaveResume(resume, os);
 				}
 			}
 
@@ -708,7 +708,7 @@ namespace ValreVio.Direct.Form
             return dt;
 		}
 		/// <summary>
-		///     메시지 박스 알림창 - ShowMesssge(string caption, string content)
+		///     메시지 박스 알림창 - ShowMessage(string caption, string content)
 		/// </summary>
 		private void ShowMessage(string caption, string content)
         {
@@ -759,7 +759,7 @@ namespace ValreVio.Direct.Form
 		/// <summary>
 		/// 이력서 저장
 		/// </summary>
-		private void Saveresume(string path, string finename)
+		private void SaveResume(string path, string fileName)
 		{
 
 			// Imported resumes go to Resume\Direct under the application base directory, which is
@@ -771,13 +771,13 @@ namespace ValreVio.Direct.Form
 			{
 				// An existing file with the same name is deleted first, so the copy replaces it
 				// instead of failing.
-				if (File.Exists(Path.Combine(resumeDirect, finename)))
+				if (File.Exists(Path.Combine(resumeDirect, fileName)))
 				{
-					File.Delete(Path.Combine(resumeDirect, finename));
+					File.Delete(Path.Combine(resumeDirect, fileName));
 				}
 				if (File.Exists(Path.Combine(path)))
 				{
-					File.Copy(Path.Combine(path), Path.Combine(resumeDirect, finename));
+					File.Copy(Path.Combine(path), Path.Combine(resumeDirect, fileName));
                 }
 
 			}
