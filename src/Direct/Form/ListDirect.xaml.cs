@@ -92,15 +92,15 @@ namespace ValreVio.Direct.Form
         {
             // This finds the applicant index whose stored filename contains "name_phone". It is
             // used below to locate a resume saved with an index suffix.
-            string s = "SELECT a.ap_idx from applicant_direct as d JOIN applicant as a on d.ap_name = a.ap_name WHERE a.ap_filename LIKE '%" + Escape(pInfo.name) + "_" + Escape(pInfo.phone) +
+            string query = "SELECT a.ap_idx from applicant_direct as d JOIN applicant as a on d.ap_name = a.ap_name WHERE a.ap_filename LIKE '%" + Escape(pInfo.name) + "_" + Escape(pInfo.phone) +
                 "%'";
             txtMessage.Visibility = System.Windows.Visibility.Collapsed;
             pdfResume.Visibility = System.Windows.Visibility.Collapsed;
 
             if (pInfo != null)
             {
-                Util Et = new Util();
-                String path = Et.GetFilePath(pInfo.site);
+                Util util = new Util();
+                String path = util.GetFilePath(pInfo.site);
                 path += pInfo.resumeFileName;
 
                 // The path is tried first as given. Only if that file is missing is the
@@ -117,7 +117,7 @@ namespace ValreVio.Direct.Form
                     return;
                 }
 
-                string idx = SqlHelper.GetInstance().ExecuteReader(s);
+                string idx = SqlHelper.GetInstance().ExecuteReader(query);
                 // This is the fallback filename with the index before the extension. For example,
                 // "resume.pdf" with idx "42" becomes "resume_42.pdf".
                 path = path.Replace(".pdf", "_"+idx+".pdf");
@@ -144,13 +144,13 @@ namespace ValreVio.Direct.Form
                 // caller holding the same reference sees the reloaded rows.
                 _apList.Clear();
             }
-            SqlHelper lh = SqlHelper.GetInstance();
-            string Et = "select ap_idx as idx, ap_resume as resume, ap_site as site, ap_title as title, ap_name as name, ap_phone as phone" +
+            SqlHelper sh = SqlHelper.GetInstance();
+            string query = "select ap_idx as idx, ap_resume as resume, ap_site as site, ap_title as title, ap_name as name, ap_phone as phone" +
                 ",ap_age as age, ap_gender as gender, ap_career as career, ap_address as address, ap_education as education, " +
                 " ap_major as major,ap_school as school, ap_hope_salary as salary, date, ap_status as status, date as registerdate  from applicant_direct where c_idx = " + Data.CompanyID;
-            Et += " order by ap_idx desc";
+            query += " order by ap_idx desc";
 
-			DataTable dtResume = lh.ExecuteDataTable(Et);
+			DataTable dtResume = sh.ExecuteDataTable(query);
 			// These columns do not come from the query. They are filled per row below, or left
 			// empty.
 			dtResume.Columns.Add("select");
@@ -162,8 +162,8 @@ namespace ValreVio.Direct.Form
 			dtResume.Columns.Add("personalQuestion3");
 			if (dtResume.Rows.Count > 0) // 검색 출력
 			{
-				Util g = new Util();
-				g.GetFilePath("직접입력");
+				Util util = new Util();
+				util.GetFilePath("직접입력");
 				ValreVio.Applicant.Applicant a = null;
 				foreach (DataRow dr in dtResume.Rows)
 				{
@@ -282,8 +282,8 @@ namespace ValreVio.Direct.Form
             PersonalInfo pInfo = (PersonalInfo)gridList.CurrentItem;
             if (pInfo != null)
             {
-                var s = new AddDirect(pInfo);
-                if (s.ShowDialog() == true)
+                var dialog = new AddDirect(pInfo);
+                if (dialog.ShowDialog() == true)
                 {
                     // The rebind replaces the grid source and drops the selection, so the
                     // interview button is disabled and greyed again.
@@ -312,10 +312,10 @@ namespace ValreVio.Direct.Form
                     List<PersonalInfo> selectedItems = gridList.SelectedItems.Cast<PersonalInfo>().ToList();
                     foreach (var item in selectedItems)
                     {
-                        SqlHelper lh = SqlHelper.GetInstance();
+                        SqlHelper sh = SqlHelper.GetInstance();
                         string idx = item.idx.ToString();
                         // The delete is limited to the current company as well as the row index.
-                        lh.ExecuteNonQuery("delete from  applicant_direct where ap_idx ='" + idx +"' and c_idx = '"+Data.CompanyID+"'");
+                        sh.ExecuteNonQuery("delete from  applicant_direct where ap_idx ='" + idx +"' and c_idx = '"+Data.CompanyID+"'");
                         string resumeDirect = System.AppDomain.CurrentDomain.BaseDirectory + @"Resume\Direct";
                         if (!string.IsNullOrEmpty(item.resumeFileName))
                         {
@@ -370,8 +370,8 @@ namespace ValreVio.Direct.Form
         /// </summary>
         private void btnInsert_Click(object sender, RoutedEventArgs e)
         {
-            var s = new AddDirect();
-            if (s.ShowDialog() == true)
+            var dialog = new AddDirect();
+            if (dialog.ShowDialog() == true)
             {
                 BindData();
                 ShowMessage("cylerio 인터뷰", "1명의 지원자 정보가 추가되었습니다.");
@@ -505,26 +505,26 @@ namespace ValreVio.Direct.Form
 				SqlHelper sh = SqlHelper.GetInstance();
 
 				string query = "";
-                string os = "";
+                string resumeFileName = "";
 				// A stored resume is named "직접입력_title_name_phone.pdf". Rows without a resume
 				// store an empty filename.
 				if (row["이력서"].ToString() != "")
-					os = new Util().CheckFileName("직접입력" + "_" + adTitle + "_" + name + "_" + phone + ".pdf");
+					resumeFileName = new Util().CheckFileName("직접입력" + "_" + adTitle + "_" + name + "_" + phone + ".pdf");
 				else
-					os = "";
+					resumeFileName = "";
 				query = "insert into applicant_direct(ap_site, ap_title,ap_name,ap_phone,ap_age, ap_gender,ap_career, ap_major, " +
                     "ap_education,ap_address, ap_hope_salary, ap_school, ap_status, ap_resume, " +
                     "date,  c_idx, ap_writer ) " +
                     " values ('직접입력', '" + Escape(adTitle) + "', '" + Escape(name) + "','" + Escape(phone) + "','" + Escape(age) + "','" + Escape(gender) + "','" + Escape(experienceYear) + "'," +
 					"'" + Escape(major) + "', '" + Escape(education) + "', '" + Escape(address) + "', '" + Escape(salary) + "','" + Escape(school) + "'," +
-					"'발송전','" + Escape(os) + "','"+DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")+"'," +
+					"'발송전','" + Escape(resumeFileName) + "','"+DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")+"'," +
 					"'" + Data.CompanyID + "','" + Data.UserID + "')";
 
 				// The resume is copied only when the insert affected a row.
 				if (sh.ExecuteNonQuery(query) > 0)
 				{
 					if (row["이력서"].ToString() != "")
-						SaveResume(resume, os);
+						SaveResume(resume, resumeFileName);
 				}
 			}
 
@@ -698,8 +698,8 @@ namespace ValreVio.Direct.Form
 
             // Rows are grouped by title, name and phone, and any group with more than one row
             // rejects the whole sheet.
-            var duple = dt.AsEnumerable().GroupBy(r => new { Col1 = r["공고이름"], Col2 = r["이름"], Col3 = r["연락처"] }).Where(gr => gr.Count() > 1).ToList().Count();
-            if (duple > 0)
+            var duplicateCount = dt.AsEnumerable().GroupBy(r => new { Col1 = r["공고이름"], Col2 = r["이름"], Col3 = r["연락처"] }).Where(gr => gr.Count() > 1).ToList().Count();
+            if (duplicateCount > 0)
             {
                 // ReadExcel runs on the import worker, so the themed box is shown on the UI thread.
                 Dispatcher.Invoke(() => DevExpress.Xpf.Core.ThemedMessageBox.Show("cylerio 인터뷰", "공고이름, 이름, 연락처가 동일한 지원자가 존재합니다.\n다시 엑셀 파일을 확인해  주세요.", MessageBoxButton.OK));
@@ -796,10 +796,10 @@ namespace ValreVio.Direct.Form
         private void CheckDirectory(string originalPath)
         {
 
-            DirectoryInfo pInfo = new DirectoryInfo(originalPath);
-            if (!pInfo.Exists)
+            DirectoryInfo dirInfo = new DirectoryInfo(originalPath);
+            if (!dirInfo.Exists)
             {
-                pInfo.Create();
+                dirInfo.Create();
             }
         }
         #endregion
@@ -834,14 +834,14 @@ namespace ValreVio.Direct.Form
 
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				string fileToCheck = "https://realinterviewr.tallerex.example/data/install/sample_new.xlsx";
+				string sampleUrl = "https://realinterviewr.tallerex.example/data/install/sample_new.xlsx";
 				try
 				{
 					using (WebClient wc = new WebClient())
 					{
 						// The sample sheet is downloaded directly to the chosen path, overwriting any
 						// file already there.
-						wc.DownloadFile(Util.ServiceUrl(fileToCheck), saveFileDialog.FileName);
+						wc.DownloadFile(Util.ServiceUrl(sampleUrl), saveFileDialog.FileName);
 					}
 				}
 				catch (Exception ex)
