@@ -15,9 +15,9 @@ namespace ValreVio.Direct.Form
             if (value == null)
             { return 0; }
 
-            int month = (int)value;
+            int years = (int)value;
 
-            return GetCareerValue(month);
+            return GetCareerValue(years);
         }
 
         /// <summary>

@@ -407,12 +407,12 @@ namespace ValreVio.Direct.Form
 
 			// Setting isSelected here also sets it on _apList's items, because both share the same
 			// PersonalInfo objects.
-			var selectList = gridList.SelectedItems.Cast<PersonalInfo>().ToList().Select(c => {
+			var selectedCount = gridList.SelectedItems.Cast<PersonalInfo>().ToList().Select(c => {
 				c.isSelected = true;
 				return c;
 			}).ToList().Count;
 
-			if (selectList == 0)
+			if (selectedCount == 0)
             {
                 btnInterview.IsEnabled = false;
                 btnInterview.Background = new SolidColorBrush(Color.FromRgb(194, 194, 194));
@@ -476,8 +476,8 @@ namespace ValreVio.Direct.Form
             // when no match exists.
             foreach (DataRow r in dt.Rows)
             {
-                bool duplicate = duplicateCheck(r["공고이름"].ToString().Trim(), r["이름"].ToString().Trim(), r["연락처"].ToString().Trim());
-                if (!duplicate)
+                bool isNew = duplicateCheck(r["공고이름"].ToString().Trim(), r["이름"].ToString().Trim(), r["연락처"].ToString().Trim());
+                if (!isNew)
                 {
                     System.Windows.MessageBox.Show(r["이름"].ToString().Trim() + "님이 해당 공고에 이미 등록되어 있습니다.", "cylerio 인터뷰", MessageBoxButton.OK);
                     return;
