@@ -255,7 +255,7 @@ namespace ValreVio.Direct.Form
 				}
 				// The grid is bound to the same PersonalInfo instances held in _apList. Selection
 				// flags set on grid items are therefore visible through _apList in Request.
-				gridList.ItemsSource = _apList.Select((ValreVio.Applicant.Applicant ap) => ap.personalInfo).Cast<PersonalInfo>().ToList();
+				gridList.ItemsSource = _apList.Select((ValreVio.Applicant.Applicant ap) => ap.personalInfo).ToList();
 
 			}
 			else //검색 없음
