@@ -299,8 +299,8 @@ namespace ValreVio.Elite
                             }
                             if (GetResumeSingleValue(analysis, "edu", "gradeSore") != "")
                             {
-                                double gradeSore = Convert.ToDouble(GetResumeSingleValue(analysis, "edu", "gradeSore"));
-                                ap.personalInfo.score = gradeSore;
+                                double gradeScore = Convert.ToDouble(GetResumeSingleValue(analysis, "edu", "gradeSore"));
+                                ap.personalInfo.score = gradeScore;
                             }
                             if (GetResumeSingleValue(analysis, "license", "count") != "")
                             {
@@ -344,19 +344,19 @@ namespace ValreVio.Elite
         public List<Applicant.Applicant> GetResumeRanking(string category, string value)
         {
             //데이터 파싱 
-            foreach (var aplicant in _apList)
+            foreach (var applicant in _apList)
             {
                 // Applicants with no résumé analysis, or without this value in it, get 0 rather
                 // than keeping the weight of an earlier ranking.
-                aplicant.personalInfo.rankingScore = 0;
-                if (!string.IsNullOrEmpty(aplicant.personalInfo.analysisResume))
+                applicant.personalInfo.rankingScore = 0;
+                if (!string.IsNullOrEmpty(applicant.personalInfo.analysisResume))
                 {
-                    string values = aplicant.personalInfo.analysisResume;
+                    string values = applicant.personalInfo.analysisResume;
                     JObject root = JObject.Parse(values);
                     string single = GetResumeSingleValue(values, category, value);
                     if (single != "")
                     {
-                        aplicant.personalInfo.rankingScore = Convert.ToDouble(single);
+                        applicant.personalInfo.rankingScore = Convert.ToDouble(single);
                     }
                 }
             }

@@ -26,7 +26,7 @@ namespace ValreVio.Elite.Form
         /// Labels of the checked keyword boxes. The Checked and Unchecked handlers keep this list
         /// in step with the boxes and cap it at three.
         /// </summary>
-        private List<string> _ElitKeywordList = null;
+        private List<string> _eliteKeywordList = null;
 
         private bool _isEdit;
 
@@ -38,7 +38,7 @@ namespace ValreVio.Elite.Form
         {
             _isEdit = isEdit;
             InitializeComponent();
-            this._ElitKeywordList = new List<string>();
+            this._eliteKeywordList = new List<string>();
 
             if (data == null)
             {
@@ -79,7 +79,7 @@ namespace ValreVio.Elite.Form
                     {
                         var strKeyword = kwords[0].ToString();
                         // Checking a box raises cbElite_Checked, which adds the keyword to
-                        // _ElitKeywordList.
+                        // _eliteKeywordList.
                         EliteKeywordCheck(strKeyword);
                     }
                 }
@@ -146,19 +146,19 @@ namespace ValreVio.Elite.Form
             var sCheck = sender as CheckBox;
             // A fourth check is undone at once. The undo raises CheckBox_Unchecked, whose Remove
             // does nothing for a label that was never added.
-            if(this._ElitKeywordList.Count >= 3)
+            if(this._eliteKeywordList.Count >= 3)
             {
                 sCheck.IsChecked = false;
                 return;
             }
 
-            this._ElitKeywordList.Add(sCheck.Content.ToString());
+            this._eliteKeywordList.Add(sCheck.Content.ToString());
         }
 
         private void CheckBox_Unchecked(object sender, RoutedEventArgs e)
         {
             var sCheck = sender as CheckBox;
-            this._ElitKeywordList.Remove(sCheck.Content.ToString());
+            this._eliteKeywordList.Remove(sCheck.Content.ToString());
         }
 
         private void cbCategory_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -215,7 +215,7 @@ namespace ValreVio.Elite.Form
 
             // Exactly three keywords are required, which also means keyWordList below is never
             // empty when the trailing '/' is cut.
-            if (_ElitKeywordList.Count != 3)
+            if (_eliteKeywordList.Count != 3)
             {
                 ThemedMessageBox.Show("cylerio 인터뷰", "인재상 키워드 3개를 선택해주세요.");
                 return null;
@@ -229,7 +229,7 @@ namespace ValreVio.Elite.Form
 
             // 키워드
             var keyWordList = "";
-            foreach (var each in _ElitKeywordList)
+            foreach (var each in _eliteKeywordList)
             {
                 // A keyword that was already saved on _eData keeps its weight. A new one starts at
                 // "0.0". For example, saved "A:0.5/B:0.3/C:0.1" and checked A, D, E give

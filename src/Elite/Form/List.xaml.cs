@@ -261,16 +261,16 @@ namespace ValreVio.Elite.Form
       double pivotLicensePoint = 0;
       double pivotActivityPoint = 0;
       double pivotAlacrityPoint = 0;
-      double pivotstabilityPoint = 0;
+      double pivotStabilityPoint = 0;
       double pivotWillpowerPoint = 0;
       double pivotAttractionPoint = 0;
       double pivotAffirmativePoint = 0;
       double pivotReliabilityPoint = 0;
-      double pivotAgressivenessPoint = 0;
+      double pivotAggressivenessPoint = 0;
 
       double schoolPoint = 0;
       double gradePoint = 0;
-      double carrerPoint = 0;
+      double careerPoint = 0;
       double licensePoint = 0;
       double activityPoint = 0;
       double alacrityPoint = 0;
@@ -279,13 +279,13 @@ namespace ValreVio.Elite.Form
       double attractionPoint = 0;
       double affirmativePoint = 0;
       double reliabilityPoint = 0;
-      double agressivenessPoint = 0;
+      double aggressivenessPoint = 0;
 
       // Each keyword label sets the weight of one criterion. If two keywords share a label, the
       // later one overwrites the weight instead of adding to it.
-      GetEliteRateValue(lblKeyword1.Label.ToString(), this.ratingKeyword1.Value, ref pivotSchoolPoint, ref pivotGradePoint, ref pivotCareerPoint, ref pivotLicensePoint, ref pivotActivityPoint, ref pivotAlacrityPoint, ref pivotstabilityPoint, ref pivotWillpowerPoint, ref pivotAttractionPoint, ref pivotAffirmativePoint, ref pivotReliabilityPoint, ref pivotAgressivenessPoint);
-      GetEliteRateValue(lblKeyword2.Label.ToString(), this.ratingKeyword2.Value, ref pivotSchoolPoint, ref pivotGradePoint, ref pivotCareerPoint, ref pivotLicensePoint, ref pivotActivityPoint, ref pivotAlacrityPoint, ref pivotstabilityPoint, ref pivotWillpowerPoint, ref pivotAttractionPoint, ref pivotAffirmativePoint, ref pivotReliabilityPoint, ref pivotAgressivenessPoint);
-      GetEliteRateValue(lblKeyword3.Label.ToString(), this.ratingKeyword3.Value, ref pivotSchoolPoint, ref pivotGradePoint, ref pivotCareerPoint, ref pivotLicensePoint, ref pivotActivityPoint, ref pivotAlacrityPoint, ref pivotstabilityPoint, ref pivotWillpowerPoint, ref pivotAttractionPoint, ref pivotAffirmativePoint, ref pivotReliabilityPoint, ref pivotAgressivenessPoint);
+      GetEliteRateValue(lblKeyword1.Label.ToString(), this.ratingKeyword1.Value, ref pivotSchoolPoint, ref pivotGradePoint, ref pivotCareerPoint, ref pivotLicensePoint, ref pivotActivityPoint, ref pivotAlacrityPoint, ref pivotStabilityPoint, ref pivotWillpowerPoint, ref pivotAttractionPoint, ref pivotAffirmativePoint, ref pivotReliabilityPoint, ref pivotAggressivenessPoint);
+      GetEliteRateValue(lblKeyword2.Label.ToString(), this.ratingKeyword2.Value, ref pivotSchoolPoint, ref pivotGradePoint, ref pivotCareerPoint, ref pivotLicensePoint, ref pivotActivityPoint, ref pivotAlacrityPoint, ref pivotStabilityPoint, ref pivotWillpowerPoint, ref pivotAttractionPoint, ref pivotAffirmativePoint, ref pivotReliabilityPoint, ref pivotAggressivenessPoint);
+      GetEliteRateValue(lblKeyword3.Label.ToString(), this.ratingKeyword3.Value, ref pivotSchoolPoint, ref pivotGradePoint, ref pivotCareerPoint, ref pivotLicensePoint, ref pivotActivityPoint, ref pivotAlacrityPoint, ref pivotStabilityPoint, ref pivotWillpowerPoint, ref pivotAttractionPoint, ref pivotAffirmativePoint, ref pivotReliabilityPoint, ref pivotAggressivenessPoint);
 
 
       // Index i must refer to the same applicant in every presort list and in _apList. This holds
@@ -296,7 +296,7 @@ namespace ValreVio.Elite.Form
       {
         schoolPoint = presortEduSchoolList[i].personalInfo.rankingScore;
         gradePoint = presortEduGradeList[i].personalInfo.rankingScore;
-        carrerPoint = presortCareerList[i].personalInfo.rankingScore;
+        careerPoint = presortCareerList[i].personalInfo.rankingScore;
         licensePoint = presortLicenseList[i].personalInfo.rankingScore;
         activityPoint = presortActivityList[i].aIReoprtInfo.score;
         alacrityPoint = presortAlacrityList[i].aIReoprtInfo.score;
@@ -305,7 +305,7 @@ namespace ValreVio.Elite.Form
         attractionPoint = presortAttractionList[i].aIReoprtInfo.score;
         affirmativePoint = presortAffirmativeList[i].aIReoprtInfo.score;
         reliabilityPoint = presortReliabilityList[i].aIReoprtInfo.score;
-        agressivenessPoint = presortAggressivenessList[i].aIReoprtInfo.score;
+        aggressivenessPoint = presortAggressivenessList[i].aIReoprtInfo.score;
 
         // Each weight is squared, so a 5-star keyword counts 25 times a criterion's score and a
         // 1-star keyword counts once. Criteria not chosen in the profile keep a weight of 0 and
@@ -313,16 +313,16 @@ namespace ValreVio.Elite.Form
         // of 0.5 at 5 stars gives 0.8*9 + 0.5*25 = 19.7.
         this._apList[i].score = schoolPoint * pivotSchoolPoint * pivotSchoolPoint +
                                 gradePoint * pivotGradePoint * pivotGradePoint +
-                                carrerPoint * pivotCareerPoint * pivotCareerPoint +
+                                careerPoint * pivotCareerPoint * pivotCareerPoint +
                                 licensePoint * pivotLicensePoint * pivotLicensePoint +
                                 activityPoint * pivotActivityPoint * pivotActivityPoint +
                                 alacrityPoint * pivotAlacrityPoint * pivotAlacrityPoint +
-                                stabilityPoint * pivotstabilityPoint * pivotstabilityPoint +
+                                stabilityPoint * pivotStabilityPoint * pivotStabilityPoint +
                                 willpowerPoint * pivotWillpowerPoint * pivotWillpowerPoint +
                                 attractionPoint * pivotAttractionPoint * pivotAttractionPoint +
                                 affirmativePoint * pivotAffirmativePoint * pivotAffirmativePoint +
                                 reliabilityPoint * pivotReliabilityPoint * pivotReliabilityPoint +
-                                agressivenessPoint * pivotAgressivenessPoint * pivotAgressivenessPoint;
+                                aggressivenessPoint * pivotAggressivenessPoint * pivotAggressivenessPoint;
       }
 
       // With no profile selected, the first label is empty and the ranking falls back to

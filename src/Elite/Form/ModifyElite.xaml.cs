@@ -200,7 +200,7 @@ namespace ValreVio.Elite.Form
             ShowInterviewInfo();
         }
 
-        private void btnOepn_Add(object sender, RoutedEventArgs e)
+        private void btnOpen_Add(object sender, RoutedEventArgs e)
         {
             // This window is closed before the modal add dialog opens.
             this.Close();

@@ -13,7 +13,7 @@ namespace ValreVio.Elite.Form
     public partial class WeightAdd : DevExpress.Xpf.Core.ThemedWindow
     {
         private EliteData _eData;
-        private double totalsocre;
+        private double totalScore;
         bool _isEdit;
         public WeightAdd(EliteData eData, bool isEdit)
         {
@@ -38,8 +38,8 @@ namespace ValreVio.Elite.Form
                     ratingItem3.Value = Convert.ToDouble(tempVal[2].Split(':')[1]);
                 }
 
-                totalsocre = ratingItem1.Value + ratingItem2.Value + ratingItem3.Value;
-                totalstar.Text = "총 "+ totalsocre.ToString() + "개";
+                totalScore = ratingItem1.Value + ratingItem2.Value + ratingItem3.Value;
+                totalstar.Text = "총 "+ totalScore.ToString() + "개";
             }
         }
         private void btnCancel_Click(object sender, RoutedEventArgs e)
@@ -86,14 +86,14 @@ namespace ValreVio.Elite.Form
             double score2 = ratingItem2 == null ? (0) : ratingItem2.Value;
             double score3 = ratingItem3 == null ? (0) : ratingItem3.Value;
 
-            totalsocre =  score1 + score2 + score3;
+            totalScore =  score1 + score2 + score3;
             // Each trait needs at least one star, and the total must be exactly 10, e.g. 2+3+5.
             if(score1 == 0 || score2 ==0 || score3 == 0)
             {
                 DevExpress.Xpf.Core.ThemedMessageBox.Show("스마트 면접", "별을 선택하지 않는 항목이 있습니다.", MessageBoxButton.OK);
                 return;
             }
-            if (totalsocre != 10)
+            if (totalScore != 10)
             {
                 DevExpress.Xpf.Core.ThemedMessageBox.Show("스마트 면접", "선택한 별의 합이 총 10개가 아닙니다.", MessageBoxButton.OK);
                 return;
@@ -136,16 +136,16 @@ namespace ValreVio.Elite.Form
             double score1 = ratingItem1 == null ? (0) : ratingItem1.Value;
             double score2 = ratingItem2 == null ? (0) : ratingItem2.Value;
             double score3 = ratingItem3 == null ? (0) : ratingItem3.Value;
-            totalsocre = 0;
-            totalsocre = score1 + score2 + score3;
+            totalScore = 0;
+            totalScore = score1 + score2 + score3;
             // A rating that pushes the sum past 10 is reset to 0, and the displayed total is not
             // updated in that case.
-            if(totalsocre > 10)
+            if(totalScore > 10)
             {
                 (sender as DevExpress.Xpf.Editors.RatingEdit).Value = 0;
                 return;
             }
-            totalstar.Text = "총 " + totalsocre.ToString() + "개";
+            totalstar.Text = "총 " + totalScore.ToString() + "개";
         }
     }
 }
