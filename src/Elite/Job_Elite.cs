@@ -291,10 +291,10 @@ namespace ValreVio.Elite
                             ap.personalInfo.schoolMajor = GetResumeSingleValue(analysis, "edu", "dep");
                             if (GetResumeSingleValue(analysis, "career", "year") != "")
                             {
-                                // The analysis "year" value is in years, despite the variable
-                                // name. It is stored as rounded months: 2.5 years gives 30.
-                                double month = Convert.ToDouble( GetResumeSingleValue(analysis, "career", "year"));
-                                ap.personalInfo.intCareer = Convert.ToInt32(month * 12);
+                                // The analysis "year" value is in years. It is stored as
+                                // rounded months: 2.5 years gives 30.
+                                double years = Convert.ToDouble( GetResumeSingleValue(analysis, "career", "year"));
+                                ap.personalInfo.intCareer = Convert.ToInt32(years * 12);
                                 ap.personalInfo.career = ap.personalInfo.GetCareerValue(ap.personalInfo.intCareer);
                             }
                             if (GetResumeSingleValue(analysis, "edu", "gradeSore") != "")

@@ -108,16 +108,16 @@ namespace ValreVio.Elite.Form
         private void Request()
         {
             //인터뷰 요청자가 없을 시에 예외 발생
-            int _requestCount = 0;
+            int requestCount = 0;
 
             // Only applicants whose personalInfo.isSelected is true count; with none selected
             // NoRequest is shown instead of Request.
             if (_applicantList != null)
-                _requestCount = _applicantList.AsEnumerable().Where(ap => ap.personalInfo.isSelected == true).Count();
+                requestCount = _applicantList.AsEnumerable().Where(ap => ap.personalInfo.isSelected == true).Count();
             else
-                _requestCount = 0;
+                requestCount = 0;
 
-            if (_requestCount > 0)
+            if (requestCount > 0)
             {
                 // Request receives the whole list, not only the selected applicants.
                 Request request = new Request(this._applicantList);

@@ -182,7 +182,7 @@ namespace ValreVio.Elite.Form
         /// <summary>
         /// 수정
         /// </summary>
-        private void ShowInterviewInfo()
+        private void EditElite()
         {
             // SelectedItem can be null when the click lands on empty space; AddElite then receives
             // null with edit mode on.
@@ -193,11 +193,11 @@ namespace ValreVio.Elite.Form
             this.Close();
         }
         //MouseDoubleClickEventHandler는 한 번의 클릭으로 두번 실행되서 그래서 MouseUp 이벤트로 변경
-        private void gridControl_SelectedItemChanged(object sender, MouseButtonEventArgs e)
+        private void gridControl_MouseUp(object sender, MouseButtonEventArgs e)
         {
             // Any mouse-up on the grid, including the delete icon, opens the edit window and
             // closes this one.
-            ShowInterviewInfo();
+            EditElite();
         }
 
         private void btnOpen_Add(object sender, RoutedEventArgs e)
