@@ -515,20 +515,20 @@ namespace ValreVio.Elite.Form
       this.webReport.Source = uri;
     }
 
-    private void GetEliteRateValue(string keyword, double point, ref double p1, ref double p2, ref double p3, ref double p4, ref double p5, ref double p6, ref double p7, ref double p8, ref double p9, ref double p10, ref double p11, ref double p12)
+    private void GetEliteRateValue(string keyword, double point, ref double school, ref double grade, ref double career, ref double license, ref double activity, ref double alacrity, ref double stability, ref double willpower, ref double attraction, ref double affirmative, ref double reliability, ref double aggressiveness)
     {
-      if (keyword == "고학력") p1 = point;
-      else if (keyword == "고학점") p2 = point;
-      else if (keyword == "경력많음") p3 = point;
-      else if (keyword == "자격증") p4 = point;
-      else if (keyword == "능동성") p5 = point;
-      else if (keyword == "대응성") p6 = point;
-      else if (keyword == "안정성") p7 = point;
-      else if (keyword == "의지력") p8 = point;
-      else if (keyword == "이미지") p9 = point;
-      else if (keyword == "긍정성") p10 = point;
-      else if (keyword == "신뢰성") p11 = point;
-      else if (keyword == "적극성") p12 = point;
+      if (keyword == "고학력") school = point;
+      else if (keyword == "고학점") grade = point;
+      else if (keyword == "경력많음") career = point;
+      else if (keyword == "자격증") license = point;
+      else if (keyword == "능동성") activity = point;
+      else if (keyword == "대응성") alacrity = point;
+      else if (keyword == "안정성") stability = point;
+      else if (keyword == "의지력") willpower = point;
+      else if (keyword == "이미지") attraction = point;
+      else if (keyword == "긍정성") affirmative = point;
+      else if (keyword == "신뢰성") reliability = point;
+      else if (keyword == "적극성") aggressiveness = point;
     }
     private void GetResumeReport(Applicant.Applicant data)
     {

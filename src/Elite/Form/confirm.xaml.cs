@@ -124,8 +124,8 @@ namespace ValreVio.Elite.Form
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
             // Goes back to the previous step with the same data instead of discarding it.
-            WeightAdd newR = new WeightAdd(_eData, false);
-            newR.Show();
+            WeightAdd weightAdd = new WeightAdd(_eData, false);
+            weightAdd.Show();
             this.Close();
         }
 
