@@ -170,7 +170,7 @@ namespace ValreVio.Elite.Form
       List<EliteData> dataList = new List<EliteData>();
       SqlHelper sqlHelper = SqlHelper.GetInstance();
       // The company id is escaped because it is placed directly into the SQL text.
-      string companyId = MySql.Data.MySqlClient.MySqlHelper.EscapeString(Convert.ToString(Data.CompanyID) ?? "");
+      string companyId = MySql.Data.MySqlClient.MySqlHelper.EscapeString(Data.CompanyID ?? "");
       string sqlString = string.Format("select * from  elite where c_idx='{0}' order by e_rep desc", companyId);
       DataTable datatable = sqlHelper.ExecuteDataTable(sqlString);
       if (datatable == null || datatable.Rows.Count == 0)
@@ -461,7 +461,7 @@ namespace ValreVio.Elite.Form
         }
       }
 
-      this.gridList.ItemsSource = this._sortedList.Select(ap => ap.scoreInfo).Cast<ScoreInfo>().ToList();
+      this.gridList.ItemsSource = this._sortedList.Select(ap => ap.scoreInfo).ToList();
 
       // The top-ranked applicant's résumé and AI report are shown right away.
       if (this._sortedList.Count > 0)

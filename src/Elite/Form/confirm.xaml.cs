@@ -38,7 +38,7 @@ namespace ValreVio.Elite.Form
             txtMemo.Text = _eData.comment;
 
             SqlHelper sHelper = SqlHelper.GetInstance();
-            string companyId = EscapeSql(Convert.ToString(Data.CompanyID));
+            string companyId = EscapeSql(Data.CompanyID);
             string totalCountSql = @" select count(*) from elite where e_rep = 1 and c_idx='" + companyId + @"' ";
             int count = sHelper.ExecuteScalar(totalCountSql);
             // With no representative yet for the company, "예" is preselected so that the first
@@ -96,7 +96,7 @@ namespace ValreVio.Elite.Form
                 int cnt = 1;
                 foreach (var it in items)
                 {
-                    var item = it.Split(':').ToArray();
+                    var item = it.Split(':');
                     if (item.Length == 2)
                     {
                         if (cnt == 1)
@@ -176,8 +176,8 @@ namespace ValreVio.Elite.Form
 
             string eliteCategory = EscapeSql(_eData.category);
             string eliteValues = EscapeSql(_eData.eliteValues);
-            string userId = EscapeSql(Convert.ToString(Data.UserID));
-            string companyId = EscapeSql(Convert.ToString(Data.CompanyID));
+            string userId = EscapeSql(Data.UserID);
+            string companyId = EscapeSql(Data.CompanyID);
 
             SqlHelper sHelper = SqlHelper.GetInstance();
 
