@@ -401,9 +401,8 @@ namespace ValreVio.Elite
         /// </summary>
         private string GetResumeSingleValue(string values, string category, string keyword)
         {
-            string val = values;
             string result = "";
-            JObject root = JObject.Parse(val);            
+            JObject root = JObject.Parse(values);            
             JObject sub = (JObject)root[category];
             if (sub != null && sub.ContainsKey(keyword))
             {

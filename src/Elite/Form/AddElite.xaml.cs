@@ -77,10 +77,9 @@ namespace ValreVio.Elite.Form
                     var kwords = keyword.Split(':');
                     if (kwords.Length == 2)
                     {
-                        var strKeyword = kwords[0].ToString();
                         // Checking a box raises cbElite_Checked, which adds the keyword to
                         // _eliteKeywordList.
-                        EliteKeywordCheck(strKeyword);
+                        EliteKeywordCheck(kwords[0]);
                     }
                 }
             }
@@ -183,8 +182,7 @@ namespace ValreVio.Elite.Form
                     var kwords = keyword.Split(':');
                     if (kwords.Length == 2)
                     {
-                        var strKeyword = kwords[0].ToString();
-                        EliteKeywordCheck(strKeyword);
+                        EliteKeywordCheck(kwords[0]);
                     }
                 }
             }
