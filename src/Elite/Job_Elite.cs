@@ -291,16 +291,16 @@ namespace ValreVio.Elite
                             ap.personalInfo.schoolMajor = GetResumeSingleValue(analysis, "edu", "dep");
                             if (GetResumeSingleValue(analysis, "career", "year") != "")
                             {
-                                // The analysis "year" value is in years, despite the variable
-                                // name. It is stored as rounded months: 2.5 years gives 30.
-                                double month = Convert.ToDouble( GetResumeSingleValue(analysis, "career", "year"));
-                                ap.personalInfo.intCareer = Convert.ToInt32(month * 12);
+                                // The analysis "year" value is in years. It is stored as
+                                // rounded months: 2.5 years gives 30.
+                                double years = Convert.ToDouble( GetResumeSingleValue(analysis, "career", "year"));
+                                ap.personalInfo.intCareer = Convert.ToInt32(years * 12);
                                 ap.personalInfo.career = ap.personalInfo.GetCareerValue(ap.personalInfo.intCareer);
                             }
                             if (GetResumeSingleValue(analysis, "edu", "gradeSore") != "")
                             {
-                                double gradeSore = Convert.ToDouble(GetResumeSingleValue(analysis, "edu", "gradeSore"));
-                                ap.personalInfo.score = gradeSore;
+                                double gradeScore = Convert.ToDouble(GetResumeSingleValue(analysis, "edu", "gradeSore"));
+                                ap.personalInfo.score = gradeScore;
                             }
                             if (GetResumeSingleValue(analysis, "license", "count") != "")
                             {
@@ -344,19 +344,19 @@ namespace ValreVio.Elite
         public List<Applicant.Applicant> GetResumeRanking(string category, string value)
         {
             //데이터 파싱 
-            foreach (var aplicant in _apList)
+            foreach (var applicant in _apList)
             {
                 // Applicants with no résumé analysis, or without this value in it, get 0 rather
                 // than keeping the weight of an earlier ranking.
-                aplicant.personalInfo.rankingScore = 0;
-                if (!string.IsNullOrEmpty(aplicant.personalInfo.analysisResume))
+                applicant.personalInfo.rankingScore = 0;
+                if (!string.IsNullOrEmpty(applicant.personalInfo.analysisResume))
                 {
-                    string values = aplicant.personalInfo.analysisResume;
+                    string values = applicant.personalInfo.analysisResume;
                     JObject root = JObject.Parse(values);
                     string single = GetResumeSingleValue(values, category, value);
                     if (single != "")
                     {
-                        aplicant.personalInfo.rankingScore = Convert.ToDouble(single);
+                        applicant.personalInfo.rankingScore = Convert.ToDouble(single);
                     }
                 }
             }
@@ -401,9 +401,8 @@ namespace ValreVio.Elite
         /// </summary>
         private string GetResumeSingleValue(string values, string category, string keyword)
         {
-            string val = values;
             string result = "";
-            JObject root = JObject.Parse(val);            
+            JObject root = JObject.Parse(values);            
             JObject sub = (JObject)root[category];
             if (sub != null && sub.ContainsKey(keyword))
             {

@@ -170,7 +170,7 @@ namespace ValreVio.Elite.Form
       List<EliteData> dataList = new List<EliteData>();
       SqlHelper sqlHelper = SqlHelper.GetInstance();
       // The company id is escaped because it is placed directly into the SQL text.
-      string companyId = MySql.Data.MySqlClient.MySqlHelper.EscapeString(Convert.ToString(Data.CompanyID) ?? "");
+      string companyId = MySql.Data.MySqlClient.MySqlHelper.EscapeString(Data.CompanyID ?? "");
       string sqlString = string.Format("select * from  elite where c_idx='{0}' order by e_rep desc", companyId);
       DataTable datatable = sqlHelper.ExecuteDataTable(sqlString);
       if (datatable == null || datatable.Rows.Count == 0)
@@ -261,16 +261,16 @@ namespace ValreVio.Elite.Form
       double pivotLicensePoint = 0;
       double pivotActivityPoint = 0;
       double pivotAlacrityPoint = 0;
-      double pivotstabilityPoint = 0;
+      double pivotStabilityPoint = 0;
       double pivotWillpowerPoint = 0;
       double pivotAttractionPoint = 0;
       double pivotAffirmativePoint = 0;
       double pivotReliabilityPoint = 0;
-      double pivotAgressivenessPoint = 0;
+      double pivotAggressivenessPoint = 0;
 
       double schoolPoint = 0;
       double gradePoint = 0;
-      double carrerPoint = 0;
+      double careerPoint = 0;
       double licensePoint = 0;
       double activityPoint = 0;
       double alacrityPoint = 0;
@@ -279,13 +279,13 @@ namespace ValreVio.Elite.Form
       double attractionPoint = 0;
       double affirmativePoint = 0;
       double reliabilityPoint = 0;
-      double agressivenessPoint = 0;
+      double aggressivenessPoint = 0;
 
       // Each keyword label sets the weight of one criterion. If two keywords share a label, the
       // later one overwrites the weight instead of adding to it.
-      GetEliteRateValue(lblKeyword1.Label.ToString(), this.ratingKeyword1.Value, ref pivotSchoolPoint, ref pivotGradePoint, ref pivotCareerPoint, ref pivotLicensePoint, ref pivotActivityPoint, ref pivotAlacrityPoint, ref pivotstabilityPoint, ref pivotWillpowerPoint, ref pivotAttractionPoint, ref pivotAffirmativePoint, ref pivotReliabilityPoint, ref pivotAgressivenessPoint);
-      GetEliteRateValue(lblKeyword2.Label.ToString(), this.ratingKeyword2.Value, ref pivotSchoolPoint, ref pivotGradePoint, ref pivotCareerPoint, ref pivotLicensePoint, ref pivotActivityPoint, ref pivotAlacrityPoint, ref pivotstabilityPoint, ref pivotWillpowerPoint, ref pivotAttractionPoint, ref pivotAffirmativePoint, ref pivotReliabilityPoint, ref pivotAgressivenessPoint);
-      GetEliteRateValue(lblKeyword3.Label.ToString(), this.ratingKeyword3.Value, ref pivotSchoolPoint, ref pivotGradePoint, ref pivotCareerPoint, ref pivotLicensePoint, ref pivotActivityPoint, ref pivotAlacrityPoint, ref pivotstabilityPoint, ref pivotWillpowerPoint, ref pivotAttractionPoint, ref pivotAffirmativePoint, ref pivotReliabilityPoint, ref pivotAgressivenessPoint);
+      GetEliteRateValue(lblKeyword1.Label.ToString(), this.ratingKeyword1.Value, ref pivotSchoolPoint, ref pivotGradePoint, ref pivotCareerPoint, ref pivotLicensePoint, ref pivotActivityPoint, ref pivotAlacrityPoint, ref pivotStabilityPoint, ref pivotWillpowerPoint, ref pivotAttractionPoint, ref pivotAffirmativePoint, ref pivotReliabilityPoint, ref pivotAggressivenessPoint);
+      GetEliteRateValue(lblKeyword2.Label.ToString(), this.ratingKeyword2.Value, ref pivotSchoolPoint, ref pivotGradePoint, ref pivotCareerPoint, ref pivotLicensePoint, ref pivotActivityPoint, ref pivotAlacrityPoint, ref pivotStabilityPoint, ref pivotWillpowerPoint, ref pivotAttractionPoint, ref pivotAffirmativePoint, ref pivotReliabilityPoint, ref pivotAggressivenessPoint);
+      GetEliteRateValue(lblKeyword3.Label.ToString(), this.ratingKeyword3.Value, ref pivotSchoolPoint, ref pivotGradePoint, ref pivotCareerPoint, ref pivotLicensePoint, ref pivotActivityPoint, ref pivotAlacrityPoint, ref pivotStabilityPoint, ref pivotWillpowerPoint, ref pivotAttractionPoint, ref pivotAffirmativePoint, ref pivotReliabilityPoint, ref pivotAggressivenessPoint);
 
 
       // Index i must refer to the same applicant in every presort list and in _apList. This holds
@@ -296,7 +296,7 @@ namespace ValreVio.Elite.Form
       {
         schoolPoint = presortEduSchoolList[i].personalInfo.rankingScore;
         gradePoint = presortEduGradeList[i].personalInfo.rankingScore;
-        carrerPoint = presortCareerList[i].personalInfo.rankingScore;
+        careerPoint = presortCareerList[i].personalInfo.rankingScore;
         licensePoint = presortLicenseList[i].personalInfo.rankingScore;
         activityPoint = presortActivityList[i].aIReportInfo.score;
         alacrityPoint = presortAlacrityList[i].aIReportInfo.score;
@@ -305,7 +305,7 @@ namespace ValreVio.Elite.Form
         attractionPoint = presortAttractionList[i].aIReportInfo.score;
         affirmativePoint = presortAffirmativeList[i].aIReportInfo.score;
         reliabilityPoint = presortReliabilityList[i].aIReportInfo.score;
-        agressivenessPoint = presortAggressivenessList[i].aIReportInfo.score;
+        aggressivenessPoint = presortAggressivenessList[i].aIReportInfo.score;
 
         // Each weight is squared, so a 5-star keyword counts 25 times a criterion's score and a
         // 1-star keyword counts once. Criteria not chosen in the profile keep a weight of 0 and
@@ -313,16 +313,16 @@ namespace ValreVio.Elite.Form
         // of 0.5 at 5 stars gives 0.8*9 + 0.5*25 = 19.7.
         this._apList[i].score = schoolPoint * pivotSchoolPoint * pivotSchoolPoint +
                                 gradePoint * pivotGradePoint * pivotGradePoint +
-                                carrerPoint * pivotCareerPoint * pivotCareerPoint +
+                                careerPoint * pivotCareerPoint * pivotCareerPoint +
                                 licensePoint * pivotLicensePoint * pivotLicensePoint +
                                 activityPoint * pivotActivityPoint * pivotActivityPoint +
                                 alacrityPoint * pivotAlacrityPoint * pivotAlacrityPoint +
-                                stabilityPoint * pivotstabilityPoint * pivotstabilityPoint +
+                                stabilityPoint * pivotStabilityPoint * pivotStabilityPoint +
                                 willpowerPoint * pivotWillpowerPoint * pivotWillpowerPoint +
                                 attractionPoint * pivotAttractionPoint * pivotAttractionPoint +
                                 affirmativePoint * pivotAffirmativePoint * pivotAffirmativePoint +
                                 reliabilityPoint * pivotReliabilityPoint * pivotReliabilityPoint +
-                                agressivenessPoint * pivotAgressivenessPoint * pivotAgressivenessPoint;
+                                aggressivenessPoint * pivotAggressivenessPoint * pivotAggressivenessPoint;
       }
 
       // With no profile selected, the first label is empty and the ranking falls back to
@@ -461,7 +461,7 @@ namespace ValreVio.Elite.Form
         }
       }
 
-      this.gridList.ItemsSource = this._sortedList.Select(ap => ap.scoreInfo).Cast<ScoreInfo>().ToList();
+      this.gridList.ItemsSource = this._sortedList.Select(ap => ap.scoreInfo).ToList();
 
       // The top-ranked applicant's résumé and AI report are shown right away.
       if (this._sortedList.Count > 0)
@@ -515,20 +515,20 @@ namespace ValreVio.Elite.Form
       this.webReport.Source = uri;
     }
 
-    private void GetEliteRateValue(string keyword, double point, ref double p1, ref double p2, ref double p3, ref double p4, ref double p5, ref double p6, ref double p7, ref double p8, ref double p9, ref double p10, ref double p11, ref double p12)
+    private void GetEliteRateValue(string keyword, double point, ref double school, ref double grade, ref double career, ref double license, ref double activity, ref double alacrity, ref double stability, ref double willpower, ref double attraction, ref double affirmative, ref double reliability, ref double aggressiveness)
     {
-      if (keyword == "고학력") p1 = point;
-      else if (keyword == "고학점") p2 = point;
-      else if (keyword == "경력많음") p3 = point;
-      else if (keyword == "자격증") p4 = point;
-      else if (keyword == "능동성") p5 = point;
-      else if (keyword == "대응성") p6 = point;
-      else if (keyword == "안정성") p7 = point;
-      else if (keyword == "의지력") p8 = point;
-      else if (keyword == "이미지") p9 = point;
-      else if (keyword == "긍정성") p10 = point;
-      else if (keyword == "신뢰성") p11 = point;
-      else if (keyword == "적극성") p12 = point;
+      if (keyword == "고학력") school = point;
+      else if (keyword == "고학점") grade = point;
+      else if (keyword == "경력많음") career = point;
+      else if (keyword == "자격증") license = point;
+      else if (keyword == "능동성") activity = point;
+      else if (keyword == "대응성") alacrity = point;
+      else if (keyword == "안정성") stability = point;
+      else if (keyword == "의지력") willpower = point;
+      else if (keyword == "이미지") attraction = point;
+      else if (keyword == "긍정성") affirmative = point;
+      else if (keyword == "신뢰성") reliability = point;
+      else if (keyword == "적극성") aggressiveness = point;
     }
     private void GetResumeReport(Applicant.Applicant data)
     {
