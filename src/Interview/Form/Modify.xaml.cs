@@ -23,11 +23,11 @@ namespace ValreVio.Interview.Form
             Mouse.OverrideCursor = Cursors.Wait;
             InitializeComponent();
             GetCategoryData();
-            GetInterveiwData();
+            GetInterviewData();
             Mouse.OverrideCursor = null;
         }
 
-        private void GetInterveiwData(string category = "")
+        private void GetInterviewData(string category = "")
         {
             SqlHelper mySqlHelper = SqlHelper.GetInstance();
 
@@ -81,15 +81,15 @@ namespace ValreVio.Interview.Form
                     questionList.Add(item);
 
                 // cnt is the number of final_interview rows for this set and company.
-                int interVeiwCount = Convert.ToInt32(dr["cnt"]);
-                data.interviewNum = $"인터뷰 수: {interVeiwCount.ToString()}회";
+                int interviewCount = Convert.ToInt32(dr["cnt"]);
+                data.interviewNum = $"인터뷰 수: {interviewCount.ToString()}회";
                 
                 data.questionList = questionList;
                 data.memo = dr["i_memo"].ToString();
 
                 // A set can be edited only while no final_interview row uses it. This flag also
                 // picks the delete warning and the state of the edit button in the popup.
-                if (interVeiwCount == 0)
+                if (interviewCount == 0)
                     data.isEdit = true;
                 else
                     data.isEdit = false;
@@ -121,7 +121,7 @@ namespace ValreVio.Interview.Form
 
         private void cbCategory_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            GetInterveiwData(cbCategory.SelectedValue.ToString());
+            GetInterviewData(cbCategory.SelectedValue.ToString());
         }
 
 
@@ -138,7 +138,7 @@ namespace ValreVio.Interview.Form
             // the combo holds.
             if (CheckDeleteInterview(row.isEdit, row.idx))
             {
-                GetInterveiwData();
+                GetInterviewData();
             }
         }
 
@@ -314,7 +314,7 @@ namespace ValreVio.Interview.Form
             this.Close();
         }
 
-        private void btnOepn_Add(object sender, RoutedEventArgs e)
+        private void btnOpen_Add(object sender, RoutedEventArgs e)
         {
             // The window closes before Add opens as a modal dialog.
             this.Close();

@@ -31,7 +31,7 @@ namespace ValreVio.Interview.Form
             InitializeComponent();
             InitForm();
             GetCategoryData();
-            GetInterveiwData();
+            GetInterviewData();
             GetJobCategoryData();
             txtNotice.Visibility = Visibility.Hidden;
         }
@@ -106,7 +106,7 @@ namespace ValreVio.Interview.Form
             if (cbHalf.IsChecked == true) {
                 answerTime = "30";
             }
-            else if (cbFourtyFive.IsChecked == true) {
+            else if (cbFortyFive.IsChecked == true) {
                 answerTime = "45";
             }
             else if (cbSixty.IsChecked == true) {
@@ -304,10 +304,10 @@ category3 = dr["job_depth_3"].ToString();
             txtOpportunity.Content = idata.isOpportunity ? "재응시 가능" : "재응시 불가";
             List<string> getStringQ = GetQuestionList(idata.questionList);
 
-            lvQeustion.Items.Clear();
+            lvQuestion.Items.Clear();
 
             foreach (var retq in getStringQ) {
-                lvQeustion.Items.Add(retq);
+                lvQuestion.Items.Add(retq);
 
 
             }
@@ -409,7 +409,7 @@ category3 = dr["job_depth_3"].ToString();
         }
 
         //대분류 선택시 인터뷰 목록을 갖고 옵니다
-        void GetInterveiwData(string category = "") {
+        void GetInterviewData(string category = "") {
             string query = "select * from interview where  c_idx = '" + Data.CompanyID + "'";
 
             // "전체" or an empty category lists all of the company's interviews, newest first.
@@ -452,14 +452,14 @@ category3 = dr["job_depth_3"].ToString();
             // Refresh clears the items first, which reports a change with nothing selected.
             if (cbCategory.SelectedItem == null) return;
             var type = cbCategory.SelectedItem.ToString();
-            GetInterveiwData(type);
+            GetInterviewData(type);
         }
 
         private void btnRefresh_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e) {
             InitializeComponent();
             InitForm();
             GetCategoryData();
-            GetInterveiwData();
+            GetInterviewData();
         }
         private void btnRefresh_Click(object sender, RoutedEventArgs e) {
             // Refresh rebuilds the manager list, categories and interview list. The job type boxes
@@ -467,7 +467,7 @@ category3 = dr["job_depth_3"].ToString();
             InitializeComponent();
             InitForm();
             GetCategoryData();
-            GetInterveiwData();
+            GetInterviewData();
         }
         private void GetJobCategoryData()
         {
