@@ -374,7 +374,7 @@ namespace ValreVio.Interview.Form
             e.ErrorContent = "";
         }
 
-        private void radioButton1_Checked(object sender, RoutedEventArgs e)
+        private void cbAI_Checked(object sender, RoutedEventArgs e)
         {
             // It depends on the RadioButton's Content text exactly matching these literals.
             string str_checked = (string)(sender as RadioButton).Content;
@@ -384,7 +384,7 @@ namespace ValreVio.Interview.Form
                 _isAI = false;
         }
 
-        private void radioButton2_Checked(object sender, RoutedEventArgs e)
+        private void cbOpportunity_Checked(object sender, RoutedEventArgs e)
         {
             string str_checked = (string)(sender as RadioButton).Content;
             if (str_checked == "예")

@@ -293,7 +293,7 @@ namespace ValreVio.Interview.Form
             popQuestion.IsOpen = false;
         }
 
-        private void gridControl_SelectedItemChanged(object sender, MouseButtonEventArgs e)
+        private void gridControl_MouseUp(object sender, MouseButtonEventArgs e)
         {
             // This handler is wired to MouseUp on the grid. It closes an open popup before the
             // popup is filled again for the new selection.
