@@ -30,26 +30,26 @@ namespace ValreVio.Interview.Form
         /// </summary>
         public List<JobCategory> GetCategory()
         {
-            SqlHelper helper2 = SqlHelper.GetInstanceNewApp(true);
+            SqlHelper helper = SqlHelper.GetInstanceNewApp(true);
             // IFNULL turns missing depths into 0 so the level tests below work. Only rows with
             // job_depth_1 >= 16 that are not marked deleted are loaded.
-            string query2 = "select idx, job_depth_1, IFNULL(job_depth_2,0) as job_depth_2, IFNULL(job_depth_3,0) as job_depth_3, job_depth_text from iv_job_category where job_depth_1 >= 16 and  delyn ='N'";
+            string query = "select idx, job_depth_1, IFNULL(job_depth_2,0) as job_depth_2, IFNULL(job_depth_3,0) as job_depth_3, job_depth_text from iv_job_category where job_depth_1 >= 16 and  delyn ='N'";
            
-            DataTable dTobInfobyUiApp = helper2.ExecuteDataTable(query2);
-            if (dTobInfobyUiApp == null || dTobInfobyUiApp.Rows.Count == 0) return null;
-            List<JobCategory> jobCategoryModel = new List<JobCategory>();
+            DataTable categoryTable = helper.ExecuteDataTable(query);
+            if (categoryTable == null || categoryTable.Rows.Count == 0) return null;
+            List<JobCategory> jobCategories = new List<JobCategory>();
             int parentCategoryId = 0;
             int category1 = 0;
             int category2 = 0;
             int category3 = 0;
             string categoryName = "";
-            for (int idx = 0; idx < dTobInfobyUiApp.Rows.Count; idx++)
+            for (int idx = 0; idx < categoryTable.Rows.Count; idx++)
             {
-                categoryName = dTobInfobyUiApp.Rows[idx]["job_depth_text"].ToString();
-                int serverId = Convert.ToInt32(dTobInfobyUiApp.Rows[idx]["idx"]);
-                category1 = Convert.ToInt32(dTobInfobyUiApp.Rows[idx]["job_depth_1"]);
-                category2 = Convert.ToInt32(dTobInfobyUiApp.Rows[idx]["job_depth_2"]);
-                category3 = Convert.ToInt32(dTobInfobyUiApp.Rows[idx]["job_depth_3"]);
+                categoryName = categoryTable.Rows[idx]["job_depth_text"].ToString();
+                int serverId = Convert.ToInt32(categoryTable.Rows[idx]["idx"]);
+                category1 = Convert.ToInt32(categoryTable.Rows[idx]["job_depth_1"]);
+                category2 = Convert.ToInt32(categoryTable.Rows[idx]["job_depth_2"]);
+                category3 = Convert.ToInt32(categoryTable.Rows[idx]["job_depth_3"]);
                
                 JobCategory category = null;
                 // The level comes from which depths are non-zero: depth 1 only is top level,
@@ -67,13 +67,13 @@ namespace ValreVio.Interview.Form
                 {
                     // Parent is the top-level row with the same job_depth_1; [0] throws if no such
                     // row was loaded.
-                    parentCategoryId = Convert.ToInt32(dTobInfobyUiApp.Select("job_depth_2 = '0' AND job_depth_3 = '0' and job_depth_1 = " + category1.ToString())[0]["idx"]);
+                    parentCategoryId = Convert.ToInt32(categoryTable.Select("job_depth_2 = '0' AND job_depth_3 = '0' and job_depth_1 = " + category1.ToString())[0]["idx"]);
                 }
                 else if (category1 > 0 && category2 > 0 && category3 > 0) //소분류
                 {
                     // Parent is the middle-level row sharing job_depth_1 and job_depth_2; [0]
                     // throws if it is absent.
-                    parentCategoryId = Convert.ToInt32(dTobInfobyUiApp.Select("job_depth_2 = '" + category2 + "' and job_depth_3 = '0' and job_depth_1 = " + category1.ToString())[0]["idx"]);
+                    parentCategoryId = Convert.ToInt32(categoryTable.Select("job_depth_2 = '" + category2 + "' and job_depth_3 = '0' and job_depth_1 = " + category1.ToString())[0]["idx"]);
                  }                
 
                 // A row matching none of the level patterns keeps the parentCategoryId left over
@@ -82,11 +82,11 @@ namespace ValreVio.Interview.Form
 
                 // Only the row with idx 466 is moved to the front; all others keep query order.
                 if (serverId == 466)// jd질문에 있는 공통질문(소프트스킬)만 맨 위로 끌어올림
-                    jobCategoryModel.Insert(0, category);
+                    jobCategories.Insert(0, category);
                 else
-                    jobCategoryModel.Add(category);
+                    jobCategories.Add(category);
             }
-            return jobCategoryModel;
+            return jobCategories;
         }
     }
 }

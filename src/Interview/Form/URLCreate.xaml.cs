@@ -58,28 +58,28 @@ namespace ValreVio.Interview.Form
 
             SqlHelper sh = SqlHelper.GetInstanceNewApp(true);
 
-            string query = "";
+            string questions = "";
             foreach (string idx in selectQuestionList) {
                 if (idx != "") {
 
                     // Each selected question id is looked up one at a time, and the question texts
                     // are joined with "##". Empty ids are skipped; they come from splitting an
                     // empty i_question_list.
-                    string ret_idx = sh.ExecuteReader("select que_question as question  from iv_question where idx = '" + Escape(idx) + "'");
-                    query += ret_idx + "##";
+                    string question = sh.ExecuteReader("select que_question as question  from iv_question where idx = '" + Escape(idx) + "'");
+                    questions += question + "##";
                 }
             }
 
-            if (query != "") {
+            if (questions != "") {
                 // Every appended text ends in "##", so the last two characters are always that
                 // separator. Trimming them turns "Q3##Q7##" into "Q3##Q7".
-                if (query.Last<char>().ToString() == "#") {
-                    query = query.Substring(0, query.Length - 2);
+                if (questions.Last<char>().ToString() == "#") {
+                    questions = questions.Substring(0, questions.Length - 2);
                 }
             }
 
 
-            return query;
+            return questions;
         }
 
         private void btnOK_Click(object sender, RoutedEventArgs e) {
@@ -285,9 +285,9 @@ category3 = dr["job_depth_3"].ToString();
             int queCount = 1;
             foreach (string idx in selectQuestionList) {
                 if (idx != "") {
-                    string ret_idx = sh.ExecuteReader("select que_question as question  from iv_question  where  idx='" + Escape(idx) + "'");
+                    string question = sh.ExecuteReader("select que_question as question  from iv_question  where  idx='" + Escape(idx) + "'");
 
-                    retQList.Add(queCount + ". " + ret_idx);
+                    retQList.Add(queCount + ". " + question);
                     queCount += 1;
                 }
             }
