@@ -180,7 +180,7 @@ namespace ValreVio.Interview.Form
 
             if (eDr != null)
             {
-                DataRow data = eDr.Row as DataRow;
+                DataRow data = eDr.Row;
                 // Reads by position: column 1 is eliteCategory and column 2 is e_idx, following
                 // the column order of the SELECT in GetEliteData.
                 object eliteObject = data.ItemArray[1];

@@ -552,7 +552,7 @@ namespace ValreVio.Interview.Form
 
                 lbQuestionFinal.Items.RemoveAt(selectedIndex);
 
-                int count = int.Parse(lbQuestionFinal.Items.Count.ToString());
+                int count = lbQuestionFinal.Items.Count;
 
                 if(selectedIndex != count)
                 {
