@@ -728,16 +728,16 @@ namespace ValreVio.Interview.Form
 
     }
 
-public class QuestionItem
-{
-    public string question { get; set; }
-    public string idx { get; set; }
-    public int cIdx { get; set; }
-    public bool companyQuestion { get; set; }
-    public bool isSoft { get; set; }
+    public class QuestionItem
+    {
+        public string question { get; set; }
+        public string idx { get; set; }
+        public int cIdx { get; set; }
+        public bool companyQuestion { get; set; }
+        public bool isSoft { get; set; }
 
-    public bool hasBest { get; set; }
-    public string bestAnswer { get; set; }
-    public Visibility isDel { get; set; }
-}
+        public bool hasBest { get; set; }
+        public string bestAnswer { get; set; }
+        public Visibility isDel { get; set; }
+    }
 }

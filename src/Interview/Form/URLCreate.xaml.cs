@@ -97,7 +97,7 @@ namespace ValreVio.Interview.Form
             string startDate = "";
             string endDate = "";
             string qList;
-    string category1="", category2 = "", category3 = "";
+            string category1="", category2 = "", category3 = "";
             manager = txtManager.Text.Trim();
             managerPhone = txtManagerPhone.Text.Trim();
             managerEmail = txtManagerEmail.Text.Trim();
@@ -139,8 +139,8 @@ namespace ValreVio.Interview.Form
 
             }
 
-// Only the date part is compared, so a start time earlier today is still accepted.
-if(dateStart.EditValue != null)
+            // Only the date part is compared, so a start time earlier today is still accepted.
+            if(dateStart.EditValue != null)
             {
                 if(((DateTime)dateStart.EditValue).Date < DateTime.Now.Date)
                 {
@@ -174,8 +174,8 @@ if(dateStart.EditValue != null)
             if (iid == "" || title == "" || manager == "" || managerPhone == "" ||
                 managerEmail == "" || startDate == "" || endDate == "" || answerTime == "" || 
                 category1 == "유형을 선택해 주세요"
-|| category2 == "유형을 선택해 주세요"
-|| category3 == "유형을 선택해 주세요") {
+                || category2 == "유형을 선택해 주세요"
+                || category3 == "유형을 선택해 주세요") {
                 WinUIMessageBox.Show("입력란의 모든 항목을 빠짐없이 입력해주세요.", "데모인터뷰", MessageBoxButton.OK);
                 return;
             }
@@ -198,19 +198,19 @@ if(dateStart.EditValue != null)
 
             SqlHelper sh = SqlHelper.GetInstanceNewApp(true);
             var job_step = "";
-// The three chosen job type texts are turned back into depth codes, each level narrowed by the
-// codes found above it, limited to job_depth_1 of 16 or more and rows not deleted.
-var area_SQL = "select job_depth_1 from iv_job_category where job_depth_text ='" + Escape(category1) + "' and job_depth_2 is null and job_depth_3 is null and job_depth_1 >= 16 and delyn ='N'";
+            // The three chosen job type texts are turned back into depth codes, each level narrowed by the
+            // codes found above it, limited to job_depth_1 of 16 or more and rows not deleted.
+            var area_SQL = "select job_depth_1 from iv_job_category where job_depth_text ='" + Escape(category1) + "' and job_depth_2 is null and job_depth_3 is null and job_depth_1 >= 16 and delyn ='N'";
             category1 = sh.ExecuteReader(area_SQL);
             var area_SQL2 = "select job_depth_2 from iv_job_category where job_depth_text ='" + Escape(category2) + "' and job_depth_1 = '"+Escape(category1)+"' and job_depth_3 is null and job_depth_1 >= 16  and delyn ='N'";
             category2 = sh.ExecuteReader(area_SQL2);
             var area_SQL3 = "select idx, job_depth_3 from iv_job_category where job_depth_text ='" + Escape(category3) + "' and job_depth_1 = '"+Escape(category1)+"' and job_depth_2 = '"+Escape(category2)+"' and job_depth_1 >= 16  and delyn ='N'";
             // If several rows match, the last one read sets category3.
             foreach (DataRow dr in sh.ExecuteDataTable(area_SQL3).Rows)
-{
-var ajc_idx = dr["idx"].ToString();
-category3 = dr["job_depth_3"].ToString();
-}
+            {
+                var ajc_idx = dr["idx"].ToString();
+                category3 = dr["job_depth_3"].ToString();
+            }
             // job_step stores the codes as "depth1_depth2_depth3", for example 16, 2 and 5 give
             // "16_2_5".
             job_step = string.Format("{0}_{1}_{2}", category1, category2, category3);
@@ -514,9 +514,9 @@ category3 = dr["job_depth_3"].ToString();
 
         private void cbCategory1_SelectionChanged(object sender, SelectionChangedEventArgs e){
             ComboBox com = (ComboBox)sender;
-             // Column 0 of the selected row view is job_depth_1, which is the key for loading the
-             // second level.
-             var comboValue = ((DataRowView)com.Items.GetItemAt(com.SelectedIndex)).Row.ItemArray[0].ToString();
+            // Column 0 of the selected row view is job_depth_1, which is the key for loading the
+            // second level.
+            var comboValue = ((DataRowView)com.Items.GetItemAt(com.SelectedIndex)).Row.ItemArray[0].ToString();
 
             SqlHelper sh = SqlHelper.GetInstanceNewApp(true);
             var sql = "select job_depth_1, job_depth_2, job_depth_3,  job_depth_text from iv_job_category where job_depth_1 = '" + Escape(comboValue) + "' and job_depth_2 is not null and job_depth_3 is null and delyn ='N'";
@@ -524,8 +524,8 @@ category3 = dr["job_depth_3"].ToString();
 
             ObservableCollection<string> ocArea = new ObservableCollection<string>();
             foreach (DataRow dr in dt.Rows)
-{
-    ocArea.Add(dr["job_depth_text"].ToString());
+            {
+                ocArea.Add(dr["job_depth_text"].ToString());
                 var job_depth_1 = dr["job_depth_1"].ToString();
                 var job_depth_2 = dr["job_depth_2"].ToString();
                 var area_SQL = "select  count(*) from iv_question where job_idx in (select idx from iv_job_category where job_depth_1 ='" + Escape(job_depth_1) + "' and job_depth_2 ='" + Escape(job_depth_2) + "' and job_depth_3 is not null and   delyn ='N')";
@@ -537,9 +537,9 @@ category3 = dr["job_depth_3"].ToString();
                     dr.Delete();
                 }
 
-}
+            }
             cbCategory2.ItemsSource = dt.DefaultView;
-           cbCategory2.DisplayMemberPath = @"job_depth_text";
+            cbCategory2.DisplayMemberPath = @"job_depth_text";
             // The next level's list opens at once to lead the user through the three levels in
             // order.
             cbCategory2.IsDropDownOpen = true;
