@@ -233,12 +233,12 @@ namespace ValreVio.Interview.Form
                 return;
             }
 
-            QuestionItem objCompanyQuestion = e.Data.GetData(typeof(QuestionItem)) as QuestionItem;
+            QuestionItem draggedQuestion = e.Data.GetData(typeof(QuestionItem)) as QuestionItem;
 
-            _originListbox.Items.Remove(objCompanyQuestion);
+            _originListbox.Items.Remove(draggedQuestion);
             _originListbox.Items.Refresh();
-            ((List<QuestionItem>)questionList.ItemsSource).Add(objCompanyQuestion);
-            if (questionList.ItemsSource != _questionItemList) _questionItemList.Add(objCompanyQuestion); // 검색 결과 목록이면 원본에도 추가
+            ((List<QuestionItem>)questionList.ItemsSource).Add(draggedQuestion);
+            if (questionList.ItemsSource != _questionItemList) _questionItemList.Add(draggedQuestion); // 검색 결과 목록이면 원본에도 추가
             questionList.Items.Refresh();
         }
         
@@ -277,7 +277,7 @@ namespace ValreVio.Interview.Form
 
                 if (e.Data.GetData(typeof(QuestionItem)) != null)
                 {
-                    QuestionItem objCompanyQuestion = e.Data.GetData(typeof(QuestionItem)) as QuestionItem;
+                    QuestionItem draggedQuestion = e.Data.GetData(typeof(QuestionItem)) as QuestionItem;
                     
                     if (rowCount == 5)
                     {
@@ -285,10 +285,10 @@ namespace ValreVio.Interview.Form
                         return;
                     }
 
-                    ((List<QuestionItem>)_originListbox.ItemsSource).Remove(objCompanyQuestion);
-                    _questionItemList.Remove(objCompanyQuestion); // 검색 결과 목록이면 원본에서도 제거
+                    ((List<QuestionItem>)_originListbox.ItemsSource).Remove(draggedQuestion);
+                    _questionItemList.Remove(draggedQuestion); // 검색 결과 목록이면 원본에서도 제거
                     _originListbox.Items.Refresh();
-                    questionFinalList.Items.Add(objCompanyQuestion);
+                    questionFinalList.Items.Add(draggedQuestion);
                     questionFinalList.Items.Refresh();
                 }
             }
