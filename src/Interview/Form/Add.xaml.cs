@@ -180,7 +180,7 @@ namespace ValreVio.Interview.Form
 
             if (eDr != null)
             {
-                DataRow data = eDr.Row as DataRow;
+                DataRow data = eDr.Row;
                 // Reads by position: column 1 is eliteCategory and column 2 is e_idx, following
                 // the column order of the SELECT in GetEliteData.
                 object eliteObject = data.ItemArray[1];
@@ -374,7 +374,7 @@ namespace ValreVio.Interview.Form
             e.ErrorContent = "";
         }
 
-        private void radioButton1_Checked(object sender, RoutedEventArgs e)
+        private void cbAI_Checked(object sender, RoutedEventArgs e)
         {
             // It depends on the RadioButton's Content text exactly matching these literals.
             string str_checked = (string)(sender as RadioButton).Content;
@@ -384,7 +384,7 @@ namespace ValreVio.Interview.Form
                 _isAI = false;
         }
 
-        private void radioButton2_Checked(object sender, RoutedEventArgs e)
+        private void cbOpportunity_Checked(object sender, RoutedEventArgs e)
         {
             string str_checked = (string)(sender as RadioButton).Content;
             if (str_checked == "예")
