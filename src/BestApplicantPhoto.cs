@@ -1,6 +1,6 @@
 using System.Windows.Media;
 
-// save best applicant phto and contents
+// save best applicant photo and contents
 public class BestApplicantPhoto
 {
     public string Name { get; set; }
